@@ -1,0 +1,25 @@
+using System;
+using System.Web.SessionState;
+
+namespace VALVIDEX.Aspx.Sell
+{
+    public partial class Sell_SellReturn_Examine : VALVIDEX.PublicClass._Public_Page, System.Web.SessionState.IRequiresSessionState
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            _FunctionID = PublicClass._Public_Page.FunctionIndex.Sell_ReturnApplication_Report;
+            Response.Expires = 0;
+            Control_PageTitle._SetPageTitle = new string[] { "销售管理", "销售退货审批" };
+            _BeginRun();
+        }
+
+        private void _BeginRun()
+        {
+            Class._Sell SellInfo = new Class._Sell();
+            System.Data.DataTable DataTable_List = SellInfo._Sell_AllRetuanApplication_List();
+            GridView_List.DataSource = DataTable_List;
+            _GridViewStyle(GridView_List);
+            GridView_List.DataBind();
+        }
+    }
+}

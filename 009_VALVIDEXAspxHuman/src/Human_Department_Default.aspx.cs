@@ -1,0 +1,30 @@
+namespace VALVIDEX.Aspx.Human
+{
+    using System;
+    using System.Web;
+    using System.Web.Security;
+    using System.Web.UI;
+    using System.Web.UI.WebControls;
+    using System.Web.UI.WebControls.WebParts;
+    using System.Web.UI.HtmlControls;
+    using VALVIDEX.PublicClass;
+
+    /// <summary>
+    /// Human_Department_Default 的摘要说明。
+    /// </summary>
+    public partial class Human_Department_Default : _Public_Page
+    {
+        /// <summary>
+        ///用于页面加载事件
+        ///</summary>
+        protected void Page_Load(object sender, System.EventArgs e)
+        {
+            //定义模块标识
+            _FunctionID = FunctionIndex.人事权限_组织管理;
+
+
+            //清理页面缓存
+            Response.Expires = 0;
+        }
+    }
+}
