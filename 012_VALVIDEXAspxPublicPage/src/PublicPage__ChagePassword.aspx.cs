@@ -47,7 +47,11 @@ namespace VALVIDEX.Aspx.PublicPage
             string _NewPass = Request.Form["NewPass"].ToString(); 
 
             Class._PublicDesktop _PublicDesktopObject = new Class._PublicDesktop();
-            _PublicDesktopObject._ChangePassword(_OldPass,_NewPass);
+            if (!_PublicDesktopObject._ChangePassword(_OldPass,_NewPass))
+            {
+                ResponseWriteJavascript("alert('原密码不正确，密码没有修改！');");
+                return;
+            }
             
             ClientScript.RegisterStartupScript(this.GetType(), "", "<script language=\"javascript\">alert('修改成功！');window.close();</script>");
         }

@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+
+namespace VALVIDEX.Tests
+{
+    /// <summary>
+    /// 带会话的浏览器：GET 页面，像提交表单一样 POST（带上 __VIEWSTATE、__EVENTVALIDATION 和 __EVENTTARGET）
+    /// </summary>
+    public class Browser
+    {
+        readonly HttpClient oClient;
+        public string LastUrl;
+
+        public Browser(string baseUrl)
+        {
+            oClient = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true }) { BaseAddress = new Uri(baseUrl), Timeout = TimeSpan.FromMinutes(3) };
+        }
+
+        public string Get(string url)
+        {
+            return Read(oClient.GetAsync(url).Result);
+        }
+
+        /// <summary>
+        /// 先 GET 页面，再带上它的隐藏字段和给出的字段（名称、值交替）提交；target 是服务器端按钮的 ID，可以为 null
+        /// </summary>
+        public string Post(string url, string target, params string[] fields)
+        {
+            return PostPage(url, Get(url), target, fields);
+        }
+
+        /// <summary>
+        /// 从已经取得的页面 html 提交表单
+        /// </summary>
+        public string PostPage(string url, string html, string target, params string[] fields)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(html, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"__\\w+\" value=\"([^\"]*)\""))
+                form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+            if (target != null) form["__EVENTTARGET"] = target;
+            for (int i = 0; i < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
+            return Read(oClient.PostAsync(url, new FormUrlEncodedContent(form)).Result);
+        }
+
+        string Read(HttpResponseMessage response)
+        {
+            LastUrl = response.RequestMessage.RequestUri.ToString();
+            string html = response.Content.ReadAsStringAsync().Result;
+            if (response.StatusCode != HttpStatusCode.OK) throw new Exception((int)response.StatusCode + " " + LastUrl + "\n" + html);
+            return html;
+        }
+    }
+}

@@ -1,0 +1,135 @@
+-- 销售管理系统数据库：表结构和新安装所需的初始数据（SQLite）
+-- 数据库文件第一次使用时由本文件创建
+
+-- 分公司、部门、员工
+CREATE TABLE Filiale (FilialeID INTEGER PRIMARY KEY, FilialeName TEXT NOT NULL, FilialeAlias TEXT, ManagerPersonID INT DEFAULT 0, FilialeAddress TEXT, DefaultStoreroomAddress TEXT, CreateTime DATETIME DEFAULT (datetime('now','localtime')), HaveShow BOOLEAN DEFAULT 1);
+CREATE TABLE Department (DepartmentID INTEGER PRIMARY KEY, DepartmentName TEXT NOT NULL, FilialeID INT, CoExtension TEXT, Tel TEXT, Memo TEXT);
+CREATE TABLE Employee (EmployeeID INTEGER PRIMARY KEY, Alias TEXT NOT NULL, Password TEXT NOT NULL DEFAULT '', EmployeeName TEXT NOT NULL, DesktopType INT DEFAULT 2, LastLogonFilialeID INT DEFAULT 0,
+	IsLookBuyPrice BOOLEAN DEFAULT 0, LogonWeek TEXT DEFAULT '1111111', LogonBeginTime TEXT DEFAULT '00:00', LogonEndTime TEXT DEFAULT '23:59', IsLock BOOLEAN DEFAULT 0,
+	LastRequestTime DATETIME, CreateTime DATETIME DEFAULT (datetime('now','localtime')));
+CREATE TABLE EmployeeDepartment (EmployeeID INT, DepartmentID INT, IsPartTime BOOLEAN DEFAULT 0, PRIMARY KEY (EmployeeID, DepartmentID));
+CREATE TABLE LogonHistory (LogonHistoryID INTEGER PRIMARY KEY, EmployeeID INT, LogonTime DATETIME, LogonIP TEXT);
+
+-- 角色和权限：FunctionID 就是 _Public_Page.FunctionIndex 的值
+CREATE TABLE Role (RoleID INTEGER PRIMARY KEY, RoleName TEXT NOT NULL, RoleMemo TEXT, IsPublic BOOLEAN DEFAULT 1, FilialeID INT DEFAULT 0, CanModify BOOLEAN DEFAULT 1);
+CREATE TABLE EmployeeRole (EmployeeID INT, RoleID INT, PRIMARY KEY (EmployeeID, RoleID));
+CREATE TABLE FunctionInfo (FunctionID INTEGER PRIMARY KEY, ParentFunctionID INT DEFAULT 0, OrderID INT, FunctionName TEXT, FunctionMemo TEXT);
+CREATE TABLE RoleFunction (RoleID INT, FunctionID INT, OpEmployeeID INT, PRIMARY KEY (RoleID, FunctionID));
+
+-- 桌面菜单：ParentMenuID 为 0 的是一级菜单；FunctionID 为空的菜单所有员工可见
+CREATE TABLE Menu (MenuID INTEGER PRIMARY KEY, ParentMenuID INT DEFAULT 0, MenuName TEXT, ShortName TEXT, Src TEXT, Icon TEXT, FunctionID INT, OrderID INT);
+
+-- 初始数据：总公司、管理部、系统管理员（登录名 admin，密码 admin）和拥有全部权限的角色
+INSERT INTO Filiale (FilialeID, FilialeName, FilialeAlias, FilialeAddress) VALUES (1, '总公司', 'HQ', '');
+INSERT INTO Department (DepartmentID, DepartmentName, FilialeID) VALUES (1, '管理部', 1);
+INSERT INTO Employee (EmployeeID, Alias, Password, EmployeeName, LastLogonFilialeID, IsLookBuyPrice) VALUES (1, 'admin', 'admin', '系统管理员', 1, 1);
+INSERT INTO EmployeeDepartment (EmployeeID, DepartmentID) VALUES (1, 1);
+INSERT INTO Role (RoleID, RoleName, RoleMemo, IsPublic, CanModify) VALUES (1, '系统管理员', '拥有全部权限', 1, 0);
+INSERT INTO EmployeeRole (EmployeeID, RoleID) VALUES (1, 1);
+INSERT INTO FunctionInfo (FunctionID, ParentFunctionID, OrderID, FunctionName, FunctionMemo) VALUES
+(1,0,1,'不设权限的页面','NoSet'),
+(2,0,2,'所有员工可用','ALL'),
+(3,0,3,'公共页面','PublicPage'),
+(4,0,4,'无需权限','无权限'),
+(5,0,5,'系统桌面','_Default'),
+(6,0,6,'工作桌面','Desktop'),
+(7,0,7,'管理全部模块(超级权限)','管理全部模块'),
+(100,0,8,'人力资源管理','人力资源管理'),
+(101,100,9,'分公司管理设置','分公司管理设置'),
+(102,100,10,'修改员工登录密码','修改登陆密码'),
+(103,100,11,'采购价格授权管理','价格授权管理人'),
+(104,100,12,'职能管理','职能管理'),
+(105,100,13,'保存员工信息','人事权限_保存人员'),
+(106,100,14,'组织管理','人事权限_组织管理'),
+(107,100,15,'员工权限','人事权限_人员权限'),
+(108,100,16,'保存员工权限','人事权限_保存人员权限'),
+(109,100,17,'员工登录限制','人事权限_登录限制'),
+(110,100,18,'角色管理','人事权限_角色管理'),
+(111,100,19,'添加公共角色','人事权限_添加公共角色'),
+(112,100,20,'角色列表','角色管理'),
+(113,100,21,'编辑角色','角色管理编辑'),
+(200,0,22,'基本参数设置','BasicParameterSet_'),
+(201,200,23,'批号设置','BasicParameterSet__Batch'),
+(202,200,24,'单据编号设置','BasicParameterSet__BillCodeType'),
+(203,200,25,'合同模板设置','BasicParameterSet__Contract'),
+(204,200,26,'币种设置','BasicParameterSet__MoneyType'),
+(205,200,27,'库房设置','BasicParameterSet__Storeroom'),
+(206,200,28,'数据备份','DataBackup'),
+(300,0,29,'客户管理','Crm_CrmName1'),
+(301,300,30,'分配客户','Crm_DistributeClient'),
+(302,300,31,'客户资料','Crm_CrmInformation_Define'),
+(400,0,32,'询价报价','AskPrice'),
+(401,400,33,'添加询价计划','Price_ASK'),
+(402,400,34,'我的询价计划','Price_ASK_MY'),
+(403,400,35,'回复询价计划','Price_AskPrice'),
+(404,400,36,'报价单列表','Price_QUOTE'),
+(405,400,37,'添加报价单','Price_QUOTE_ADD'),
+(406,400,38,'查看报价单','con_Price19'),
+(407,400,39,'客户价格记录','con_Price21'),
+(408,400,40,'修改客户价格记录','con_Price24'),
+(409,400,41,'添加客户价格记录','con_Quotation46'),
+(410,400,42,'综合价格查询','AllPriceSearch'),
+(500,0,43,'采购管理','_本人采购申请'),
+(501,500,44,'审批采购申请','采购管理_审批采购申请'),
+(502,500,45,'查看采购申请','采购管理_查看采购申请'),
+(503,500,46,'采购处理','_采购处理'),
+(504,500,47,'查询所有采购单','_查询所有采购单'),
+(505,500,48,'查看采购单','采购管理_查询采购单'),
+(506,500,49,'查看采购价格','采购管理_查看采购价格'),
+(507,500,50,'采购退货申请','_本人采购退货申请列表'),
+(508,500,51,'审批采购退货','_采购退货审批'),
+(600,0,52,'销售管理','Sell'),
+(601,600,53,'添加销售单','Sell_New'),
+(602,600,54,'审批销售单','Sell_Assgin'),
+(603,600,55,'查看待审批销售单','Go_回ConsignExamineLook'),
+(604,600,56,'审批销售单客户','J基本_com_cn客户联系人有效性1MJ'),
+(605,600,57,'我的销售单','Sell_SellList'),
+(606,600,58,'销售合同','Sell_History'),
+(607,600,59,'查看销售单','Sell_Bill_View'),
+(608,600,60,'销售合同记录','Sell_Reports'),
+(609,600,61,'执行中的合同','Sell_NowBargain'),
+(610,600,62,'填写销售退货','Sell_SellReturnLook'),
+(611,600,63,'销售退货','Go_回SellReturn'),
+(612,600,64,'选择退货销售单','L销售_SalesReturn_认定员工查看员工'),
+(613,600,65,'审批销售退货','Sell_ReturnApplication_Report'),
+(614,600,66,'查看销售退货审批','Go_回SellReturn_Examine_Look'),
+(700,0,67,'库房管理','Storeroom_StoreroomInformation_Define'),
+(701,700,68,'出库配货','Storeroom_BillOut'),
+(702,700,69,'库存查询','Storeroom_ListInfo'),
+(703,700,70,'查看库存采购价','Storeroom_BuyPrice'),
+(704,700,71,'修改库存','StoreroomInfo_Edit'),
+(705,700,72,'手工入库','Storeroom_LittleInInfo'),
+(706,700,73,'批量入库','BatchIn'),
+(707,700,74,'审批报损报溢','StoreroomApplicationInfo_Examine'),
+(708,700,75,'查看报损报溢审批','Storeroom_ProfitAndLoss_Examine'),
+(709,700,76,'报损报溢申请','StoreroomDataSelectPage'),
+(800,0,77,'分公司调货','MoveWare_Filiale_List'),
+(801,800,78,'申请调货','MoveWare_Filiale_Look'),
+(802,800,79,'审批调货','MoveWare_Filiale_Examine'),
+(803,800,80,'库房移位','MoveWare_Storeroom_Move'),
+(900,0,81,'财务管理','财务主题'),
+(901,900,82,'收付款','财务_待收款列表'),
+(902,900,83,'历史凭证','财务_查询历史收付款凭证'),
+(903,900,84,'往来单位凭证','财务_查询历史收付款凭证_财务往来单位'),
+(904,900,85,'查看历史凭证','_对帐管理_基本操作_查询历史收付凭证'),
+(1000,0,86,'统计分析','订单管理'),
+(1100,0,87,'虚拟库存','Price_LookInfo_Dummy'),
+(1101,1100,88,'编辑虚拟库存','Price_EditTableSet_Dummy'),
+(1200,0,89,'信息功能','UserAddress'),
+(1201,1200,90,'员工论坛','EmployeeForum'),
+(1202,1200,91,'论坛板块管理','EmployeeForum_SortSet'),
+(1203,1200,92,'论坛主题列表','FUN_BBS'),
+(1204,1200,93,'删除论坛主题','FUN_BBSManage'),
+(1205,1200,94,'规章制度','ManagerForum'),
+(1206,1200,95,'编辑规章制度','ManagerForum_AddEvent'),
+(1207,1200,96,'公告管理','AnnouncementManage');
+INSERT INTO RoleFunction (RoleID, FunctionID, OpEmployeeID) SELECT 1, FunctionID, 1 FROM FunctionInfo;
+
+-- 菜单
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(1, 0, '系统', '系统', '', '', NULL, 1),
+(101, 1, '修改我的登陆密码', '修改密码', 'PublicPage/PublicPage__ChagePassword.aspx', '', NULL, 1),
+(102, 1, '查看我的历史登陆情况#', '登录历史', 'PublicPage/PublicPage__HistoryLogonInfo.aspx', '', NULL, 2),
+(103, 1, '软件注册', '软件注册', 'SetHelp/Default_Register.aspx', '', NULL, 3),
+(104, 1, '关于', '关于', 'Set_Help/Help_About.aspx', '', 5, 4),
+(105, 1, '金额大写测试', '金额大写', 'VALVIDEX_TestPage.aspx', '', NULL, 5);
