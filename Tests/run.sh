@@ -5,8 +5,9 @@ cd "$(dirname "$0")/.."
 dotnet build VALVIDEX.csproj -nologo -v q || exit 1
 dotnet build Tests/VALVIDEX.Tests.csproj -nologo -v q || exit 1
 RUNNER=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe
-mono "$RUNNER" Tests/bin/VALVIDEX.Tests.dll -noshadow -xml /tmp/valvidex-tests.xml "$@"
-passed=$(grep -o 'result="Pass"' /tmp/valvidex-tests.xml | wc -l)
-failed=$(grep -o 'result="Fail"' /tmp/valvidex-tests.xml | wc -l)
+XML=$(mktemp)
+mono "$RUNNER" Tests/bin/VALVIDEX.Tests.dll -noshadow -xml "$XML" "$@"
+passed=$(grep -o 'result="Pass"' "$XML" | wc -l)
+failed=$(grep -o 'result="Fail"' "$XML" | wc -l)
 echo "$passed passed, $failed failed"
 [ "$failed" -eq 0 ] && [ "$passed" -gt 0 ]

@@ -21,7 +21,7 @@
                     <button id="SwitchFilialeID" type="button" runat="server" onserverclick="SwitchFilialeID_ServerClick" style="display:none">切换</button></td>
             </tr>
             <tr>
-                <td width="180" valign="top" style="width:180px;background:#F0F4FA;"><asp:Literal ID="Menus" runat="server" /></td>
+                <td width="180" valign="top" style="width:180px;background:#F0F4FA;"><asp:Literal ID="Menus" runat="server" EnableViewState="false" /></td>
                 <td colspan="3" valign="top"><iframe id="MainFrame" name="MainFrame" src="Set_Help/Help_About.aspx" frameborder="0" style="width:100%;height:calc(100vh - 46px);"></iframe></td>
             </tr>
         </table>
