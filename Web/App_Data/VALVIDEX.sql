@@ -133,3 +133,11 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 (103, 1, '软件注册', '软件注册', 'SetHelp/Default_Register.aspx', '', NULL, 3),
 (104, 1, '关于', '关于', 'Set_Help/Help_About.aspx', '', 5, 4),
 (105, 1, '金额大写测试', '金额大写', 'VALVIDEX_TestPage.aspx', '', NULL, 5);
+
+-- 通讯簿（part 001）：员工自己的文件夹和联系人；联系人的 AddressGroupID 是所在的文件夹
+CREATE TABLE AddressGroup (AddressGroupID INTEGER PRIMARY KEY, EmployeeID INT NOT NULL, GroupName TEXT NOT NULL DEFAULT '');
+CREATE TABLE AddressPerson (MyAddressPersonId INTEGER PRIMARY KEY, AddressGroupID INT NOT NULL, EmployeeID INT NOT NULL, PersonName TEXT NOT NULL, Email TEXT, Sex INT DEFAULT 0, BirthDay DATETIME,
+	Tel TEXT, HomeTel TEXT, Mobile TEXT, MessageTel TEXT, Fax TEXT, HomePage TEXT, MessageTool TEXT, HomeAddress TEXT, NowAddress TEXT, MyMemo TEXT, ErectTime DATETIME DEFAULT (datetime('now','localtime')));
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(13, 0, '信息功能', '信息功能', '', '', NULL, 13),
+(1301, 13, '我的通讯簿', '通讯簿', 'Address/Address_Default.aspx', '', 1200, 1);

@@ -1,0 +1,15 @@
+namespace VALVIDEX.Aspx.Address {
+    
+    
+    public partial class Address_Tree {
+        
+        /// <summary>
+        /// Xml_List 控件。
+        /// </summary>
+        /// <remarks>
+        /// 自动生成的字段。
+        /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+        /// </remarks>
+        protected global::System.Web.UI.WebControls.Xml Xml_List;
+    }
+}
