@@ -133,3 +133,16 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 (103, 1, '软件注册', '软件注册', 'SetHelp/Default_Register.aspx', '', NULL, 3),
 (104, 1, '关于', '关于', 'Set_Help/Help_About.aspx', '', 5, 4),
 (105, 1, '金额大写测试', '金额大写', 'VALVIDEX_TestPage.aspx', '', NULL, 5);
+
+-- 信息功能：员工论坛、规章制度、公告和在线消息（part 017）
+CREATE TABLE BBSSort (BbsSortID INTEGER PRIMARY KEY, SortName TEXT NOT NULL);
+CREATE TABLE BBSTitle (BBSTitleID INTEGER PRIMARY KEY, BbsSortID INT, Title TEXT, Info TEXT, EmployeeID INT, CreateTime DATETIME);
+CREATE TABLE BBSReply (BBSReplyID INTEGER PRIMARY KEY, BBSTitleID INT, Info TEXT, EmployeeID INT, CreateTime DATETIME);
+CREATE TABLE Bylaw (BylawID INTEGER PRIMARY KEY, Title TEXT, Info TEXT, EmployeeID INT, CreateTime DATETIME);
+CREATE TABLE CallBoard (CallBoardID INTEGER PRIMARY KEY, Title TEXT, Info TEXT, EmployeeID INT, CreateTime DATETIME, HaveShow BOOLEAN DEFAULT 0);
+CREATE TABLE OnlineMessage (OnlineMessageID INTEGER PRIMARY KEY, SendEmployeeID INT, ReceiveEmployeeID INT, Info TEXT, CreateTime DATETIME, HaveRead BOOLEAN DEFAULT 0);
+INSERT OR IGNORE INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES (13, 0, '信息功能', '信息功能', '', '', NULL, 13);
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(1310, 13, '员工交流论坛', '论坛', 'BBS/BBS_Default.aspx', '', 1201, 10),
+(1311, 13, '规章制度', '规章制度', 'InfoFunction/Bylaw_Default.aspx', '', 1205, 11),
+(1312, 13, '公告管理', '公告管理', 'InfoFunction/CallBoardManage_Default.aspx', '', 1207, 12);

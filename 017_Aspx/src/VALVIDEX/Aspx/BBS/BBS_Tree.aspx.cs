@@ -42,7 +42,7 @@ namespace VALVIDEX.Aspx.BBS
             {
                 int BbsSortID = Convert.ToInt32(sql.Rows[i]["BbsSortID"]);
                 string SortName = sql.Rows[i]["SortName"].ToString();
-                strBoday.Append("<Leaf TextValue=\"" + SortName + "\" Value=\"" + BbsSortID + "\" FolderICO=\"BBSClose.gif\" />");
+                strBoday.Append("<Leaf TextValue=\"" + System.Security.SecurityElement.Escape(SortName) + "\" Value=\"" + BbsSortID + "\" FolderICO=\"BBSClose.gif\" />");
             }
 
             strBoday.Append("</ValmeraTree>");

@@ -41,7 +41,7 @@ namespace VALVIDEX.Aspx.InfoFunction
 
             Class._Bylaw _BY = new VALVIDEX.Class._Bylaw();
             _BY._Bylaw_Look(BylawID, out Title, out Info, out EmployeeName, out Time);
-            Info = Server.HtmlEncode(Info).Replace("\n", "<br />").Replace(" ", "&nbsp;"); 
+            Info = Server.HtmlEncode(Info).Replace(" ", "&nbsp;").Replace("\n", "<br />"); 
             StringBuilder strInfo = new  StringBuilder();
             strInfo.Append("<div align=\"center\" style=\"font-size:20px;\"><h2>" + Server.HtmlEncode(Title) + "</h2></div>");
             strInfo.Append("<div align=\"center\">" + Time.ToString("yyyy年MM月dd日 HH:mm:ss") + "&nbsp;&nbsp;" + Server.HtmlEncode(EmployeeName) + "<br /><br /></div>");

@@ -54,7 +54,7 @@ namespace VALVIDEX.Aspx.InfoFunction
                 this.CallBoardInfo.Value = Info;
                 this.HaveShow.Checked = HaveShow;
 
-                this.SaveInfo.InnerHtml = "修改该制度";
+                this.SaveInfo.InnerHtml = "修改该公告";
             }
             else
             {
