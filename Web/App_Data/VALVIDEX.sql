@@ -141,3 +141,15 @@ CREATE TABLE AddressPerson (MyAddressPersonId INTEGER PRIMARY KEY, AddressGroupI
 INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
 (13, 0, '信息功能', '信息功能', '', '', NULL, 13),
 (1301, 13, '我的通讯簿', '通讯簿', 'Address/Address_Default.aspx', '', 1200, 1);
+-- 信息功能：员工论坛、规章制度、公告和在线消息（part 017）
+CREATE TABLE BBSSort (BbsSortID INTEGER PRIMARY KEY, SortName TEXT NOT NULL);
+CREATE TABLE BBSTitle (BBSTitleID INTEGER PRIMARY KEY, BbsSortID INT, Title TEXT, Info TEXT, EmployeeID INT, CreateTime DATETIME);
+CREATE TABLE BBSReply (BBSReplyID INTEGER PRIMARY KEY, BBSTitleID INT, Info TEXT, EmployeeID INT, CreateTime DATETIME);
+CREATE TABLE Bylaw (BylawID INTEGER PRIMARY KEY, Title TEXT, Info TEXT, EmployeeID INT, CreateTime DATETIME);
+CREATE TABLE CallBoard (CallBoardID INTEGER PRIMARY KEY, Title TEXT, Info TEXT, EmployeeID INT, CreateTime DATETIME, HaveShow BOOLEAN DEFAULT 0);
+CREATE TABLE OnlineMessage (OnlineMessageID INTEGER PRIMARY KEY, SendEmployeeID INT, ReceiveEmployeeID INT, Info TEXT, CreateTime DATETIME, HaveRead BOOLEAN DEFAULT 0);
+INSERT OR IGNORE INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES (13, 0, '信息功能', '信息功能', '', '', NULL, 13);
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(1310, 13, '员工交流论坛', '论坛', 'BBS/BBS_Default.aspx', '', 1201, 10),
+(1311, 13, '规章制度', '规章制度', 'InfoFunction/Bylaw_Default.aspx', '', 1205, 11),
+(1312, 13, '公告管理', '公告管理', 'InfoFunction/CallBoardManage_Default.aspx', '', 1207, 12);
