@@ -148,7 +148,6 @@ CREATE TABLE BBSReply (BBSReplyID INTEGER PRIMARY KEY, BBSTitleID INT, Info TEXT
 CREATE TABLE Bylaw (BylawID INTEGER PRIMARY KEY, Title TEXT, Info TEXT, EmployeeID INT, CreateTime DATETIME);
 CREATE TABLE CallBoard (CallBoardID INTEGER PRIMARY KEY, Title TEXT, Info TEXT, EmployeeID INT, CreateTime DATETIME, HaveShow BOOLEAN DEFAULT 0);
 CREATE TABLE OnlineMessage (OnlineMessageID INTEGER PRIMARY KEY, SendEmployeeID INT, ReceiveEmployeeID INT, Info TEXT, CreateTime DATETIME, HaveRead BOOLEAN DEFAULT 0);
-INSERT OR IGNORE INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES (13, 0, '信息功能', '信息功能', '', '', NULL, 13);
 INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
 (1310, 13, '员工交流论坛', '论坛', 'BBS/BBS_Default.aspx', '', 1201, 10),
 (1311, 13, '规章制度', '规章制度', 'InfoFunction/Bylaw_Default.aspx', '', 1205, 11),
