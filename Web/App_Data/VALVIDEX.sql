@@ -133,3 +133,29 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 (103, 1, '软件注册', '软件注册', 'SetHelp/Default_Register.aspx', '', NULL, 3),
 (104, 1, '关于', '关于', 'Set_Help/Help_About.aspx', '', 5, 4),
 (105, 1, '金额大写测试', '金额大写', 'VALVIDEX_TestPage.aspx', '', NULL, 5);
+
+-- 设置帮助（part 014）
+-- 型号（连同厂商）、批号、封装、货币（ForDollar 是对美元的汇率；声明为 DOUBLE，因为 Mono.Data.Sqlite 把 REAL 读成 Single）、合同模板
+CREATE TABLE Model (ModelID INTEGER PRIMARY KEY, ModelName TEXT NOT NULL, ModelRemark TEXT, ManufacturerName TEXT, ManufacturerRemark TEXT);
+CREATE TABLE Batch (BatchID INTEGER PRIMARY KEY, BatchName TEXT NOT NULL, BatchRemark TEXT);
+CREATE TABLE Envelop (EnvelopID INTEGER PRIMARY KEY, EnvelopName TEXT NOT NULL, EnvelopRemark TEXT);
+CREATE TABLE MoneyType (MoneyTypeID INTEGER PRIMARY KEY, MoneyTypeName TEXT NOT NULL, ForDollar DOUBLE DEFAULT 1, MoneyTypeRemark TEXT);
+CREATE TABLE Contract (ContractID INTEGER PRIMARY KEY, ContractTitle TEXT NOT NULL, ContractMemo TEXT);
+-- 库房属于分公司，存放位置属于库房
+CREATE TABLE StoreroomHouse (StoreroomHouseID INTEGER PRIMARY KEY, FilialeID INT, HouseRoomName TEXT NOT NULL, StoreroomAddress TEXT);
+CREATE TABLE StoreroomPosition (StoreroomPositionID INTEGER PRIMARY KEY, StoreroomHouseID INT, PositionName TEXT NOT NULL, Remark TEXT);
+-- 单据编号代码，各种单据一行
+CREATE TABLE BillCodeType (BillCodeTypeID INTEGER PRIMARY KEY, BillCodeTypeName TEXT NOT NULL, CodeValue TEXT);
+-- 分公司的审批开关：销售单、采购申请是否需要审批（没有行时都不需要）
+CREATE TABLE FilialeSwitch (FilialeID INTEGER PRIMARY KEY, IfExamineSell BOOLEAN DEFAULT 0, IfExamineBuy BOOLEAN DEFAULT 0);
+CREATE TABLE DataBackup (DataBackupID INTEGER PRIMARY KEY, FilePath TEXT, OpEmployeeID INT, CreateTime DATETIME);
+
+INSERT INTO BillCodeType (BillCodeTypeID, BillCodeTypeName, CodeValue) VALUES
+(1, '销售单', 'XS'), (2, '采购单', 'CG'), (3, '采购申请单', 'SQ'), (4, '报价单', 'BJ'), (5, '入库单', 'RK'), (6, '出库单', 'CK'),
+(7, '收款凭证', 'SK'), (8, '付款凭证', 'FK'), (9, '销售退货单', 'XT'), (10, '采购退货单', 'CT'), (11, '调货单', 'DH');
+
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(2, 0, '设置帮助', '设置帮助', '', '', NULL, 2),
+(201, 2, '基本参数设置', '基本参数', 'Set_Help/BasicParameterSet_Default.aspx', '', 200, 1),
+(202, 2, '分公司软件开关设置#', '软件开关', 'Set_Help/Switch_Set.aspx', '', 200, 2),
+(203, 2, '数据备份', '数据备份', 'SetHelp/DataBackup.aspx', '', 206, 3);
