@@ -175,6 +175,9 @@ namespace VALVIDEX.Tests
 				html = site.Admin.Post("Aspx/SetHelp/DataBackup.aspx", "BackUp", "FilePath", folder);
 				Assert.Equal(2, Directory.GetFiles(folder).Length);
 				Assert.Matches("<td>" + Regex.Escape(folder) + "/VALVIDEX_\\d{14}\\.db</td>", html);
+				site.Sql("WITH RECURSIVE c(i) AS (SELECT 1 UNION ALL SELECT i+1 FROM c WHERE i<25) INSERT INTO DataBackup (FilePath, OpEmployeeID, CreateTime) SELECT '/old/" + u + "-'||i, 1, '2024-01-01 00:00:00' FROM c;");
+				html = site.Admin.Post("Aspx/SetHelp/DataBackup.aspx", "GridView_List", "__EVENTARGUMENT", "Page$2");
+				Assert.Contains("<td>/old/" + u + "-", html);
 			}
 			finally { Directory.Delete(folder, true); }
 		}

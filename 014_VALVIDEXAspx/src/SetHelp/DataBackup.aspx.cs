@@ -16,7 +16,7 @@ namespace VALVIDEX.Aspx.SetHelp
             this.Response.Expires = 0;
             _FunctionID = VALVIDEX.PublicClass._Public_Page.FunctionIndex.DataBackup;
 
-            if (!IsPostBack)
+            //每次请求都绑定：翻页回发时表格才有数据
             {
                 _BeginRun();
             }
