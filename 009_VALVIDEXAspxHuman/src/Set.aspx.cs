@@ -57,6 +57,7 @@ namespace VALVIDEX.Aspx.Human
 			this.DropDownList_ManagerPerson.DataTextField = "EmployeeName";
 			this.DropDownList_ManagerPerson.DataValueField = "EmployeeID";
 			this.DropDownList_ManagerPerson.DataBind();
+			this.DropDownList_ManagerPerson.SelectedIndex = this.DropDownList_ManagerPerson.Items.IndexOf( this.DropDownList_ManagerPerson.Items.FindByValue( nManagerPersonID.ToString() ) );
 		}
 
 		protected void SaveFilialeInfo_ServerClick(object sender, System.EventArgs e)

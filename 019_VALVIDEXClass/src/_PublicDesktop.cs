@@ -65,11 +65,11 @@ namespace VALVIDEX.Class
 		}
 
 		/// <summary>
-		/// 员工所在（含兼职）部门所属的分公司
+		/// 员工所在（含兼职）部门所属的分公司，以及他负责的分公司
 		/// </summary>
 		private static DataTable _GetMyFiliale(int nEmployeeID)
 		{
-			return _DataAccess._Table("SELECT DISTINCT f.FilialeID, f.FilialeName FROM Filiale f JOIN Department d ON d.FilialeID=f.FilialeID JOIN EmployeeDepartment ed ON ed.DepartmentID=d.DepartmentID WHERE ed.EmployeeID=@p0 ORDER BY f.FilialeID", nEmployeeID);
+			return _DataAccess._Table("SELECT f.FilialeID, f.FilialeName FROM Filiale f WHERE f.ManagerPersonID=@p0 OR EXISTS (SELECT 1 FROM Department d JOIN EmployeeDepartment ed ON ed.DepartmentID=d.DepartmentID WHERE d.FilialeID=f.FilialeID AND ed.EmployeeID=@p0) ORDER BY f.FilialeID", nEmployeeID);
 		}
 
 		/// <summary>

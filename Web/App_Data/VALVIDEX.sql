@@ -2,16 +2,18 @@
 -- 数据库文件第一次使用时由本文件创建
 
 -- 分公司、部门、员工
-CREATE TABLE Filiale (FilialeID INTEGER PRIMARY KEY, FilialeName TEXT NOT NULL, FilialeAlias TEXT, ManagerPersonID INT DEFAULT 0, FilialeAddress TEXT, DefaultStoreroomAddress TEXT, CreateTime DATETIME DEFAULT (datetime('now','localtime')), HaveShow BOOLEAN DEFAULT 1);
-CREATE TABLE Department (DepartmentID INTEGER PRIMARY KEY, DepartmentName TEXT NOT NULL, FilialeID INT, CoExtension TEXT, Tel TEXT, Memo TEXT);
-CREATE TABLE Employee (EmployeeID INTEGER PRIMARY KEY, Alias TEXT NOT NULL, Password TEXT NOT NULL DEFAULT '', EmployeeName TEXT NOT NULL, DesktopType INT DEFAULT 2, LastLogonFilialeID INT DEFAULT 0,
+CREATE TABLE Filiale (FilialeID INTEGER PRIMARY KEY, FilialeName TEXT NOT NULL UNIQUE, FilialeAlias TEXT UNIQUE, ManagerPersonID INT DEFAULT 0, FilialeAddress TEXT, DefaultStoreroomAddress TEXT, CreateTime DATETIME DEFAULT (datetime('now','localtime')), HaveShow BOOLEAN DEFAULT 1);
+CREATE TABLE Department (DepartmentID INTEGER PRIMARY KEY, DepartmentName TEXT NOT NULL, FilialeID INT, CoExtension TEXT, Tel TEXT, Memo TEXT, UNIQUE (FilialeID, DepartmentName));
+CREATE TABLE Employee (EmployeeID INTEGER PRIMARY KEY, Alias TEXT NOT NULL UNIQUE, Password TEXT NOT NULL DEFAULT '', EmployeeName TEXT NOT NULL, DesktopType INT DEFAULT 2, LastLogonFilialeID INT DEFAULT 0,
 	IsLookBuyPrice BOOLEAN DEFAULT 0, LogonWeek TEXT DEFAULT '1111111', LogonBeginTime TEXT DEFAULT '00:00', LogonEndTime TEXT DEFAULT '23:59', IsLock BOOLEAN DEFAULT 0,
-	LastRequestTime DATETIME, CreateTime DATETIME DEFAULT (datetime('now','localtime')));
+	LastRequestTime DATETIME, CreateTime DATETIME DEFAULT (datetime('now','localtime')),
+	Sex BOOLEAN DEFAULT 1, Birthday TEXT DEFAULT '', School TEXT DEFAULT '', Speciality TEXT DEFAULT '', Knowledge TEXT DEFAULT '', CoExtension TEXT DEFAULT '', HomeTel TEXT DEFAULT '', Mobile TEXT DEFAULT '',
+	IdCard TEXT DEFAULT '', NowAddress TEXT DEFAULT '', HomeMemo TEXT DEFAULT '', Symptom TEXT DEFAULT '', WorkMemo TEXT DEFAULT '', Exigence TEXT DEFAULT '', Memo TEXT DEFAULT '');
 CREATE TABLE EmployeeDepartment (EmployeeID INT, DepartmentID INT, IsPartTime BOOLEAN DEFAULT 0, PRIMARY KEY (EmployeeID, DepartmentID));
 CREATE TABLE LogonHistory (LogonHistoryID INTEGER PRIMARY KEY, EmployeeID INT, LogonTime DATETIME, LogonIP TEXT);
 
 -- 角色和权限：FunctionID 就是 _Public_Page.FunctionIndex 的值
-CREATE TABLE Role (RoleID INTEGER PRIMARY KEY, RoleName TEXT NOT NULL, RoleMemo TEXT, IsPublic BOOLEAN DEFAULT 1, FilialeID INT DEFAULT 0, CanModify BOOLEAN DEFAULT 1);
+CREATE TABLE Role (RoleID INTEGER PRIMARY KEY, RoleName TEXT NOT NULL UNIQUE, RoleMemo TEXT, IsPublic BOOLEAN DEFAULT 1, FilialeID INT DEFAULT 0, CanModify BOOLEAN DEFAULT 1);
 CREATE TABLE EmployeeRole (EmployeeID INT, RoleID INT, PRIMARY KEY (EmployeeID, RoleID));
 CREATE TABLE FunctionInfo (FunctionID INTEGER PRIMARY KEY, ParentFunctionID INT DEFAULT 0, OrderID INT, FunctionName TEXT, FunctionMemo TEXT);
 CREATE TABLE RoleFunction (RoleID INT, FunctionID INT, OpEmployeeID INT, PRIMARY KEY (RoleID, FunctionID));
@@ -20,7 +22,7 @@ CREATE TABLE RoleFunction (RoleID INT, FunctionID INT, OpEmployeeID INT, PRIMARY
 CREATE TABLE Menu (MenuID INTEGER PRIMARY KEY, ParentMenuID INT DEFAULT 0, MenuName TEXT, ShortName TEXT, Src TEXT, Icon TEXT, FunctionID INT, OrderID INT);
 
 -- 初始数据：总公司、管理部、系统管理员（登录名 admin，密码 admin）和拥有全部权限的角色
-INSERT INTO Filiale (FilialeID, FilialeName, FilialeAlias, FilialeAddress) VALUES (1, '总公司', 'HQ', '');
+INSERT INTO Filiale (FilialeID, FilialeName, FilialeAlias, ManagerPersonID, FilialeAddress) VALUES (1, '总公司', 'HQ', 1, '');
 INSERT INTO Department (DepartmentID, DepartmentName, FilialeID) VALUES (1, '管理部', 1);
 INSERT INTO Employee (EmployeeID, Alias, Password, EmployeeName, LastLogonFilialeID, IsLookBuyPrice) VALUES (1, 'admin', 'admin', '系统管理员', 1, 1);
 INSERT INTO EmployeeDepartment (EmployeeID, DepartmentID) VALUES (1, 1);
@@ -133,3 +135,15 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 (103, 1, '软件注册', '软件注册', 'SetHelp/Default_Register.aspx', '', NULL, 3),
 (104, 1, '关于', '关于', 'Set_Help/Help_About.aspx', '', 5, 4),
 (105, 1, '金额大写测试', '金额大写', 'VALVIDEX_TestPage.aspx', '', NULL, 5);
+
+-- 人事权限（part 009）
+-- 新员工没有任何角色（也就没有任何权限），默认每天任何时间都可以登录；部门属于建立它时所在的分公司，
+-- 员工通过所在（含兼岗）部门进入分公司，分公司的负责人也可以进入该分公司。
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(3, 0, '人事权限', '人事权限', '', '', NULL, 3),
+(301, 3, '分公司管理设置', '分公司', 'Human/Human_FilialeManage_Default.aspx', '', 101, 1),
+(302, 3, '人员组织管理', '组织管理', 'Human/Human_Department_Default.aspx', '', 106, 2),
+(303, 3, '角色管理', '角色管理', 'Human/Human_Role_List.aspx', '', 112, 3),
+(304, 3, '人员权限管理#', '人员权限', 'Human/Human_Function_Default.aspx', '', 104, 4),
+(305, 3, '员工登陆限制', '登陆限制', 'Human/Human_LogonRestrict_Default.aspx', '', 109, 5),
+(306, 3, '采购价格授权管理', '价格授权', 'Human/Human_PriceManage_Default.aspx', '', 103, 6);
