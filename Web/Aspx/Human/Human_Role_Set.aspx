@@ -17,7 +17,7 @@
     <form id="Form1" runat="server">
         <VALVIDEX:Control_PageTitle ID="Control_PageTitle" runat="server" />
         <div id="floater" runat="server" style="position:fixed;right:10px;top:10px;"><button id="SaveFunction" type="submit" runat="server" onserverclick="SaveFunction_ServerClick">保存权限</button></div>
-        <asp:Label ID="RoleFunction" runat="server" />
+        <asp:Label ID="RoleFunction" runat="server" EnableViewState="false" />
     </form>
 </body>
 </html>
