@@ -48,8 +48,9 @@ namespace VALVIDEX.Tests
         public void FilialeAddListModifyAndItsManagerMayEnterIt()
         {
             string html = site.Admin.Post(H + "Human_FilialeManage_Add.aspx", "SaveFilialeInfo", "FilialeName", "分公司" + u, "FilialeAlias", "f" + u, "FilialeAddress", "上海" + u,
-                "DefaultStoreroomAddress", "", "StoreroomHouse", "", "PositionName", "");
+                "DefaultStoreroomAddress", "", "StoreroomHouse", "库房" + u, "PositionName", "位置" + u);
             Assert.Contains("window.close()", html);
+            Assert.Equal(1L, site.Sql("SELECT COUNT(*) FROM StoreroomHouse h JOIN StoreroomPosition p ON p.StoreroomHouseID=h.StoreroomHouseID JOIN Filiale f ON f.FilialeID=h.FilialeID WHERE h.HouseRoomName='库房" + u + "' AND p.PositionName='位置" + u + "' AND f.FilialeName='分公司" + u + "'"));
             html = site.Admin.Get(H + "Human_FilialeManage_Default.aspx");
             Match row = Regex.Match(html, "<td>分公司" + u + "</td><td>F" + u.ToUpper() + "</td><td>系统管理员</td><td>上海" + u + "</td><td>0</td><td>是</td>.*?FilialeID=(\\d+)'");
             Assert.True(row.Success);

@@ -192,7 +192,7 @@ namespace VALVIDEX.Aspx.Human
             _Human cls = new _Human();
             cls._Employee_Del(departmentID, empLoyeeID);
 
-            ResponseWriteJavascriptEnd("parent.location.href(parent.location.href);");
+            ResponseWriteJavascriptEnd("parent.location.href=parent.location.href;");
         }
     }
 }

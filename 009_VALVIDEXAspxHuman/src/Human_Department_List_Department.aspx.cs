@@ -106,7 +106,7 @@ namespace VALVIDEX.Aspx.Human
             _Human cls = new _Human();
             cls._Department_SaveInfo(departmentID, departmentName, coExtension, tel, memo);
 
-            ResponseWriteJavascriptEnd("parent.location.href(parent.location.href);");
+            ResponseWriteJavascriptEnd("parent.location.href=parent.location.href;");
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace VALVIDEX.Aspx.Human
             _Human cls = new _Human();
             cls._Department_Del(departmentID);
 
-            ResponseWriteJavascriptEnd("parent.location.href(parent.location.href);");
+            ResponseWriteJavascriptEnd("parent.location.href=parent.location.href;");
         }
     }
 }

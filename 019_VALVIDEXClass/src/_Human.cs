@@ -15,8 +15,15 @@ namespace VALVIDEX.Class
 		/// </summary>
 		public void _FilialeManage_AddNew(string strFilialeName, string strFilialeAlias, string strFilialeAddress, string strDefaultStoreroomAddress, string strStoreroomHouse, string strPositionName)
 		{
-			_DataAccess._Insert("INSERT INTO Filiale (FilialeName, FilialeAlias, ManagerPersonID, FilialeAddress, DefaultStoreroomAddress) VALUES (@p0, @p1, @p2, @p3, @p4)",
-				strFilialeName, strFilialeAlias, _DataAccess._EmployeeID, strFilialeAddress, strDefaultStoreroomAddress);
+			using (_DataAccess._Begin())
+			{
+				int nFilialeID = _DataAccess._Insert("INSERT INTO Filiale (FilialeName, FilialeAlias, ManagerPersonID, FilialeAddress, DefaultStoreroomAddress) VALUES (@p0, @p1, @p2, @p3, @p4)",
+					strFilialeName, strFilialeAlias, _DataAccess._EmployeeID, strFilialeAddress, strDefaultStoreroomAddress);
+				//新分公司的第一个库房和存放位置
+				int nStoreroomHouseID = _DataAccess._Insert("INSERT INTO StoreroomHouse (FilialeID, HouseRoomName, StoreroomAddress) VALUES (@p0, @p1, @p2)", nFilialeID, strStoreroomHouse, strDefaultStoreroomAddress);
+				_DataAccess._Execute("INSERT INTO StoreroomPosition (StoreroomHouseID, PositionName, Remark) VALUES (@p0, @p1, '')", nStoreroomHouseID, strPositionName);
+				_DataAccess._Commit();
+			}
 		}
 
 		/// <summary>
