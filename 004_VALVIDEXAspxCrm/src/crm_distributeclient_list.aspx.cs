@@ -1,7 +1,7 @@
 using System;
 using VALVIDEX.PublicClass;
 using System.Data;
-using VALVIDEX.PublicControl;
+using VALVIDEX.Ascx;
 using System.Web.UI.WebControls;
 using System.Text;
 

@@ -1,5 +1,5 @@
 using System;
-using VALVIDEX.PublicControl;
+using VALVIDEX.Ascx;
 using VALVIDEX.PublicClass;
 using System.Data;
 using System.Web.UI.WebControls;

@@ -1,5 +1,5 @@
 using System;
-using VALVIDEX.PublicControl;
+using VALVIDEX.Ascx;
 using VALVIDEX.PublicClass;
 
 namespace VALVIDEX.Aspx.Crm

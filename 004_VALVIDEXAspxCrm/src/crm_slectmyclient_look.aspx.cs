@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using VALVIDEX.PublicControl;
+using VALVIDEX.Ascx;
 using VALVIDEX.PublicClass;
 namespace VALVIDEX.Aspx.Crm
 {
@@ -29,7 +29,7 @@ namespace VALVIDEX.Aspx.Crm
             DateTime dateOpTime;
             Class._Crm cls_Crm = new Class._Crm();
             DataTable Table = cls_Crm._GetACrmInfo(intCrmCompanyID, out strCompanyName, out strEnglishName, out strTel, out strOtherTel, out strFax, out strAddress, out strZipCode, out strEmail, out strWebSite, out strOpEmployeeName, out dateOpTime);
-            CrmCompanyName.InnerHtml = strCompanyName;
+            CrmCompanyName.InnerHtml = Server.HtmlEncode(strCompanyName);
             CrmEnglishName.Value = strEnglishName;
             CrmTel.Value = strTel;
             CrmOtherTel.Value = strOtherTel;
@@ -38,7 +38,7 @@ namespace VALVIDEX.Aspx.Crm
             CrmZipCode.Value = strZipCode;
             CrmEmail.Value = strEmail;
             CrmWebSite.Value = strWebSite;
-            OpEmployeeName.InnerHtml = strOpEmployeeName + "&nbsp;&nbsp;&nbsp;" + dateOpTime.ToString("yyyy年MM月dd日 HH:mm:ss");
+            OpEmployeeName.InnerHtml = Server.HtmlEncode(strOpEmployeeName) + "&nbsp;&nbsp;&nbsp;" + dateOpTime.ToString("yyyy年MM月dd日 HH:mm:ss");
             GridView_List.DataSource = Table; _GridViewStyle(GridView_List); GridView_List.DataBind();
         }
         #endregion

@@ -59,7 +59,7 @@ namespace VALVIDEX.Ascx
 			System.Data.DataTable dtData = VALVIDEX_Class._GetContractList();
 
 			System.Text.StringBuilder strResult = new StringBuilder();
-			// The change handler GetSelectContractInfo is expected in the page script; the field
+			// The change handler GetSelectContractInfo is defined in Control_Contract.ascx; the field
 			// posts as Public_Contract.
 			strResult.Append("<select onchange=\"GetSelectContractInfo(this)\" name=\"Public_Contract\">");
 			strResult.Append("<option value=\"-1\">[不选择(清空)任何模板]</option>");

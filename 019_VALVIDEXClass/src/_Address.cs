@@ -20,13 +20,9 @@ namespace VALVIDEX.Class
 						+ " FROM Employee e LEFT JOIN EmployeeDepartment ed ON ed.EmployeeID=e.EmployeeID LEFT JOIN Department d ON d.DepartmentID=ed.DepartmentID LEFT JOIN Filiale f ON f.FilialeID=d.FilialeID"
 						+ " GROUP BY e.EmployeeID ORDER BY e.EmployeeID");
 				case -2:
-					//我的客户来自客户管理的表，客户管理完成前为空表
-					DataTable dtCrm = new DataTable();
-					foreach (string strColumn in new string[] { "CrmLinkmanID", "CompanyName", "LinkmanName", "PositionName", "Tel", "Mobile", "Fax", "Email", "Address" })
-					{
-						dtCrm.Columns.Add(strColumn);
-					}
-					return dtCrm;
+					//我的客户（客户管理中归我所有的公司）和它们的联系人
+					return _DataAccess._Table("SELECT l.CrmLinkmanID, c.CompanyName, l.LinkmanName, l.PositionName, c.Tel, l.Mobile, c.Fax, c.Email, c.Address"
+						+ " FROM CrmCompany c LEFT JOIN CrmLinkman l ON l.CrmCompanyID=c.CrmCompanyID AND l.IsDelete=0 WHERE c.EmployeeID=@p0 ORDER BY c.CompanyName, l.CrmLinkmanID", _DataAccess._EmployeeID);
 				default:
 					return new DataTable();
 			}

@@ -177,3 +177,21 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 (201, 2, '基本参数设置', '基本参数', 'Set_Help/BasicParameterSet_Default.aspx', '', 200, 1),
 (202, 2, '分公司软件开关设置#', '软件开关', 'Set_Help/Switch_Set.aspx', '', 200, 2),
 (203, 2, '数据备份', '数据备份', 'SetHelp/DataBackup.aspx', '', 206, 3);
+-- 客户管理（part 004）
+-- 公司类型和交易方式：固定的查询表。公司类型 1 供应商、2 客户、4 货运公司 也是 _GetCRMLinkmanID 添加公司时的类型
+CREATE TABLE CrmCompanyType (CompanyTypeID INTEGER PRIMARY KEY, CompanyTypeName TEXT NOT NULL);
+CREATE TABLE TradeType (TradeTypeID INTEGER PRIMARY KEY, TradeTypeName TEXT NOT NULL);
+-- 客户公司（供应商、货运公司也在这里）：EmployeeID 是拥有它的员工（0 为没有），OpEmployeeID、OpTime 是添加它的员工和时间；
+-- Bank、BankNumber、TaxNumber、Other1、Other2 是销售单打印用的开户行、帐号、税号和另两行
+CREATE TABLE CrmCompany (CrmCompanyID INTEGER PRIMARY KEY, CompanyName TEXT NOT NULL, EnglishName TEXT, CompanyTypeID INT DEFAULT 2, Tel TEXT, OtherTel TEXT, Fax TEXT, Email TEXT, WebSite TEXT,
+	ZipCode TEXT, Address TEXT, Bank TEXT, BankNumber TEXT, TaxNumber TEXT, Other1 TEXT, Other2 TEXT, EmployeeID INT DEFAULT 0, OpEmployeeID INT, OpTime DATETIME DEFAULT (datetime('now','localtime')));
+-- 客户的联系人：单据用 CrmLinkmanID 指向联系人，删除只做标记
+CREATE TABLE CrmLinkman (CrmLinkmanID INTEGER PRIMARY KEY, CrmCompanyID INT NOT NULL, LinkmanName TEXT NOT NULL DEFAULT '', Mobile TEXT, PositionName TEXT, IsDelete BOOLEAN DEFAULT 0);
+INSERT INTO CrmCompanyType (CompanyTypeID, CompanyTypeName) VALUES (1, '供应商'), (2, '客户'), (3, '其他'), (4, '货运公司');
+INSERT INTO TradeType (TradeTypeID, TradeTypeName) VALUES (1, '现款现货'), (2, '货到付款'), (3, '款到发货'), (4, '月结');
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(4, 0, '客户管理', '客户管理', '', '', NULL, 4),
+(401, 4, '添加新的客户', '添加客户', 'Crm/Crm_AddNew.aspx', '', 300, 1),
+(402, 4, '查询我的客户', '我的客户', 'Crm/Crm_SelectMyClient.aspx', '', 300, 2),
+(403, 4, '客户来往交易查询#', '来往交易', 'Crm/Crm_AffiliateWith.aspx', '', 300, 3),
+(404, 4, '分配客户资源', '分配客户', 'Crm/Crm_DistributeClient_Default.aspx', '', 301, 4);
