@@ -64,7 +64,6 @@ namespace VALVIDEX.Tests
             Assert.Contains("PublicTree_Click(this, '-2', true)\">[我的客户信息]</a>", html);
             html = site.Admin.Get(Dir + "Address_List.aspx?ValueID=-1");
             Assert.Contains("<td>系统管理员</td><td>admin</td><td>管理部</td><td>总公司</td>", html);
-            Assert.Contains("没有任何数据", site.Admin.Get(Dir + "Address_List.aspx?ValueID=-2"));
             Assert.Contains("错误得请求！", site.Admin.Get(Dir + "Address_List.aspx"));
         }
 

@@ -70,7 +70,8 @@ namespace VALVIDEX.Tests
             using (SqliteConnection connection = new SqliteConnection("Data Source=" + DataBase + ";Version=3;"))
             {
                 connection.Open();
-                using (SqliteCommand command = new SqliteCommand("PRAGMA busy_timeout=10000;" + sql, connection)) return command.ExecuteScalar();
+                using (SqliteCommand command = new SqliteCommand("PRAGMA busy_timeout=10000;", connection)) command.ExecuteNonQuery();
+                using (SqliteCommand command = new SqliteCommand(sql, connection)) return command.ExecuteScalar();
             }
         }
 
