@@ -17,7 +17,7 @@ namespace VALVIDEX.Aspx.Buy
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            _FunctionID = FunctionIndex.采购管理_审批采购申请;
+            _FunctionID = FunctionIndex._采购退货审批;
 
             Response.Expires = 0;
 

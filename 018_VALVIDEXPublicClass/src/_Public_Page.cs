@@ -179,7 +179,12 @@ namespace VALVIDEX.PublicClass
 		/// </summary>
 		public bool _TestMaxRegister
 		{
-			get { return false; }
+			get
+			{
+				//采购单数
+				if (VALVIDEX.Class._Buy._BuyCount > (int)MaxTestCount.MaxBuyTest) return true;
+				return false;
+			}
 		}
 		#endregion
 

@@ -65,7 +65,8 @@ namespace VALVIDEX.Class
 		/// </summary>
 		static readonly string[] strAffiliateWith = new string[]
 		{
-			"SELECT '' AS BillTypeName, '' AS BillCode, 0 AS CrmLinkmanID, 0.0 AS AllMoney, 0 AS MoneyTypeID, '' AS CreateTime, 0 AS EmployeeID WHERE 0"
+			"SELECT '' AS BillTypeName, '' AS BillCode, 0 AS CrmLinkmanID, 0.0 AS AllMoney, 0 AS MoneyTypeID, '' AS CreateTime, 0 AS EmployeeID WHERE 0",
+			"SELECT '采购单', b.BuyBillCode, b.CrmLinkmanID, " + _Buy.strBuyBillAllMoney + ", b.MoneyTypeID, b.CreateTime, b.OpEmployeeID FROM BuyBill b"
 		};
 
 		/// <summary>

@@ -317,6 +317,17 @@ namespace VALVIDEX.Class
 		{
 			_DataAccess._Execute("UPDATE BillCodeType SET CodeValue=@p0 WHERE BillCodeTypeName=@p1", strCodeValue, strBillCodeTypeName);
 		}
+
+		/// <summary>
+		/// 新单据的编号：该种单据（BillCodeTypeID）的编号代码 + 当天日期 yyyyMMdd + 当天的顺序号（三位起），
+		/// 如采购单 CG20240102001；strTable、strCodeField 是保存这种单据的表和它的编号列
+		/// </summary>
+		internal static string _NewBillCode(int nBillCodeTypeID, string strTable, string strCodeField)
+		{
+			string strPrefix = Convert.ToString(_DataAccess._Scalar("SELECT CodeValue FROM BillCodeType WHERE BillCodeTypeID=@p0", nBillCodeTypeID)) + DateTime.Now.ToString("yyyyMMdd");
+			object oLast = _DataAccess._Scalar("SELECT MAX(CAST(SUBSTR(" + strCodeField + ", @p1) AS INT)) FROM " + strTable + " WHERE " + strCodeField + " LIKE @p0 || '%'", strPrefix, strPrefix.Length + 1);
+			return strPrefix + ((oLast == null || oLast == DBNull.Value ? 0 : Convert.ToInt32(oLast)) + 1).ToString("000");
+		}
 		#endregion
 
 		#region 数据备份

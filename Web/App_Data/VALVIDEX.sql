@@ -208,3 +208,44 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 (402, 4, '查询我的客户', '我的客户', 'Crm/Crm_SelectMyClient.aspx', '', 300, 2),
 (403, 4, '客户来往交易查询#', '来往交易', 'Crm/Crm_AffiliateWith.aspx', '', 300, 3),
 (404, 4, '分配客户资源', '分配客户', 'Crm/Crm_DistributeClient_Default.aspx', '', 301, 4);
+-- 采购管理（part 016）
+-- 单据类型（BillTypeID，固定的查询表）：待入库单的类型 10 采购入库、11 销售退货入库、12 其它入库；待出库单的备货状态 20 销售出库、21 采购退货出库、22 备货出库（无客户）；
+-- 收付款凭证的类型沿用引发它的单据（付款 10、11、12，收款 20、21、22），手工添加的凭证为 333
+CREATE TABLE BillType (BillTypeID INTEGER PRIMARY KEY, BillTypeName TEXT NOT NULL);
+-- 采购申请：ExamineResult -1 未审批、0 拒绝、1 同意（分公司的软件开关不要求审批时，添加时即为同意）；同意的申请的型号进入采购队列
+CREATE TABLE BuyApplyBill (BuyApplyBillID INTEGER PRIMARY KEY, BuyApplyBillCode TEXT, FilialeID INT, OpEmployeeID INT, MoneyTypeID INT, Remark TEXT, CreateTime DATETIME,
+	ExamineResult INT DEFAULT -1, ExamineRemark TEXT, ExamineEmployeeID INT DEFAULT 0, ExamineTime DATETIME);
+CREATE TABLE BuyApplyBillInventory (BuyApplyBillInventoryID INTEGER PRIMARY KEY, BuyApplyBillID INT, ModelID INT, BatchID INT, EnvelopID INT, Number INT, EstimatePrice DOUBLE, IsTax BOOLEAN, Remark TEXT);
+-- 采购单：CrmLinkmanID 是供应商的联系人；FlowStep 是流程的位置：0 新单、1 待入库、2 待付款、3 流程结束（FlowStopTime 结束时间）
+CREATE TABLE BuyBill (BuyBillID INTEGER PRIMARY KEY, BuyBillCode TEXT, FilialeID INT, OpEmployeeID INT, CrmLinkmanID INT, Money_Freightage DOUBLE DEFAULT 0, Money_Other DOUBLE DEFAULT 0,
+	Money_OtherRemark TEXT, MoneyTypeID INT, ConsignDay TEXT, TradeTypeID INT, Remark TEXT, Contract TEXT, CreateTime DATETIME, FlowStep INT DEFAULT 0, FlowStopTime DATETIME);
+-- 采购单的行：一个采购队列中的申请型号（型号、批号、封装、数量在申请型号中）和它的采购价、建议价
+CREATE TABLE BuyBillInventory (BuyBillInventoryID INTEGER PRIMARY KEY, BuyBillID INT, BuyApplyBillInventoryID INT, BuyPrice DOUBLE, AdvicePrice DOUBLE, IsTax BOOLEAN, Remark TEXT);
+-- 采购退货单：审批同 BuyApplyBill；FlowStep 0 未开始、1 待出库、2 待收款、3 流程结束
+CREATE TABLE BuyBackBill (BuyBackBillID INTEGER PRIMARY KEY, BuyBackBillCode TEXT, BuyBillID INT, FilialeID INT, OpEmployeeID INT, ReturnInfo TEXT, CreateTime DATETIME,
+	ExamineResult INT DEFAULT -1, ExamineRemark TEXT, ExamineEmployeeID INT DEFAULT 0, ExamineTime DATETIME, FlowStep INT DEFAULT 0, FlowStopTime DATETIME);
+CREATE TABLE BuyBackBillInventory (BuyBackBillInventoryID INTEGER PRIMARY KEY, BuyBackBillID INT, BuyBillInventoryID INT, ReturnNumber INT);
+-- 流程记录（采购、销售共用）：BillKind 单据的种类（Buy 采购单、BuyBack 采购退货单、Sell 销售单、SellBack 销售退货单），BillID 该单据的编号
+CREATE TABLE FlowLog (FlowLogID INTEGER PRIMARY KEY, BillKind TEXT NOT NULL, BillID INT NOT NULL, InfoTitle TEXT, Remark TEXT, OpEmployeeID INT, CreateTime DATETIME);
+-- 待入库单：BillTypeID 10、11、12，SourceBillID 是引发它的单据（10 采购单、11 销售退货单）；入库后 HaveIn 为 1，InTime 入库时间
+CREATE TABLE InBill (InBillID INTEGER PRIMARY KEY, InBillCode TEXT, BillTypeID INT, SourceBillID INT, FilialeID INT, CrmLinkmanID INT, OpEmployeeID INT, CreateTime DATETIME,
+	HaveIn BOOLEAN DEFAULT 0, InTime DATETIME);
+-- 待出库单：StockUpState 20、21、22，SourceBillID 是引发它的单据（20 销售单、21 采购退货单），CrmLinkmanID 为 -1 时没有客户；出库后 HaveOut 为 1，OutTime 出库时间
+CREATE TABLE OutBill (OutBillID INTEGER PRIMARY KEY, OutBillCode TEXT, StockUpState INT, SourceBillID INT, FilialeID INT, CrmLinkmanID INT, OpEmployeeID INT, CreateTime DATETIME,
+	HaveOut BOOLEAN DEFAULT 0, OutTime DATETIME);
+-- 收付款凭证：VoucherType 1 收款、2 付款；BillTypeID、SourceBillID 是引发它的单据；对方是联系人 CrmLinkmanID 或另一分公司 ToFilialeID；
+-- AllMoney 应收（付）金额，收（付）的每一笔记在 VoucherMoney，收（付）齐时 StopTime 为结束时间
+CREATE TABLE Voucher (VoucherID INTEGER PRIMARY KEY, VoucherCode TEXT, VoucherType INT, BillTypeID INT, SourceBillID INT, FilialeID INT, CrmLinkmanID INT DEFAULT 0, ToFilialeID INT DEFAULT 0,
+	MoneyTypeID INT, AllMoney DOUBLE, Remark TEXT, OpEmployeeID INT, CreateTime DATETIME, StopTime DATETIME);
+CREATE TABLE VoucherMoney (VoucherMoneyID INTEGER PRIMARY KEY, VoucherID INT, Money DOUBLE, Remark TEXT, OpEmployeeID INT, CreateTime DATETIME);
+INSERT INTO BillType (BillTypeID, BillTypeName) VALUES (10, '采购入库'), (11, '销售退货入库'), (12, '其它入库'), (20, '销售出库'), (21, '采购退货出库'), (22, '备货出库'), (333, '手工凭证');
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(6, 0, '采购管理', '采购管理', '', '', NULL, 6),
+(601, 6, '添加采购申请', '采购申请', 'Buy/BuyApply_AddNew.aspx', '', 500, 1),
+(602, 6, '查看我的采购申请', '我的申请', 'Buy/BuyApply_ListMyApply.aspx', '', 502, 2),
+(603, 6, '审批采购申请#', '审批申请', 'Buy/BuyApply_Examine.aspx', '', 501, 3),
+(604, 6, '生成采购单', '生成采购单', 'Buy/Buy_AddNew.aspx', '', 503, 4),
+(605, 6, '查询我的采购单#', '查询采购单', 'Buy/Buy_ListInfo.aspx', '', 503, 5),
+(606, 6, '添加采购退货单', '采购退货', 'Buy/Buy_Return.aspx', '', 503, 6),
+(607, 6, '采购退货单查询', '退货查询', 'Buy/Buy_ReturnList.aspx', '', 507, 7),
+(608, 6, '采购退货审批', '退货审批', 'Buy/Buy_Return_Examine.aspx', '', 508, 8);

@@ -1,0 +1,21 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="VALVIDEX.Aspx.Buy.BuyApply_ListMyApply_Look" %>
+<%@ Register TagPrefix="VALVIDEX" TagName="Control_PageTitle" Src="~/Ascx/Control_PageTitle.ascx" %>
+<%@ Register TagPrefix="VALVIDEX" TagName="Control_InputTable" Src="~/Ascx/Control_InputTable.ascx" %>
+<!DOCTYPE html>
+<html>
+<head>
+    <meta charset="utf-8" />
+    <title>查看采购申请详细信息</title>
+</head>
+<body style="font-size:12px;">
+    <form id="Form1" runat="server">
+        <VALVIDEX:Control_PageTitle ID="Control_PageTitle" runat="server" />
+        <table width="100%" cellpadding="4">
+            <tr><td width="12%">货币：</td><td><asp:DropDownList ID="MoneyType" runat="server" /></td></tr>
+            <tr><td>申请说明：</td><td><textarea id="BuyApplyRemark" runat="server" rows="3" style="width:100%"></textarea></td></tr>
+        </table>
+        <VALVIDEX:Control_InputTable ID="Control_InputTable" runat="server" />
+        <p id="ModifyDiv" runat="server"><button id="SaveInfo" type="submit" runat="server" onserverclick="SaveInfo_ServerClick">保存修改</button></p>
+    </form>
+</body>
+</html>
