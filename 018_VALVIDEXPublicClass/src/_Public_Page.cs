@@ -179,7 +179,12 @@ namespace VALVIDEX.PublicClass
 		/// </summary>
 		public bool _TestMaxRegister
 		{
-			get { return false; }
+			get
+			{
+				//询价数：询价计划（part 003）
+				if (Convert.ToInt32(VALVIDEX.Class._DataAccess._Scalar("SELECT COUNT(*) FROM AskPriceQuery")) > (int)MaxTestCount.MaxRateTest) return true;
+				return false;
+			}
 		}
 		#endregion
 

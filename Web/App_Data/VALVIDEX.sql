@@ -61,7 +61,7 @@ INSERT INTO FunctionInfo (FunctionID, ParentFunctionID, OrderID, FunctionName, F
 (301,300,30,'分配客户','Crm_DistributeClient'),
 (302,300,31,'客户资料','Crm_CrmInformation_Define'),
 (400,0,32,'询价报价','AskPrice'),
-(401,400,33,'添加询价计划','Price_ASK'),
+(401,400,33,'添加客户价格记录','Price_ASK'),
 (402,400,34,'我的询价计划','Price_ASK_MY'),
 (403,400,35,'回复询价计划','Price_AskPrice'),
 (404,400,36,'报价单列表','Price_QUOTE'),
@@ -69,8 +69,8 @@ INSERT INTO FunctionInfo (FunctionID, ParentFunctionID, OrderID, FunctionName, F
 (406,400,38,'查看报价单','con_Price19'),
 (407,400,39,'客户价格记录','con_Price21'),
 (408,400,40,'修改客户价格记录','con_Price24'),
-(409,400,41,'添加客户价格记录','con_Quotation46'),
-(410,400,42,'综合价格查询','AllPriceSearch'),
+(409,400,41,'搜索全部价格','con_Quotation46'),
+(410,400,42,'桌面价格搜索','AllPriceSearch'),
 (500,0,43,'采购管理','_本人采购申请'),
 (501,500,44,'审批采购申请','采购管理_审批采购申请'),
 (502,500,45,'查看采购申请','采购管理_查看采购申请'),
@@ -208,3 +208,25 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 (402, 4, '查询我的客户', '我的客户', 'Crm/Crm_SelectMyClient.aspx', '', 300, 2),
 (403, 4, '客户来往交易查询#', '来往交易', 'Crm/Crm_AffiliateWith.aspx', '', 300, 3),
 (404, 4, '分配客户资源', '分配客户', 'Crm/Crm_DistributeClient_Default.aspx', '', 301, 4);
+-- 询价报价（part 003）
+-- 询价计划：员工为一个型号请求报价，Availability 是有效时间（小时），CreateTime 加 Availability 小时后过期，过期后不能再回复；
+-- 回复是其他员工给出的客户（CrmLinkmanID）的报价。未注册版本的询价数就是询价计划的行数
+CREATE TABLE AskPriceQuery (AskPriceQueryID INTEGER PRIMARY KEY, ModelID INT, BatchID INT, EnvelopID INT, Availability INT, MinNumber INT, Remark TEXT, EmployeeID INT, CreateTime DATETIME);
+CREATE TABLE AskPriceQueryReply (AskPriceQueryReplyID INTEGER PRIMARY KEY, AskPriceQueryID INT NOT NULL, MinNumber INT, SellPrice DOUBLE, MoneyTypeID INT, IsSpot BOOLEAN, IsTax BOOLEAN,
+	CrmLinkmanID INT, Remark TEXT, EmployeeID INT, CreateTime DATETIME);
+-- 客户价格记录：员工记下的客户对一个型号的报价，Quantity 是最少数量
+CREATE TABLE AskPrice (AskPriceID INTEGER PRIMARY KEY, ModelID INT, BatchID INT, EnvelopID INT, Quantity INT, Price DOUBLE, MoneyTypeID INT, IsSpot BOOLEAN, IsTax BOOLEAN,
+	CrmLinkmanID INT, Remark TEXT, EmployeeID INT, CreateTime DATETIME);
+-- 报价单（属于做它的员工所在的分公司，一个星期内可以修改）和它的型号；销售单可以从报价单开始
+CREATE TABLE QuotedPrice (QuotedPriceID INTEGER PRIMARY KEY, BillCode TEXT, CrmLinkmanID INT, MoneyTypeID INT, Remark TEXT, EmployeeID INT, FilialeID INT, CreateTime DATETIME);
+CREATE TABLE QuotePriceInventory (QuotePriceInventoryID INTEGER PRIMARY KEY, QuotedPriceID INT NOT NULL, ModelID INT, BatchID INT, EnvelopID INT, Price DOUBLE, Quantity INT, IsTax BOOLEAN, Remark TEXT);
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(5, 0, '询价报价', '询价报价', '', '', NULL, 5),
+(501, 5, '添加询价计划', '添加询价', 'Price/Price_AskPrice_MyQuery_Add.aspx', '', 402, 1),
+(502, 5, '我的询价计划', '我的询价', 'Price/Price_AskPrice_MyQuery.aspx', '', 402, 2),
+(503, 5, '回复询价计划#', '回复询价', 'Price/Price_AskPrice_ReplyList.aspx', '', 403, 3),
+(504, 5, '添加价格信息', '添加价格', 'Price/Price_MyAskPrice_AddNew.aspx', '', 401, 4),
+(505, 5, '我的价格信息#', '我的价格', 'Price/Price_MyAskPrice_List.aspx', '', 407, 5),
+(506, 5, '添加报价单', '添加报价', 'Price/Price_QuotePrice_AddNew.aspx', '', 405, 6),
+(507, 5, '报价单列表#', '报价单', 'Price/Price_QuotePrice_List.aspx', '', 404, 7),
+(508, 5, '搜索全部价格', '全部价格', 'Price/Price_SelectAllPrice.aspx', '', 409, 8);
