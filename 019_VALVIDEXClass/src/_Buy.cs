@@ -99,14 +99,6 @@ namespace VALVIDEX.Class
 		{
 			return oTime == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(oTime);
 		}
-
-		/// <summary>
-		/// 未注册版本限制用的采购单数
-		/// </summary>
-		internal static int _BuyCount
-		{
-			get { return Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM BuyBill")); }
-		}
 		#endregion
 
 		#region 采购申请
