@@ -118,6 +118,8 @@ protected void Page_Load(object sender, EventArgs e)
 			html = site.Admin.Post("Aspx/Crm/Crm_AffiliateWith.aspx", null, "CompanyNameKey", "供应商LM" + u, "LinkmanNameKey", "", "BeginTime", "2000-01-01", "EndTime", "2099-12-31");
 			Assert.Contains("<td>采购单</td>", html);
 			Assert.Contains("<td>40.0000</td><td>采购币" + u + "</td>", html);
+			html = site.Admin.Post("Aspx/Price/Price_SelectAllPrice.aspx", null, "ModelName", "LM" + u, "BatchName", "", "BuyPrice", "on");
+			Assert.Matches("<td>采购单 CG\\d+</td><td>LM" + u + "</td><td>TI</td><td>B" + u + "</td><td>DIP8</td><td>2.5000</td><td>采购币" + u + "</td><td>10</td><td>是</td><td>供应商LM" + u + "</td>", html);
 		}
 
 		[Fact]
