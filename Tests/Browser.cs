@@ -45,6 +45,20 @@ namespace VALVIDEX.Tests
             return Read(oClient.PostAsync(url, new FormUrlEncodedContent(form)).Result);
         }
 
+        /// <summary>
+        /// 先 GET 页面，再带上它的隐藏字段、给出的字段和一个文件（字段名、文件名、内容）以 multipart/form-data 提交
+        /// </summary>
+        public string PostFile(string url, string target, string fileField, string fileName, byte[] content, params string[] fields)
+        {
+            MultipartFormDataContent form = new MultipartFormDataContent();
+            foreach (Match m in Regex.Matches(Get(url), "<input type=\"hidden\" name=\"(__\\w+)\" id=\"__\\w+\" value=\"([^\"]*)\""))
+                if (m.Groups[1].Value != "__EVENTTARGET") form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
+            if (target != null) form.Add(new StringContent(target), "__EVENTTARGET");
+            for (int i = 0; i < fields.Length; i += 2) form.Add(new StringContent(fields[i + 1]), fields[i]);
+            form.Add(new ByteArrayContent(content), fileField, fileName);
+            return Read(oClient.PostAsync(url, form).Result);
+        }
+
         string Read(HttpResponseMessage response)
         {
             LastUrl = response.RequestMessage.RequestUri.ToString();

@@ -273,7 +273,8 @@ namespace VALVIDEX.Class
 			"SELECT 2, '价格记录', m.ModelName, m.ManufacturerName, b.BatchName, v.EnvelopName, x.Price, x.MoneyTypeID, x.Quantity, CASE WHEN x.IsTax THEN '是' ELSE '否' END, c.CompanyName, x.EmployeeID, x.CreateTime"
 				+ " FROM AskPrice x" + strInventoryJoin + " LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=x.CrmLinkmanID LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID",
 			"SELECT 3, '采购单 ' || p.BuyBillCode, m.ModelName, m.ManufacturerName, b.BatchName, v.EnvelopName, i.BuyPrice, p.MoneyTypeID, x.Number, CASE WHEN i.IsTax THEN '是' ELSE '否' END, c.CompanyName, p.OpEmployeeID, p.CreateTime"
-				+ " FROM BuyBillInventory i JOIN BuyBill p ON p.BuyBillID=i.BuyBillID JOIN BuyApplyBillInventory x ON x.BuyApplyBillInventoryID=i.BuyApplyBillInventoryID" + strInventoryJoin + " LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=p.CrmLinkmanID LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID"
+				+ " FROM BuyBillInventory i JOIN BuyBill p ON p.BuyBillID=i.BuyBillID JOIN BuyApplyBillInventory x ON x.BuyApplyBillInventoryID=i.BuyApplyBillInventoryID" + strInventoryJoin + " LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=p.CrmLinkmanID LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID",
+			"SELECT 6, '虚拟库存', x.Model, x.ManufacturerName, x.BatchName, x.EnvelopName, x.Price, x.MoneyTypeID, x.Number, x.Tax, x.Company, x.OpEmployeeID, x.OpTime FROM DummyStoreroom x"
 		};
 
 		/// <summary>
@@ -289,6 +290,185 @@ namespace VALVIDEX.Class
 				+ " FROM (" + string.Join(" UNION ALL ", strAllPrice) + ") a LEFT JOIN MoneyType t ON t.MoneyTypeID=a.MoneyTypeID LEFT JOIN Employee e ON e.EmployeeID=a.EmployeeID"
 				+ " WHERE substr(@p0, a.SourceID, 1)='1' AND IFNULL(a.ModelName, '') LIKE '%' || @p1 || '%' AND IFNULL(a.BatchName, '') LIKE '%' || @p2 || '%'" + _DateWhere("a.CreateTime", 3, 4)
 				+ " ORDER BY a.ModelName COLLATE NOCASE, a.CreateTime DESC", strSource, strModelName.Trim(), strBatchName.Trim(), strBeginTime.Trim(), strEndTime.Trim());
+		}
+		#endregion
+
+		#region 虚拟库存
+		/// <summary>
+		/// Excel 文件中虚拟库存各字段所在列的列名（第一行），顺序同 _Price_DummyStoreroom_GetExcelFieldType，工作表名另存在 TableName
+		/// </summary>
+		static readonly string[] strDummyExcelField = new string[] { "ModelName", "ManufacturerName", "EnvelopName", "BatchName", "Number", "Price", "Tax", "MoneyTypeName", "Time", "Company", "Tel", "Fax", "Remark" };
+
+		/// <summary>
+		/// 读出 Excel 对应的列名和工作表名（DummyStoreroomExcel 只有一行）
+		/// </summary>
+		public void _Price_DummyStoreroom_GetExcelFieldType(ref string strModelName, ref string strManufacturerName, ref string strEnvelopName, ref string strBatchName, ref string strNumber, ref string strPrice,
+			ref string strTax, ref string strMoneyTypeName, ref string strTime, ref string strCompany, ref string strTel, ref string strFax, ref string strRemark, ref string strTableName)
+		{
+			DataRow drField = _DataAccess._Table("SELECT * FROM DummyStoreroomExcel").Rows[0];
+			strModelName = drField["ModelName"].ToString();
+			strManufacturerName = drField["ManufacturerName"].ToString();
+			strEnvelopName = drField["EnvelopName"].ToString();
+			strBatchName = drField["BatchName"].ToString();
+			strNumber = drField["Number"].ToString();
+			strPrice = drField["Price"].ToString();
+			strTax = drField["Tax"].ToString();
+			strMoneyTypeName = drField["MoneyTypeName"].ToString();
+			strTime = drField["Time"].ToString();
+			strCompany = drField["Company"].ToString();
+			strTel = drField["Tel"].ToString();
+			strFax = drField["Fax"].ToString();
+			strRemark = drField["Remark"].ToString();
+			strTableName = drField["TableName"].ToString();
+		}
+
+		/// <summary>
+		/// 保存 Excel 对应的列名和工作表名，下次上传时使用
+		/// </summary>
+		public void _Price_DummyStoreroom_SaveExcelFieldType(string strModelName, string strManufacturerName, string strEnvelopName, string strBatchName, string strNumber, string strPrice,
+			string strTax, string strMoneyTypeName, string strTime, string strCompany, string strTel, string strFax, string strRemark, string strTableName)
+		{
+			_DataAccess._Execute("UPDATE DummyStoreroomExcel SET ModelName=@p0, ManufacturerName=@p1, EnvelopName=@p2, BatchName=@p3, Number=@p4, Price=@p5, Tax=@p6, MoneyTypeName=@p7, Time=@p8, Company=@p9, Tel=@p10, Fax=@p11, Remark=@p12, TableName=@p13",
+				strModelName, strManufacturerName, strEnvelopName, strBatchName, strNumber, strPrice, strTax, strMoneyTypeName, strTime, strCompany, strTel, strFax, strRemark, strTableName);
+		}
+
+		/// <summary>
+		/// 按对应的列名读出上传的 Excel（97-2003）文件中工作表 TableName 的记录：Model、ManufacturerName、EnvelopName、BatchName、Number、Price、Tax、MoneyTypeName、RemarkTime、
+		/// Company、Tel、Fax、Remark。第一行是列名，全空的行不算；nMaxCount 大于 0 时只取前 nMaxCount 条，nRecordCount 是全部记录数
+		/// </summary>
+		private DataTable _Price_DummyStoreroom_ReadExcel(string strFilePath, int nMaxCount, ref int nRecordCount)
+		{
+			DataRow drField = _DataAccess._Table("SELECT * FROM DummyStoreroomExcel").Rows[0];
+			DataTable dtExcel = new DataTable();
+			foreach (string strColumn in new string[] { "Model", "ManufacturerName", "EnvelopName", "BatchName", "Number", "Price", "Tax", "MoneyTypeName", "RemarkTime", "Company", "Tel", "Fax", "Remark" }) dtExcel.Columns.Add(strColumn);
+			dtExcel.Columns["Number"].DataType = typeof(int);
+			dtExcel.Columns["Price"].DataType = typeof(double);
+			nRecordCount = 0;
+			using (System.IO.FileStream thisStream = System.IO.File.Open(strFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+			using (ExcelDataReader.IExcelDataReader thisReader = ExcelDataReader.ExcelReaderFactory.CreateBinaryReader(thisStream))
+			{
+				while (thisReader.Name != drField["TableName"].ToString())
+				{
+					if (!thisReader.NextResult()) return dtExcel;
+				}
+				//第一行的列名找出每个字段所在的列
+				int[] nColumn = new int[strDummyExcelField.Length];
+				for (int i = 0; i < nColumn.Length; i++) nColumn[i] = -1;
+				if (!thisReader.Read()) return dtExcel;
+				for (int c = 0; c < thisReader.FieldCount; c++)
+				{
+					for (int i = 0; i < nColumn.Length; i++)
+					{
+						if (nColumn[i] == -1 && drField[strDummyExcelField[i]].ToString() != "" && _Price_DummyStoreroom_Cell(thisReader, c) == drField[strDummyExcelField[i]].ToString()) nColumn[i] = c;
+					}
+				}
+				while (thisReader.Read())
+				{
+					string[] strValue = new string[nColumn.Length];
+					for (int i = 0; i < nColumn.Length; i++) strValue[i] = nColumn[i] == -1 ? "" : _Price_DummyStoreroom_Cell(thisReader, nColumn[i]);
+					if (string.Join("", strValue) == "") continue;
+					nRecordCount++;
+					if (nMaxCount > 0 && dtExcel.Rows.Count >= nMaxCount) continue;
+					double dNumber, dPrice;
+					double.TryParse(strValue[4], out dNumber);
+					double.TryParse(strValue[5], out dPrice);
+					dtExcel.Rows.Add(strValue[0], strValue[1], strValue[2], strValue[3], (int)dNumber, dPrice, strValue[6], strValue[7], strValue[8], strValue[9], strValue[10], strValue[11], strValue[12]);
+				}
+			}
+			return dtExcel;
+		}
+
+		/// <summary>
+		/// 单元格的文字（日期为 yyyy-MM-dd）
+		/// </summary>
+		private static string _Price_DummyStoreroom_Cell(ExcelDataReader.IExcelDataReader thisReader, int nColumn)
+		{
+			object oValue = nColumn < thisReader.FieldCount ? thisReader.GetValue(nColumn) : null;
+			if (oValue is DateTime) return ((DateTime)oValue).ToString("yyyy-MM-dd");
+			return Convert.ToString(oValue).Trim();
+		}
+
+		/// <summary>
+		/// 上传的 Excel 文件的前 10 条记录，nRecordCount 是全部记录数
+		/// </summary>
+		public DataTable _Price_DummyStoreroom_GetSomeInfo(string strFilePath, ref int nRecordCount)
+		{
+			return _Price_DummyStoreroom_ReadExcel(strFilePath, 10, ref nRecordCount);
+		}
+
+		/// <summary>
+		/// 把上传的 Excel 文件的全部记录加入虚拟库存（由我录入）；货币按名称对应到 MoneyType
+		/// </summary>
+		public void _Price_DummyStoreroom_GetUpFile(string strFilePath)
+		{
+			int nRecordCount = 0;
+			DataTable dtExcel = _Price_DummyStoreroom_ReadExcel(strFilePath, 0, ref nRecordCount);
+			using (_DataAccess._Begin())
+			{
+				foreach (DataRow drExcel in dtExcel.Rows)
+				{
+					_DataAccess._Execute("INSERT INTO DummyStoreroom (Model, ManufacturerName, EnvelopName, BatchName, Number, Price, Tax, MoneyTypeID, RemarkTime, Company, Tel, Fax, Remark, OpEmployeeID, OpTime)"
+						+ " VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, IFNULL((SELECT MIN(MoneyTypeID) FROM MoneyType WHERE MoneyTypeName=@p7), 0), @p8, @p9, @p10, @p11, @p12, @p13, @p14)",
+						drExcel["Model"], drExcel["ManufacturerName"], drExcel["EnvelopName"], drExcel["BatchName"], drExcel["Number"], drExcel["Price"], drExcel["Tax"], drExcel["MoneyTypeName"],
+						drExcel["RemarkTime"], drExcel["Company"], drExcel["Tel"], drExcel["Fax"], drExcel["Remark"], _DataAccess._EmployeeID, DateTime.Now);
+				}
+				_DataAccess._Commit();
+			}
+		}
+
+		/// <summary>
+		/// 虚拟库存的一页（nCurrentPage 从 1 开始）：DummyStoreroomID、Model、ManufacturerName、BatchName、EnvelopName、Number、Price、MoneyTypeName、Tax、Company、RemarkTime、
+		/// OpEmployeeName、OpTime，最近录入的在前；按型号、批号关键字和录入日期查询，nRecordCount 是记录数，nTotalPageCount 是页数
+		/// </summary>
+		public DataTable _Price_DummyStoreroom_List(ref int nRecordCount, string strModelName, string strBatchName, string strBeginTime, string strEndTime, ref int nTotalPageCount, int nPageSize, int nCurrentPage)
+		{
+			string strWhere = " WHERE IFNULL(x.Model, '') LIKE '%' || @p0 || '%' AND IFNULL(x.BatchName, '') LIKE '%' || @p1 || '%'" + _DateWhere("x.OpTime", 2, 3);
+			nRecordCount = Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM DummyStoreroom x" + strWhere, strModelName.Trim(), strBatchName.Trim(), strBeginTime.Trim(), strEndTime.Trim()));
+			nTotalPageCount = Math.Max(1, (nRecordCount + nPageSize - 1) / nPageSize);
+			return _DataAccess._Table("SELECT x.DummyStoreroomID, x.Model, x.ManufacturerName, x.BatchName, x.EnvelopName, x.Number, x.Price, t.MoneyTypeName, x.Tax, x.Company, x.RemarkTime, e.EmployeeName AS OpEmployeeName, x.OpTime"
+				+ " FROM DummyStoreroom x LEFT JOIN MoneyType t ON t.MoneyTypeID=x.MoneyTypeID LEFT JOIN Employee e ON e.EmployeeID=x.OpEmployeeID" + strWhere
+				+ " ORDER BY x.DummyStoreroomID DESC LIMIT @p4 OFFSET @p5", strModelName.Trim(), strBatchName.Trim(), strBeginTime.Trim(), strEndTime.Trim(), nPageSize, (nCurrentPage - 1) * nPageSize);
+		}
+
+		/// <summary>
+		/// 一条虚拟库存记录。没有该记录时结束页面
+		/// </summary>
+		public void _Price_DummyStoreroom_GetABatchInInfo(int nDummyStoreroomID, ref string strModel, ref string strManufacturerName, ref string strBatchName, ref string strEnvelopName, ref int nNumber, ref double dPrice,
+			ref string strTax, ref string strMoneyTypeName, ref string strRemark, ref string strRemarkTime, ref string strCompany, ref string strTel, ref string strFax, ref string strOpEmployeeName, ref DateTime dtOpTime, ref int nMoneyTypeID)
+		{
+			DataTable dtDummy = _DataAccess._Table("SELECT x.*, t.MoneyTypeName, e.EmployeeName FROM DummyStoreroom x LEFT JOIN MoneyType t ON t.MoneyTypeID=x.MoneyTypeID LEFT JOIN Employee e ON e.EmployeeID=x.OpEmployeeID"
+				+ " WHERE x.DummyStoreroomID=@p0", nDummyStoreroomID);
+			if (dtDummy.Rows.Count == 0)
+			{
+				Public_Function.ResponseWriteEnd("错误的请求！");
+			}
+			DataRow drDummy = dtDummy.Rows[0];
+			strModel = drDummy["Model"].ToString();
+			strManufacturerName = drDummy["ManufacturerName"].ToString();
+			strBatchName = drDummy["BatchName"].ToString();
+			strEnvelopName = drDummy["EnvelopName"].ToString();
+			nNumber = Convert.ToInt32(drDummy["Number"]);
+			dPrice = Convert.ToDouble(drDummy["Price"]);
+			strTax = drDummy["Tax"].ToString();
+			strMoneyTypeName = drDummy["MoneyTypeName"].ToString();
+			strRemark = drDummy["Remark"].ToString();
+			strRemarkTime = drDummy["RemarkTime"].ToString();
+			strCompany = drDummy["Company"].ToString();
+			strTel = drDummy["Tel"].ToString();
+			strFax = drDummy["Fax"].ToString();
+			strOpEmployeeName = drDummy["EmployeeName"].ToString();
+			dtOpTime = Convert.ToDateTime(drDummy["OpTime"]);
+			nMoneyTypeID = Convert.ToInt32(drDummy["MoneyTypeID"]);
+		}
+
+		/// <summary>
+		/// 修改一条虚拟库存记录
+		/// </summary>
+		public void _Price_DummyStoreroom_ModifyABatchInInfo(int nDummyStoreroomID, string strModel, string strManufacturerName, string strBatchName, string strEnvelopName, int nNumber, double dPrice,
+			string strTax, string strRemark, string strRemarkTime, string strCompany, string strTel, string strFax, int nMoneyTypeID)
+		{
+			_DataAccess._Execute("UPDATE DummyStoreroom SET Model=@p1, ManufacturerName=@p2, BatchName=@p3, EnvelopName=@p4, Number=@p5, Price=@p6, Tax=@p7, Remark=@p8, RemarkTime=@p9, Company=@p10, Tel=@p11, Fax=@p12, MoneyTypeID=@p13"
+				+ " WHERE DummyStoreroomID=@p0", nDummyStoreroomID, strModel, strManufacturerName, strBatchName, strEnvelopName, nNumber, dPrice, strTax, strRemark, strRemarkTime, strCompany, strTel, strFax, nMoneyTypeID);
 		}
 		#endregion
 	}

@@ -271,3 +271,14 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 (506, 5, '添加报价单', '添加报价', 'Price/Price_QuotePrice_AddNew.aspx', '', 405, 6),
 (507, 5, '报价单列表#', '报价单', 'Price/Price_QuotePrice_List.aspx', '', 404, 7),
 (508, 5, '搜索全部价格', '全部价格', 'Price/Price_SelectAllPrice.aspx', '', 409, 8);
+-- 虚拟库存（part 010）
+-- 虚拟库存：从 Excel 文件批量导入的其他公司的报价，型号、厂商、批号、封装、含税都是文字；RemarkTime 是 Excel 中的时间，OpEmployeeID、OpTime 是导入的员工和时间
+CREATE TABLE DummyStoreroom (DummyStoreroomID INTEGER PRIMARY KEY, Model TEXT, ManufacturerName TEXT, BatchName TEXT, EnvelopName TEXT, Number INT, Price DOUBLE, Tax TEXT, MoneyTypeID INT,
+	Remark TEXT, RemarkTime TEXT, Company TEXT, Tel TEXT, Fax TEXT, OpEmployeeID INT, OpTime DATETIME);
+-- 上传的 Excel 文件中各字段所在列的列名和工作表名（只有一行）
+CREATE TABLE DummyStoreroomExcel (ModelName TEXT, ManufacturerName TEXT, EnvelopName TEXT, BatchName TEXT, Number TEXT, Price TEXT, Tax TEXT, MoneyTypeName TEXT, Time TEXT, Company TEXT, Tel TEXT, Fax TEXT, Remark TEXT, TableName TEXT);
+INSERT INTO DummyStoreroomExcel VALUES ('型号', '厂商', '封装', '批号', '数量', '价格', '含税', '货币', '时间', '公司', '电话', '传真', '备注', 'Sheet1');
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(12, 0, '虚拟库存', '虚拟库存', '', '', NULL, 12),
+(1201, 12, '虚拟库存列表', '虚拟库存', 'DummyStoreroom/DummyStoreroom_Default.aspx', '', 1100, 1),
+(1202, 12, '批量上传虚拟库存', '批量上传', 'DummyStoreroom/DummyStoreroom_BatcnInput.aspx', '', 1101, 2);
