@@ -88,7 +88,7 @@ namespace VALVIDEX.Aspx.Sell
             // order data and contact.
             bool OperateImage = base._Function(FunctionIndex.J基本_com_cn客户联系人有效性1MJ);
             _Sell Sell = new _Sell();
-            DataTable dt = Sell._Sell_Get_BascInfoAndInventory(SellBillID, OperateImage, ref SellBillCode, ref CreateTime, ref CompanyLinkmanID, ref AllMoney, ref Money_Freightage, ref Money_Back, ref Money_Other, ref Money_OtherRemark, ref ConsignDay, ref TradeTypeName, ref MoneyTypeName, ref Remark, ref CarryName, ref EqualExaminePersonality, ref CannotShipmentsCount, ref ConsignExaminePage, ref BasisStr, ref BasisSQLCommand, ref ExamineTime);
+            DataTable dt = Sell._Sell_Get_BascInfoAndInventory(SellBillID, OperateImage, out SellBillCode, out CreateTime, out CompanyLinkmanID, out AllMoney, out Money_Freightage, out Money_Back, out Money_Other, out Money_OtherRemark, out ConsignDay, out TradeTypeName, out MoneyTypeName, out Remark, out CarryName, out EqualExaminePersonality, out CannotShipmentsCount, out ConsignExaminePage, out BasisStr, out BasisSQLCommand, out ExamineTime);
             // The CRM input only displays the order's linked contact and is read-only, so this
             // page cannot change it.
             this.Control_CRMInput._GetDefaultCrmLinkmanID = CompanyLinkmanID;

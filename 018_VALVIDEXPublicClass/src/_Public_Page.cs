@@ -181,9 +181,10 @@ namespace VALVIDEX.PublicClass
 		{
 			get
 			{
-				//采购单数、询价数（询价计划）
-				DataRow drCount = VALVIDEX.Class._DataAccess._Table("SELECT (SELECT COUNT(*) FROM BuyBill) AS BuyCount, (SELECT COUNT(*) FROM AskPriceQuery) AS RateCount").Rows[0];
+				//采购单数、销售单数、询价数（询价计划）
+				DataRow drCount = VALVIDEX.Class._DataAccess._Table("SELECT (SELECT COUNT(*) FROM BuyBill) AS BuyCount, (SELECT COUNT(*) FROM SellBill) AS SellCount, (SELECT COUNT(*) FROM AskPriceQuery) AS RateCount").Rows[0];
 				if (Convert.ToInt32(drCount["BuyCount"]) > (int)MaxTestCount.MaxBuyTest) return true;
+				if (Convert.ToInt32(drCount["SellCount"]) > (int)MaxTestCount.MaxSellTest) return true;
 				if (Convert.ToInt32(drCount["RateCount"]) > (int)MaxTestCount.MaxRateTest) return true;
 				return false;
 			}

@@ -57,13 +57,13 @@ namespace VALVIDEX.Class
 		/// <summary>
 		/// 型号、厂商、批号、封装的名称（a 是带 ModelID、BatchID、EnvelopID 的表）
 		/// </summary>
-		const string strModelColumns = " m.ModelName, IFNULL(m.ManufacturerName, '') AS ManufacturerName, IFNULL(t.BatchName, '') AS BatchName, IFNULL(v.EnvelopName, '') AS EnvelopName";
-		const string strModelJoin = " LEFT JOIN Model m ON m.ModelID=a.ModelID LEFT JOIN Batch t ON t.BatchID=a.BatchID LEFT JOIN Envelop v ON v.EnvelopID=a.EnvelopID";
+		internal const string strModelColumns = " m.ModelName, IFNULL(m.ManufacturerName, '') AS ManufacturerName, IFNULL(t.BatchName, '') AS BatchName, IFNULL(v.EnvelopName, '') AS EnvelopName";
+		internal const string strModelJoin = " LEFT JOIN Model m ON m.ModelID=a.ModelID LEFT JOIN Batch t ON t.BatchID=a.BatchID LEFT JOIN Envelop v ON v.EnvelopID=a.EnvelopID";
 
 		/// <summary>
 		/// 审批状态的名称（b 是单据）
 		/// </summary>
-		const string strExamineResultName = " CASE b.ExamineResult WHEN -1 THEN '未审批' WHEN 1 THEN '同意' ELSE '拒绝' END AS ExamineResultName";
+		internal const string strExamineResultName = " CASE b.ExamineResult WHEN -1 THEN '未审批' WHEN 1 THEN '同意' ELSE '拒绝' END AS ExamineResultName";
 
 		/// <summary>
 		/// 采购单 b 的总金额：各行采购价乘数量，加运费和其他费用
@@ -78,7 +78,7 @@ namespace VALVIDEX.Class
 		/// <summary>
 		/// 日期条件：CreateTime 在 strBegin、strEnd 两天之间（含两端，yyyy-MM-dd）
 		/// </summary>
-		static string _DateWhere(string strField, int nBegin)
+		internal static string _DateWhere(string strField, int nBegin)
 		{
 			return " AND " + strField + " >= date(@p" + nBegin + ") AND " + strField + " < date(@p" + (nBegin + 1) + ", '+1 day')";
 		}
@@ -86,7 +86,7 @@ namespace VALVIDEX.Class
 		/// <summary>
 		/// 没有该单据时结束页面
 		/// </summary>
-		static DataRow _TestRow(DataTable dtBill)
+		internal static DataRow _TestRow(DataTable dtBill)
 		{
 			if (dtBill.Rows.Count == 0) Public_Function.ResponseWriteEnd("错误的请求！");
 			return dtBill.Rows[0];
@@ -95,7 +95,7 @@ namespace VALVIDEX.Class
 		/// <summary>
 		/// 可以为空的时间
 		/// </summary>
-		static DateTime _Time(object oTime)
+		internal static DateTime _Time(object oTime)
 		{
 			return oTime == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(oTime);
 		}
@@ -473,7 +473,7 @@ namespace VALVIDEX.Class
 		/// <summary>
 		/// 单据表 strTable 中的单据走到流程的 nFlowStep（3 为结束，记下结束时间），记下流程记录
 		/// </summary>
-		static void _FlowStep(string strTable, string strBillKind, int nBillID, int nFlowStep, string strInfoTitle, string strRemark)
+		internal static void _FlowStep(string strTable, string strBillKind, int nBillID, int nFlowStep, string strInfoTitle, string strRemark)
 		{
 			_DataAccess._Execute("UPDATE " + strTable + " SET FlowStep=@p1, FlowStopTime=CASE WHEN @p1=3 THEN @p2 END WHERE " + strTable + "ID=@p0", nBillID, nFlowStep, DateTime.Now);
 			_FlowLog_Add(strBillKind, nBillID, strInfoTitle, strRemark);
@@ -482,7 +482,7 @@ namespace VALVIDEX.Class
 		/// <summary>
 		/// 新的收款（nVoucherType 1）或付款（2）凭证，返回凭证编号（单据编号代码：收款凭证 7，付款凭证 8）
 		/// </summary>
-		static string _Voucher_Add(int nVoucherType, int nBillTypeID, int nSourceBillID, int nFilialeID, int nCrmLinkmanID, int nMoneyTypeID, double dAllMoney, string strRemark)
+		internal static string _Voucher_Add(int nVoucherType, int nBillTypeID, int nSourceBillID, int nFilialeID, int nCrmLinkmanID, int nMoneyTypeID, double dAllMoney, string strRemark)
 		{
 			string strVoucherCode = nVoucherType == 1 ? _SetHelp._NewBillCode(7, "Voucher", "VoucherCode") : _SetHelp._NewBillCode(8, "Voucher", "VoucherCode");
 			_DataAccess._Execute("INSERT INTO Voucher (VoucherCode, VoucherType, BillTypeID, SourceBillID, FilialeID, CrmLinkmanID, MoneyTypeID, AllMoney, Remark, OpEmployeeID, CreateTime) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10)",
@@ -493,7 +493,7 @@ namespace VALVIDEX.Class
 		/// <summary>
 		/// 单据（nBillTypeID、nSourceBillID）引发的凭证是否已经收（付）齐：记下的金额之和不少于应收（付）金额
 		/// </summary>
-		static bool _Voucher_Settled(int nBillTypeID, int nSourceBillID)
+		internal static bool _Voucher_Settled(int nBillTypeID, int nSourceBillID)
 		{
 			return Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM Voucher v WHERE v.BillTypeID=@p0 AND v.SourceBillID=@p1"
 				+ " AND ROUND(IFNULL((SELECT SUM(Money) FROM VoucherMoney WHERE VoucherID=v.VoucherID), 0), 4)>=ROUND(v.AllMoney, 4)", nBillTypeID, nSourceBillID)) > 0;

@@ -66,7 +66,8 @@ namespace VALVIDEX.Class
 		static readonly string[] strAffiliateWith = new string[]
 		{
 			"SELECT '' AS BillTypeName, '' AS BillCode, 0 AS CrmLinkmanID, 0.0 AS AllMoney, 0 AS MoneyTypeID, '' AS CreateTime, 0 AS EmployeeID WHERE 0",
-			"SELECT '采购单', b.BuyBillCode, b.CrmLinkmanID, " + _Buy.strBuyBillAllMoney + ", b.MoneyTypeID, b.CreateTime, b.OpEmployeeID FROM BuyBill b"
+			"SELECT '采购单', b.BuyBillCode, b.CrmLinkmanID, " + _Buy.strBuyBillAllMoney + ", b.MoneyTypeID, b.CreateTime, b.OpEmployeeID FROM BuyBill b",
+			"SELECT '销售单', b.SellBillCode, b.CrmLinkmanID, " + _Sell.strSellBillAllMoney + ", b.MoneyTypeID, b.CreateTime, b.OpEmployeeID FROM SellBill b"
 		};
 
 		/// <summary>

@@ -271,3 +271,25 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 (506, 5, '添加报价单', '添加报价', 'Price/Price_QuotePrice_AddNew.aspx', '', 405, 6),
 (507, 5, '报价单列表#', '报价单', 'Price/Price_QuotePrice_List.aspx', '', 404, 7),
 (508, 5, '搜索全部价格', '全部价格', 'Price/Price_SelectAllPrice.aspx', '', 409, 8);
+-- 销售管理（part 005）
+-- 销售单（审批同意后即是销售合同）：CrmLinkmanID 是客户的联系人；ConsignDay 预计出货日期（可以为空）；Money_Back 退款、Money_Freightage 运费、Money_Other 其他费用；
+-- 审批同 BuyApplyBill（分公司的软件开关不要求审批销售单时，添加时即为同意）；FlowStep 是流程的位置：0 未开始、1 待出库、2 待收款、3 流程结束（FlowStopTime 结束时间）
+CREATE TABLE SellBill (SellBillID INTEGER PRIMARY KEY, SellBillCode TEXT, FilialeID INT, OpEmployeeID INT, CrmLinkmanID INT, ConsignDay DATETIME, TradeTypeID INT, MoneyTypeID INT,
+	Money_Back DOUBLE DEFAULT 0, Money_Freightage DOUBLE DEFAULT 0, Money_Other DOUBLE DEFAULT 0, Money_OtherRemark TEXT, DeliverAddress TEXT, Remark TEXT, Contract TEXT, CreateTime DATETIME,
+	ExamineResult INT DEFAULT -1, ExamineRemark TEXT, ExamineEmployeeID INT DEFAULT 0, ExamineTime DATETIME, FlowStep INT DEFAULT 0, FlowStopTime DATETIME);
+CREATE TABLE SellBillInventory (SellBillInventoryID INTEGER PRIMARY KEY, SellBillID INT, ModelID INT, BatchID INT, EnvelopID INT, Price DOUBLE, Number INT, IsTax BOOLEAN, Remark TEXT);
+-- 销售退货单：CompensateMoney 补偿金额（和退货的货款一起付给客户）；审批同 BuyApplyBill；FlowStep 0 未开始、1 待入库、2 待付款、3 流程结束
+CREATE TABLE SellBackBill (SellBackBillID INTEGER PRIMARY KEY, SellBackBillCode TEXT, SellBillID INT, FilialeID INT, OpEmployeeID INT, ReturnInfo TEXT, CompensateMoney DOUBLE DEFAULT 0,
+	CompensateMemo TEXT, CreateTime DATETIME, ExamineResult INT DEFAULT -1, ExamineRemark TEXT, ExamineEmployeeID INT DEFAULT 0, ExamineTime DATETIME, FlowStep INT DEFAULT 0, FlowStopTime DATETIME);
+-- 销售退货单的行：已经出库的销售单行，StoreroomID 是它出自的库存（0 为不分库存），ReturnNumber 退货数量
+CREATE TABLE SellBackBillInventory (SellBackBillInventoryID INTEGER PRIMARY KEY, SellBackBillID INT, SellBillInventoryID INT, StoreroomID INT DEFAULT 0, ReturnNumber INT);
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(8, 0, '销售管理', '销售管理', '', '', NULL, 8),
+(801, 8, '添加新的销售单', '添加销售单', 'Sell/Sell_AddNew.aspx', '', 601, 1),
+(802, 8, '查看我的销售单', '我的销售单', 'Sell/Sell_ListData.aspx', '', 605, 2),
+(803, 8, '审批销售单#', '审批销售单', 'Sell/Sell_ExamineSallBill.aspx', '', 602, 3),
+(804, 8, '查看运行中的合同', '运行中合同', 'Sell/Sell_NowBargain.aspx', '', 609, 4),
+(805, 8, '查询我的历史合同#', '历史合同', 'Sell/Sell_HistoryBargain.aspx', '', 605, 5),
+(806, 8, '销售退货申请', '销售退货', 'Sell/Sell_SellReturn.aspx', '', 611, 6),
+(807, 8, '查看我的销售退货申请', '我的退货', 'Sell/Sell_SellReturnList.aspx', '', 601, 7),
+(808, 8, '销售退货审批', '退货审批', 'Sell/Sell_SellReturn_Examine.aspx', '', 613, 8);
