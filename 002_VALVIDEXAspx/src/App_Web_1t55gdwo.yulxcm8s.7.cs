@@ -496,7 +496,7 @@ namespace VALVIDEX.Aspx
             // frameset that defines them.
             Str.Append("<td>[<a href=\"javascript:top.ReturnLogon();\">重新登录</a>]</td>");
             Str.Append("<td>[<a href=\"javascript:top.SystemClose();\">关闭系统</a>]</td>");
-            Str.Append("<td>[<a href=\"javascript:location.href(location.href);\">刷新</a>]</td>");
+            Str.Append("<td>[<a href=\"javascript:location.reload();\">刷新</a>]</td>");
             Str.Append("</tr>");
             Str.Append("</table>");
             Str.Append("</td>");

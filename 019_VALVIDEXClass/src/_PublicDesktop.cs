@@ -119,6 +119,25 @@ namespace VALVIDEX.Class
 		}
 
 		/// <summary>
+		/// 工作桌面的信息，依次是：显示在桌面的公告、我的询价计划、我最新的销售单、等待我回复的询价计划
+		/// </summary>
+		public DataSet _PublicDesktop_Message(ref string strEmployeeName)
+		{
+			int nEmployeeID = _DataAccess._EmployeeID;
+			strEmployeeName = _DataAccess._Scalar("SELECT EmployeeName FROM Employee WHERE EmployeeID=@p0", nEmployeeID).ToString();
+			_Price cPrice = new _Price();
+			DataSet dsMessage = new DataSet();
+			dsMessage.Tables.Add(_DataAccess._Table("SELECT CallBoardID, Info, CreateTime FROM CallBoard WHERE HaveShow=1 ORDER BY CallBoardID DESC"));
+			dsMessage.Tables.Add(cPrice._Ask_ListMyQuery("2000-01-01", "2999-12-31", "", "", false));
+			dsMessage.Tables.Add(_DataAccess._Table("SELECT b.SellBillID, b.SellBillCode AS SellPriceBillCode, c.CompanyName, t.TradeTypeName, " + _Sell.strModelAllPrice + " AS ModelAllPrice,"
+				+ " b.Money_Back, b.Money_Freightage, b.Money_Other, mt.MoneyTypeName, b.CreateTime AS Createtime, CASE b.ExamineResult WHEN -1 THEN '未审批' WHEN 1 THEN '同意' ELSE '拒绝' END AS ExamineResult"
+				+ " FROM SellBill b LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=b.CrmLinkmanID LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID LEFT JOIN TradeType t ON t.TradeTypeID=b.TradeTypeID"
+				+ " LEFT JOIN MoneyType mt ON mt.MoneyTypeID=b.MoneyTypeID WHERE b.OpEmployeeID=@p0 ORDER BY b.SellBillID DESC LIMIT 10", nEmployeeID));
+			dsMessage.Tables.Add(cPrice._Ask_ReplyList("", "2000-01-01", "2999-12-31", 0, false));
+			return dsMessage;
+		}
+
+		/// <summary>
 		/// 修改自己的密码：原密码不对时不修改，返回 false
 		/// </summary>
 		public bool _ChangePassword(string strOldPass, string strNewPass)

@@ -46,7 +46,7 @@ namespace VALVIDEX.Class
 		/// <summary>
 		/// 销售单 b 的货款和应收金额
 		/// </summary>
-		const string strModelAllPrice = "(SELECT IFNULL(SUM(Price*Number), 0) FROM SellBillInventory WHERE SellBillID=b.SellBillID)";
+		internal const string strModelAllPrice = "(SELECT IFNULL(SUM(Price*Number), 0) FROM SellBillInventory WHERE SellBillID=b.SellBillID)";
 		internal const string strSellBillAllMoney = "(" + strModelAllPrice + "+b.Money_Freightage+b.Money_Other-b.Money_Back)";
 
 		/// <summary>

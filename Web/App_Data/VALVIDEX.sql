@@ -130,6 +130,7 @@ INSERT INTO RoleFunction (RoleID, FunctionID, OpEmployeeID) SELECT 1, FunctionID
 -- 菜单
 INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
 (1, 0, '系统', '系统', '', '', NULL, 99),
+(100, 1, '我的工作桌面', '工作桌面', 'Default_MyWork.aspx', '', 6, 0),
 (101, 1, '修改我的登陆密码', '修改密码', 'PublicPage/PublicPage__ChagePassword.aspx', '', NULL, 1),
 (102, 1, '查看我的历史登陆情况#', '登录历史', 'PublicPage/PublicPage__HistoryLogonInfo.aspx', '', NULL, 2),
 (103, 1, '软件注册', '软件注册', 'SetHelp/Default_Register.aspx', '', NULL, 3),

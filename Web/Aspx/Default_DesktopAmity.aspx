@@ -22,7 +22,7 @@
             </tr>
             <tr>
                 <td width="180" valign="top" style="width:180px;background:#F0F4FA;"><asp:Literal ID="Menus" runat="server" EnableViewState="false" /></td>
-                <td colspan="3" valign="top"><iframe id="MainFrame" name="MainFrame" src="Set_Help/Help_About.aspx" frameborder="0" style="width:100%;height:calc(100vh - 46px);"></iframe></td>
+                <td colspan="3" valign="top"><iframe id="MainFrame" name="MainFrame" src="Default_MyWork.aspx" frameborder="0" style="width:100%;height:calc(100vh - 46px);"></iframe></td>
             </tr>
         </table>
     </form>
