@@ -78,7 +78,7 @@ namespace VALVIDEX.Aspx.Storeroom
             if (iExamineInfo != -1)
             {
                 ExamineButton.Visible = false;
-                ExamineList.InnerHtml = this._ExamineResult(iExamineInfo, sExamineOpEmployeeName, sExamineInfo, examineTime);
+                ExamineList.InnerHtml = this._ExamineResult(iExamineInfo, sExamineInfo, sExamineOpEmployeeName, examineTime);
             }
         }
         protected void Submit_ServerClick(object sender, EventArgs e)

@@ -181,10 +181,11 @@ namespace VALVIDEX.PublicClass
 		{
 			get
 			{
-				//采购单数、询价数（询价计划）
-				DataRow drCount = VALVIDEX.Class._DataAccess._Table("SELECT (SELECT COUNT(*) FROM BuyBill) AS BuyCount, (SELECT COUNT(*) FROM AskPriceQuery) AS RateCount").Rows[0];
+				//采购单数、询价数（询价计划）、库存数（库存的行数）
+				DataRow drCount = VALVIDEX.Class._DataAccess._Table("SELECT (SELECT COUNT(*) FROM BuyBill) AS BuyCount, (SELECT COUNT(*) FROM AskPriceQuery) AS RateCount, (SELECT COUNT(*) FROM Storeroom) AS StoreCount").Rows[0];
 				if (Convert.ToInt32(drCount["BuyCount"]) > (int)MaxTestCount.MaxBuyTest) return true;
 				if (Convert.ToInt32(drCount["RateCount"]) > (int)MaxTestCount.MaxRateTest) return true;
+				if (Convert.ToInt32(drCount["StoreCount"]) > (int)MaxTestCount.MaxStoreTest) return true;
 				return false;
 			}
 		}

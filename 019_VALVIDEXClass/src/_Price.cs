@@ -273,7 +273,9 @@ namespace VALVIDEX.Class
 			"SELECT 2, '价格记录', m.ModelName, m.ManufacturerName, b.BatchName, v.EnvelopName, x.Price, x.MoneyTypeID, x.Quantity, CASE WHEN x.IsTax THEN '是' ELSE '否' END, c.CompanyName, x.EmployeeID, x.CreateTime"
 				+ " FROM AskPrice x" + strInventoryJoin + " LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=x.CrmLinkmanID LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID",
 			"SELECT 3, '采购单 ' || p.BuyBillCode, m.ModelName, m.ManufacturerName, b.BatchName, v.EnvelopName, i.BuyPrice, p.MoneyTypeID, x.Number, CASE WHEN i.IsTax THEN '是' ELSE '否' END, c.CompanyName, p.OpEmployeeID, p.CreateTime"
-				+ " FROM BuyBillInventory i JOIN BuyBill p ON p.BuyBillID=i.BuyBillID JOIN BuyApplyBillInventory x ON x.BuyApplyBillInventoryID=i.BuyApplyBillInventoryID" + strInventoryJoin + " LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=p.CrmLinkmanID LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID"
+				+ " FROM BuyBillInventory i JOIN BuyBill p ON p.BuyBillID=i.BuyBillID JOIN BuyApplyBillInventory x ON x.BuyApplyBillInventoryID=i.BuyApplyBillInventoryID" + strInventoryJoin + " LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=p.CrmLinkmanID LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID",
+			"SELECT 5, '库存建议价', m.ModelName, m.ManufacturerName, b.BatchName, v.EnvelopName, x.AdvicePrice, x.MoneyTypeID, x.NowNumber, CASE WHEN x.IsTax THEN '是' ELSE '否' END, '', x.InStoreroomEmployeeID, x.CreateTime"
+				+ " FROM Storeroom x" + strInventoryJoin + " WHERE x.NowNumber>0"
 		};
 
 		/// <summary>

@@ -375,5 +375,21 @@ namespace VALVIDEX.Class
 			return strResult.Append("'").ToString();
 		}
 		#endregion
+
+		#region 015 库房管理
+		/// <summary>
+		/// 当前分公司（@p0）的存放位置：StoreroomPositionID、RoomPosition（“库房 - 存放位置”）
+		/// </summary>
+		internal const string strStoreroomInfo = "SELECT p.StoreroomPositionID, h.HouseRoomName || ' - ' || p.PositionName AS RoomPosition FROM StoreroomPosition p"
+			+ " JOIN StoreroomHouse h ON h.StoreroomHouseID=p.StoreroomHouseID WHERE h.FilialeID=@p0";
+
+		/// <summary>
+		/// 当前分公司的存放位置：StoreroomPositionID、RoomPosition（“库房 - 存放位置”）
+		/// </summary>
+		public DataTable _GetStoreroomInfo()
+		{
+			return _DataAccess._Table(strStoreroomInfo + " ORDER BY RoomPosition", _DataAccess._FilialeID);
+		}
+		#endregion
 	}
 }

@@ -230,9 +230,10 @@ CREATE TABLE FlowLog (FlowLogID INTEGER PRIMARY KEY, BillKind TEXT NOT NULL, Bil
 -- 待入库单：BillTypeID 10、11、12，SourceBillID 是引发它的单据（10 采购单、11 销售退货单）；入库后 HaveIn 为 1，InTime 入库时间
 CREATE TABLE InBill (InBillID INTEGER PRIMARY KEY, InBillCode TEXT, BillTypeID INT, SourceBillID INT, FilialeID INT, CrmLinkmanID INT, OpEmployeeID INT, CreateTime DATETIME,
 	HaveIn BOOLEAN DEFAULT 0, InTime DATETIME);
--- 待出库单：StockUpState 20、21、22，SourceBillID 是引发它的单据（20 销售单、21 采购退货单），CrmLinkmanID 为 -1 时没有客户；出库后 HaveOut 为 1，OutTime 出库时间
+-- 待出库单：StockUpState 20、21、22，SourceBillID 是引发它的单据（20 销售单、21 采购退货单），CrmLinkmanID 为 -1 时没有客户；出库后 HaveOut 为 1，OutTime 出库时间，
+-- 出库时记下货运公司的联系人 FreightCrmLinkmanID（没有运费时为 -1）、运费 Freightage 和它的货币 FreightMoneyTypeID、备注 OutRemark 和出库的员工 OutEmployeeID
 CREATE TABLE OutBill (OutBillID INTEGER PRIMARY KEY, OutBillCode TEXT, StockUpState INT, SourceBillID INT, FilialeID INT, CrmLinkmanID INT, OpEmployeeID INT, CreateTime DATETIME,
-	HaveOut BOOLEAN DEFAULT 0, OutTime DATETIME);
+	HaveOut BOOLEAN DEFAULT 0, OutTime DATETIME, FreightCrmLinkmanID INT DEFAULT -1, Freightage DOUBLE DEFAULT 0, FreightMoneyTypeID INT DEFAULT 0, OutRemark TEXT, OutEmployeeID INT DEFAULT 0);
 -- 收付款凭证：VoucherType 1 收款、2 付款；BillTypeID、SourceBillID 是引发它的单据；对方是联系人 CrmLinkmanID 或另一分公司 ToFilialeID；
 -- AllMoney 应收（付）金额，收（付）的每一笔记在 VoucherMoney，收（付）齐时 StopTime 为结束时间
 CREATE TABLE Voucher (VoucherID INTEGER PRIMARY KEY, VoucherCode TEXT, VoucherType INT, BillTypeID INT, SourceBillID INT, FilialeID INT, CrmLinkmanID INT DEFAULT 0, ToFilialeID INT DEFAULT 0,
@@ -271,3 +272,35 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 (506, 5, '添加报价单', '添加报价', 'Price/Price_QuotePrice_AddNew.aspx', '', 405, 6),
 (507, 5, '报价单列表#', '报价单', 'Price/Price_QuotePrice_List.aspx', '', 404, 7),
 (508, 5, '搜索全部价格', '全部价格', 'Price/Price_SelectAllPrice.aspx', '', 409, 8);
+-- 库房管理（part 015）
+-- 库存：一个存放位置上的一批货一行。Number 入库数量，NowNumber 现有数量，LockNumber 已经分配给待出库单、还没有出库的数量（可用数量为 NowNumber-LockNumber）；
+-- BuyPrice 进价、AdvicePrice 建议价，MoneyTypeID 它们的货币，IsTax 含税；Depositary 存放人；InStoreroomType 入库方式（采购入库、销售退货入库、手工入库、批量入库 ...），
+-- BuyEmployeeID、ExamineEmployeeID 采购人和采购申请的审批人（不是采购来的为 0），InStoreroomEmployeeID、InStoreroomInfo、CreateTime 入库的员工、说明和时间
+CREATE TABLE Storeroom (StoreroomID INTEGER PRIMARY KEY, FilialeID INT, ModelID INT, BatchID INT DEFAULT 0, EnvelopID INT DEFAULT 0, Number INT, NowNumber INT, LockNumber INT DEFAULT 0,
+	BuyPrice DOUBLE DEFAULT 0, AdvicePrice DOUBLE DEFAULT 0, MoneyTypeID INT, IsTax BOOLEAN DEFAULT 0, StoreroomPositionID INT, Depositary TEXT, InStoreroomType TEXT,
+	BuyEmployeeID INT DEFAULT 0, ExamineEmployeeID INT DEFAULT 0, InStoreroomEmployeeID INT, InStoreroomInfo TEXT, CreateTime DATETIME);
+-- 库存的变动（入库、出库、损益，以后还有调货、移位）：LogType 变动的方式，BillCode 引起它的入库单、出库单的编号（手工入库和损益为空），Number 入为正、出为负
+CREATE TABLE StoreroomLog (StoreroomLogID INTEGER PRIMARY KEY, StoreroomID INT, LogType TEXT, BillCode TEXT, Number INT, Remark TEXT, OpEmployeeID INT, CreateTime DATETIME);
+-- 待出库单的行分配到的库存：InventoryID 是来源单据的行，StoreroomID 为 -1 时这些数量需要采购（不占用库存）；分配的数量在出库前锁定在库存的 LockNumber 中
+CREATE TABLE OutBillStoreroom (OutBillStoreroomID INTEGER PRIMARY KEY, OutBillID INT, InventoryID INT, StoreroomID INT, Number INT);
+-- 损益类型：Sign 为 -1 时审批同意后减少库存（报损），为 1 时增加（报溢）
+CREATE TABLE ProfitAndLossType (ProfitAndLossTypeID INTEGER PRIMARY KEY, ProfitAndLossTypeName TEXT NOT NULL, Sign INT);
+-- 损益申请：审批同 BuyApplyBill，同意时按各行的类型改变库存的现有数量
+CREATE TABLE ProfitAndLossBill (ProfitAndLossBillID INTEGER PRIMARY KEY, FilialeID INT, OpEmployeeID INT, Remark TEXT, CreateTime DATETIME,
+	ExamineResult INT DEFAULT -1, ExamineRemark TEXT, ExamineEmployeeID INT DEFAULT 0, ExamineTime DATETIME);
+CREATE TABLE ProfitAndLossBillInventory (ProfitAndLossBillInventoryID INTEGER PRIMARY KEY, ProfitAndLossBillID INT, StoreroomID INT, ApplyNumber INT, ProfitAndLossTypeID INT, ApplyRemark TEXT);
+INSERT INTO ProfitAndLossType (ProfitAndLossTypeID, ProfitAndLossTypeName, Sign) VALUES (1, '损坏报损', -1), (2, '丢失报损', -1), (3, '盘点报溢', 1);
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(7, 0, '库房管理', '库房管理', '', '', NULL, 7),
+(701, 7, '查看待入库单', '待入库单', 'Storeroom/Storeroom_BillIn_Default.aspx', '', 700, 1),
+(702, 7, '出库单分配库存', '分配库存', 'Storeroom/Storeroom_BillOut_Default.aspx', '', 701, 2),
+(703, 7, '出库单出库操作', '出库', 'Storeroom/Storeroom_BillOut_OutList.aspx', '', 700, 3),
+(704, 7, '查看备货列表', '备货列表', 'Storeroom/Storeroom_BillOut_StockUpList.aspx', '', 700, 4),
+(705, 7, '备货完成出库列表#', '备货完成', 'Storeroom/Storeroom_BillOut_StockUpStopList.aspx', '', 700, 5),
+(706, 7, '查看库存信息', '库存信息', 'Storeroom/Storeroom_ListInfo_List.aspx', '', 702, 6),
+(707, 7, '历史出入库单据查询#', '历史单据', 'Storeroom/Storeroom_HistoryBillInAndBillOutInfo.aspx', '', 700, 7),
+(708, 7, '少量库存上传', '少量上传', 'Storeroom/Storeroom_LittleInInfo_Default.aspx', '', 705, 8),
+(709, 7, '批量上传库存#', '批量上传', 'Storeroom/Storeroom_BatchInInfo_Default.aspx', '', 706, 9),
+(710, 7, '查询库房提交损益申请', '损益申请', 'Storeroom/Storeroom_ProfitAndLoss_Apply.aspx', '', 302, 10),
+(711, 7, '查看我添加的库存损益申请', '我的损益', 'Storeroom/Storeroom_ProfitAndLoss_ListMyInfo.aspx', '', 709, 11),
+(712, 7, '审批库存损益申请', '损益审批', 'Storeroom/Storeroom_ProfitAndLoss_Examine.aspx', '', 707, 12);

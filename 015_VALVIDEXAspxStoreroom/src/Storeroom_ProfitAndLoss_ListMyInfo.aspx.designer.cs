@@ -1,0 +1,24 @@
+namespace VALVIDEX.Aspx.Storeroom {
+    
+    
+    public partial class Storeroom_ProfitAndLoss_ListMyInfo {
+        
+        /// <summary>
+        /// Control_PageTitle 控件。
+        /// </summary>
+        /// <remarks>
+        /// 自动生成的字段。
+        /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+        /// </remarks>
+        protected global::VALVIDEX.Ascx.Control_PageTitle Control_PageTitle;
+        
+        /// <summary>
+        /// GridView_List 控件。
+        /// </summary>
+        /// <remarks>
+        /// 自动生成的字段。
+        /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+        /// </remarks>
+        protected global::System.Web.UI.WebControls.GridView GridView_List;
+    }
+}

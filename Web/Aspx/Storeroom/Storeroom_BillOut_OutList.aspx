@@ -1,0 +1,24 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="VALVIDEX.Aspx.Storeroom.Storeroom_BillOut_OutList" %>
+<%@ Register TagPrefix="VALVIDEX" TagName="Control_PageTitle" Src="~/Ascx/Control_PageTitle.ascx" %>
+<!DOCTYPE html>
+<html>
+<head>
+    <meta charset="utf-8" />
+    <title>出库单出库操作</title>
+</head>
+<body style="font-size:12px;">
+    <form id="Form1" runat="server">
+        <VALVIDEX:Control_PageTitle ID="Control_PageTitle" runat="server" />
+        <asp:GridView ID="GridView_List" runat="server" AutoGenerateColumns="false">
+            <Columns>
+                <asp:TemplateField HeaderText="出库单号"><ItemTemplate><a href="Storeroom_BillOut_OutList_Look.aspx?OutBillID=<%# Eval("OutBillID") %>"><%# Eval("OutBillCode") %></a></ItemTemplate></asp:TemplateField>
+                <asp:BoundField HeaderText="类型" DataField="BillTypeName" />
+                <asp:BoundField HeaderText="客户" DataField="CompanyName" />
+                <asp:BoundField HeaderText="联系人" DataField="LinkmanName" />
+                <asp:BoundField HeaderText="制单人" DataField="OpEmployeeName" />
+                <asp:BoundField HeaderText="时间" DataField="CreateTime" DataFormatString="{0:yyyy-MM-dd HH:mm}" />
+            </Columns>
+        </asp:GridView>
+    </form>
+</body>
+</html>
