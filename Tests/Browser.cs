@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
+using System.Text;
 using System.Text.RegularExpressions;
 
 namespace VALVIDEX.Tests
@@ -43,6 +44,28 @@ namespace VALVIDEX.Tests
             if (target != null) form["__EVENTTARGET"] = target;
             for (int i = 0; i < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
             return Read(oClient.PostAsync(url, new FormUrlEncodedContent(form)).Result);
+        }
+
+        /// <summary>
+        /// 先 GET 页面，再带上它的隐藏字段、给出的字段和一个文件（表单字段 fileField，文件名 fileName）以 multipart/form-data 提交
+        /// </summary>
+        public string PostFile(string url, string target, string fileField, string fileName, byte[] content, params string[] fields)
+        {
+            string boundary = Guid.NewGuid().ToString("N");
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(Get(url), "<input type=\"hidden\" name=\"(__\\w+)\" id=\"__\\w+\" value=\"([^\"]*)\""))
+                form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+            if (target != null) form["__EVENTTARGET"] = target;
+            for (int i = 0; i < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
+            StringBuilder head = new StringBuilder();
+            foreach (KeyValuePair<string, string> field in form) head.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field.Key + "\"\r\n\r\n" + field.Value + "\r\n");
+            head.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+            List<byte> body = new List<byte>(Encoding.UTF8.GetBytes(head.ToString()));
+            body.AddRange(content);
+            body.AddRange(Encoding.UTF8.GetBytes("\r\n--" + boundary + "--\r\n"));
+            ByteArrayContent post = new ByteArrayContent(body.ToArray());
+            post.Headers.TryAddWithoutValidation("Content-Type", "multipart/form-data; boundary=" + boundary);
+            return Read(oClient.PostAsync(url, post).Result);
         }
 
         string Read(HttpResponseMessage response)

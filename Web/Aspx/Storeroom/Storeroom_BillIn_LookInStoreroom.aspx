@@ -11,7 +11,7 @@
         <VALVIDEX:Control_PageTitle ID="Control_PageTitle" runat="server" />
         <table width="100%" cellpadding="4">
             <tr><td width="12%">入库单号：</td><td id="InBillCode" runat="server"></td><td width="12%">类型：</td><td id="BillTypeName" runat="server"></td></tr>
-            <tr><td>客户：</td><td id="CompanyName" runat="server"></td><td>交易方式：</td><td id="TradeTypeName" runat="server"></td></tr>
+            <tr><td>往来单位：</td><td id="CompanyName" runat="server"></td><td>交易方式：</td><td id="TradeTypeName" runat="server"></td></tr>
             <tr><td>制单人：</td><td id="OpEmployeeName" runat="server"></td><td>时间：</td><td id="CreateTime" runat="server"></td></tr>
         </table>
         <asp:GridView ID="GridView_List" runat="server" AutoGenerateColumns="false">

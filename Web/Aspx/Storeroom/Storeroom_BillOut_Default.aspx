@@ -14,7 +14,7 @@
             <Columns>
                 <asp:TemplateField HeaderText="出库单号"><ItemTemplate><a href="javascript:void(0)" onclick="return OpenDialog('Storeroom_BillOut_LookOutStoreroom.aspx?OutBillID=<%# Eval("OutBillID") %>', 900, 600)"><%# Eval("OutBillCode") %></a></ItemTemplate></asp:TemplateField>
                 <asp:BoundField HeaderText="类型" DataField="BillTypeName" />
-                <asp:BoundField HeaderText="客户" DataField="CompanyName" />
+                <asp:BoundField HeaderText="往来单位" DataField="CompanyName" />
                 <asp:BoundField HeaderText="联系人" DataField="LinkmanName" />
                 <asp:BoundField HeaderText="制单人" DataField="OpEmployeeName" />
                 <asp:BoundField HeaderText="时间" DataField="CreateTime" DataFormatString="{0:yyyy-MM-dd HH:mm}" />
