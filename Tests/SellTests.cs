@@ -81,7 +81,8 @@ protected void Page_Load(object sender, EventArgs e)
 		/// </summary>
 		void ShipAndPay(string id)
 		{
-			site.Sql("UPDATE OutBill SET HaveOut=1 WHERE StockUpState=20 AND SourceBillID=" + id);
+			site.Sql("UPDATE OutBill SET HaveOut=1 WHERE StockUpState=20 AND SourceBillID=" + id + "; INSERT INTO OutBillStoreroom (OutBillID, InventoryID, StoreroomID, Number)"
+				+ " SELECT o.OutBillID, i.SellBillInventoryID, 0, i.Number FROM OutBill o JOIN SellBillInventory i ON i.SellBillID=o.SourceBillID WHERE o.StockUpState=20 AND o.SourceBillID=" + id);
 			Flow("SellBill", id);
 			site.Sql("INSERT INTO VoucherMoney (VoucherID, Money) SELECT VoucherID, AllMoney FROM Voucher WHERE BillTypeID=20 AND SourceBillID=" + id);
 			Assert.Equal("3", Flow("SellBill", id));

@@ -276,6 +276,8 @@ namespace VALVIDEX.Class
 				+ " FROM BuyBillInventory i JOIN BuyBill p ON p.BuyBillID=i.BuyBillID JOIN BuyApplyBillInventory x ON x.BuyApplyBillInventoryID=i.BuyApplyBillInventoryID" + strInventoryJoin + " LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=p.CrmLinkmanID LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID",
 			"SELECT 4, '销售单 ' || p.SellBillCode, m.ModelName, m.ManufacturerName, b.BatchName, v.EnvelopName, x.Price, p.MoneyTypeID, x.Number, CASE WHEN x.IsTax THEN '是' ELSE '否' END, c.CompanyName, p.OpEmployeeID, p.CreateTime"
 				+ " FROM SellBillInventory x JOIN SellBill p ON p.SellBillID=x.SellBillID" + strInventoryJoin + " LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=p.CrmLinkmanID LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID",
+			"SELECT 5, '库存建议价', m.ModelName, m.ManufacturerName, b.BatchName, v.EnvelopName, x.AdvicePrice, x.MoneyTypeID, x.NowNumber, CASE WHEN x.IsTax THEN '是' ELSE '否' END, '', x.InStoreroomEmployeeID, x.CreateTime"
+				+ " FROM Storeroom x" + strInventoryJoin + " WHERE x.NowNumber>0",
 			"SELECT 6, '虚拟库存', x.Model, x.ManufacturerName, x.BatchName, x.EnvelopName, x.Price, x.MoneyTypeID, x.Number, x.Tax, x.Company, x.OpEmployeeID, x.OpTime FROM DummyStoreroom x"
 		};
 

@@ -50,10 +50,9 @@ namespace VALVIDEX.Class
 		internal const string strSellBillAllMoney = "(" + strModelAllPrice + "+b.Money_Freightage+b.Money_Other-b.Money_Back)";
 
 		/// <summary>
-		/// 已经出库的销售单行：销售单的出库单（备货状态 20）已经出库时，它的每一行以全部数量出库（OutNumber），StoreroomID 为 0（不分库存）
+		/// 已经出库的销售单行：销售单的出库单（备货状态 20）已经出库时，分配给它的每一行的库存（StoreroomID）和数量（OutNumber）
 		/// </summary>
-		const string strShippedLines = "SELECT i.SellBillInventoryID, 0 AS StoreroomID, i.Number AS OutNumber FROM SellBillInventory i"
-			+ " WHERE EXISTS (SELECT 1 FROM OutBill o WHERE o.StockUpState=20 AND o.SourceBillID=i.SellBillID AND o.HaveOut=1)";
+		const string strShippedLines = "SELECT a.InventoryID AS SellBillInventoryID, a.StoreroomID, a.Number AS OutNumber FROM OutBillStoreroom a JOIN OutBill o ON o.OutBillID=a.OutBillID WHERE o.StockUpState=20 AND o.HaveOut=1";
 
 		/// <summary>
 		/// 出库行 s 已经申请退货（未审批或同意）的数量
