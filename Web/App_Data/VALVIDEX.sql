@@ -338,3 +338,16 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 (710, 7, '查询库房提交损益申请', '损益申请', 'Storeroom/Storeroom_ProfitAndLoss_Apply.aspx', '', 302, 10),
 (711, 7, '查看我添加的库存损益申请', '我的损益', 'Storeroom/Storeroom_ProfitAndLoss_ListMyInfo.aspx', '', 709, 11),
 (712, 7, '审批库存损益申请', '损益审批', 'Storeroom/Storeroom_ProfitAndLoss_Examine.aspx', '', 707, 12);
+-- 统计分析（part 008）
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(11, 0, '统计分析', '统计分析', '', '', NULL, 11),
+(1101, 11, '报价统计分析', '报价统计', 'Statistics/Statistics_Default.aspx?Type=1', '', 1000, 1),
+(1102, 11, '销售统计分析', '销售统计', 'Statistics/Statistics_Default.aspx?Type=2', '', 1000, 2),
+(1103, 11, '询价统计分析', '询价统计', 'Statistics/Statistics_Default.aspx?Type=3', '', 1000, 3),
+(1104, 11, '采购统计分析', '采购统计', 'Statistics/Statistics_Default.aspx?Type=4', '', 1000, 4),
+(1105, 11, '库存可用数统计分析#', '库存统计', 'Statistics/Statistics_Default.aspx?Type=5', '', 1000, 5),
+(1106, 11, '本公司未完成的收款', '未完成收款', 'Statistics/Statistics_AtelicGathering.aspx', '', 1000, 6),
+(1107, 11, '本公司未完成的付款#', '未完成付款', 'Statistics/Statistics_AtelicPayment.aspx', '', 1000, 7),
+(1108, 11, '本公司未完成的销售合同', '未完成销售', 'Statistics/Statistics_AtelicSell.aspx', '', 1000, 8),
+(1109, 11, '本公司未完成的采购合同#', '未完成采购', 'Statistics/Statistics_AtelicBuy.aspx', '', 1000, 9),
+(1110, 11, '销售毛利润统计', '毛利润', 'Statistics/Statistics_Gain.aspx', '', 1000, 10);
