@@ -57,7 +57,7 @@ namespace VALVIDEX.Aspx.MoveWare
                 {
                     strNodeICO = "FolderICO=\"Storeroom.gif\"";
                 }
-                strNode.Append("<Leaf TextValue=\"" + strNodeName + "\" Value=\"" + nTreeID + "\" " + strNodeICO + ">");
+                strNode.Append("<Leaf TextValue=\"" + System.Security.SecurityElement.Escape(strNodeName) + "\" Value=\"" + nTreeID + "\" " + strNodeICO + ">");
 
                 strNode.Append(_GetTreeNode(nTreeID, dtTree).ToString());
                 strNode.Append("</Leaf>");

@@ -13,7 +13,7 @@ namespace VALVIDEX.Class
 	/// <summary>
 	/// 库房管理：库存（Storeroom，每个存放位置上的一批货一行）、库存的变动（StoreroomLog）、待入库单的入库、待出库单的分配库存（OutBillStoreroom）和出库、
 	/// 手工和 Excel 批量入库、库存损益申请（ProfitAndLossBill）和审批。可用数量为 NowNumber-LockNumber，分配给出库单的数量在出库前锁定（LockNumber）。
-	/// 库存只在入库、出库、损益审批同意（以后还有调货、移位）时变动，每次变动记入 StoreroomLog。
+	/// 库存只在入库、出库、损益审批同意、分公司调货（_MoveWare）和库房移位时变动，每次变动记入 StoreroomLog。
 	/// </summary>
 	public class _Storeroom
 	{
@@ -80,8 +80,8 @@ namespace VALVIDEX.Class
 		/// <summary>
 		/// 型号、厂商、批号、封装的名称（strTable 是带 ModelID、BatchID、EnvelopID 的表）
 		/// </summary>
-		const string strModelColumns = " m.ModelName, IFNULL(m.ManufacturerName, '') AS ManufacturerName, IFNULL(t.BatchName, '') AS BatchName, IFNULL(v.EnvelopName, '') AS EnvelopName";
-		static string _ModelJoin(string strTable)
+		internal const string strModelColumns = " m.ModelName, IFNULL(m.ManufacturerName, '') AS ManufacturerName, IFNULL(t.BatchName, '') AS BatchName, IFNULL(v.EnvelopName, '') AS EnvelopName";
+		internal static string _ModelJoin(string strTable)
 		{
 			return " LEFT JOIN Model m ON m.ModelID=" + strTable + ".ModelID LEFT JOIN Batch t ON t.BatchID=" + strTable + ".BatchID LEFT JOIN Envelop v ON v.EnvelopID=" + strTable + ".EnvelopID";
 		}
@@ -89,19 +89,19 @@ namespace VALVIDEX.Class
 		/// <summary>
 		/// 库存 s 的库房和存放位置
 		/// </summary>
-		const string strPositionJoin = " LEFT JOIN StoreroomPosition p ON p.StoreroomPositionID=s.StoreroomPositionID LEFT JOIN StoreroomHouse h ON h.StoreroomHouseID=p.StoreroomHouseID";
+		internal const string strPositionJoin = " LEFT JOIN StoreroomPosition p ON p.StoreroomPositionID=s.StoreroomPositionID LEFT JOIN StoreroomHouse h ON h.StoreroomHouseID=p.StoreroomHouseID";
 
 		/// <summary>
 		/// 库存的列（s 是 Storeroom）
 		/// </summary>
-		static readonly string strStoreroomColumns = "SELECT s.StoreroomID," + strModelColumns + ", s.Number, s.NowNumber, s.LockNumber, s.BuyPrice, s.AdvicePrice, IFNULL(mt.MoneyTypeName, '') AS MoneyTypeName,"
+		internal static readonly string strStoreroomColumns = "SELECT s.StoreroomID," + strModelColumns + ", s.Number, s.NowNumber, s.LockNumber, s.BuyPrice, s.AdvicePrice, IFNULL(mt.MoneyTypeName, '') AS MoneyTypeName,"
 			+ " CASE WHEN s.IsTax THEN '是' ELSE '否' END AS Tax, IFNULL(h.HouseRoomName, '') AS HouseRoomName, IFNULL(p.PositionName, '') AS PositionName, IFNULL(s.Depositary, '') AS Depositary,"
 			+ " s.InStoreroomType, IFNULL(s.InStoreroomInfo, '') AS InStoreroomInfo, s.CreateTime FROM Storeroom s LEFT JOIN MoneyType mt ON mt.MoneyTypeID=s.MoneyTypeID" + strPositionJoin + _ModelJoin("s");
 
 		/// <summary>
 		/// 日期条件：strField 在 @p(nBegin)、@p(nBegin+1) 两天之间（含两端，yyyy-MM-dd）
 		/// </summary>
-		static string _DateWhere(string strField, int nBegin)
+		internal static string _DateWhere(string strField, int nBegin)
 		{
 			return " AND " + strField + " >= date(@p" + nBegin + ") AND " + strField + " < date(@p" + (nBegin + 1) + ", '+1 day')";
 		}
@@ -109,7 +109,7 @@ namespace VALVIDEX.Class
 		/// <summary>
 		/// 没有该行时结束页面
 		/// </summary>
-		static DataRow _TestRow(DataTable dtData)
+		internal static DataRow _TestRow(DataTable dtData)
 		{
 			if (dtData.Rows.Count == 0) Public_Function.ResponseWriteEnd("错误的请求！");
 			return dtData.Rows[0];
@@ -118,7 +118,7 @@ namespace VALVIDEX.Class
 		/// <summary>
 		/// 存放位置是否属于当前分公司
 		/// </summary>
-		static bool _IsMyPosition(int nStoreroomPositionID)
+		internal static bool _IsMyPosition(int nStoreroomPositionID)
 		{
 			return Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM StoreroomPosition p JOIN StoreroomHouse h ON h.StoreroomHouseID=p.StoreroomHouseID WHERE p.StoreroomPositionID=@p0 AND h.FilialeID=@p1",
 				nStoreroomPositionID, _DataAccess._FilialeID)) > 0;
@@ -544,7 +544,7 @@ namespace VALVIDEX.Class
 		/// <summary>
 		/// 当前分公司的一行库存和入库的、采购的、审批的员工（没有时结束页面）
 		/// </summary>
-		static DataRow _Storeroom_Get(int nStoreroomID)
+		internal static DataRow _Storeroom_Get(int nStoreroomID)
 		{
 			return _TestRow(_DataAccess._Table(strStoreroomColumns.Replace(" FROM Storeroom s", ", s.StoreroomPositionID, IFNULL(ei.EmployeeName, '') AS InStoreroomEmployeeName, IFNULL(eb.EmployeeName, '') AS BuyEmployeeName,"
 				+ " IFNULL(ex.EmployeeName, '') AS ExamineOpEmployeeName FROM Storeroom s") + " LEFT JOIN Employee ei ON ei.EmployeeID=s.InStoreroomEmployeeID"

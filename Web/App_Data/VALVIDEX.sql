@@ -313,7 +313,7 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 CREATE TABLE Storeroom (StoreroomID INTEGER PRIMARY KEY, FilialeID INT, ModelID INT, BatchID INT DEFAULT 0, EnvelopID INT DEFAULT 0, Number INT, NowNumber INT, LockNumber INT DEFAULT 0,
 	BuyPrice DOUBLE DEFAULT 0, AdvicePrice DOUBLE DEFAULT 0, MoneyTypeID INT, IsTax BOOLEAN DEFAULT 0, StoreroomPositionID INT, Depositary TEXT, InStoreroomType TEXT,
 	BuyEmployeeID INT DEFAULT 0, ExamineEmployeeID INT DEFAULT 0, InStoreroomEmployeeID INT, InStoreroomInfo TEXT, CreateTime DATETIME);
--- 库存的变动（入库、出库、损益，以后还有调货、移位）：LogType 变动的方式，BillCode 引起它的入库单、出库单的编号（手工入库和损益为空），Number 入为正、出为负
+-- 库存的变动（入库、出库、损益、调货、移位）：LogType 变动的方式，BillCode 引起它的入库单、出库单的编号（手工入库和损益为空），Number 入为正、出为负
 CREATE TABLE StoreroomLog (StoreroomLogID INTEGER PRIMARY KEY, StoreroomID INT, LogType TEXT, BillCode TEXT, Number INT, Remark TEXT, OpEmployeeID INT, CreateTime DATETIME);
 -- 待出库单的行分配到的库存：InventoryID 是来源单据的行，StoreroomID 为 -1 时这些数量需要采购（不占用库存）；分配的数量在出库前锁定在库存的 LockNumber 中
 CREATE TABLE OutBillStoreroom (OutBillStoreroomID INTEGER PRIMARY KEY, OutBillID INT, InventoryID INT, StoreroomID INT, Number INT);
@@ -338,3 +338,20 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 (710, 7, '查询库房提交损益申请', '损益申请', 'Storeroom/Storeroom_ProfitAndLoss_Apply.aspx', '', 302, 10),
 (711, 7, '查看我添加的库存损益申请', '我的损益', 'Storeroom/Storeroom_ProfitAndLoss_ListMyInfo.aspx', '', 709, 11),
 (712, 7, '审批库存损益申请', '损益审批', 'Storeroom/Storeroom_ProfitAndLoss_Examine.aspx', '', 707, 12);
+-- 分公司调货（part 006）
+-- 调货申请：主调方 ThisFilialeID 向被调方 ToFilialeID 申请调货（编号为调货单的编号）；双方各自审批：StatusID -1 未审批、0 拒绝、1 同意，EmployeeID、Time、Remark 是审批人、时间和意见；
+-- 被调方同意时给出调货的其他费用 Money（货币 MoneyTypeID，描述 MoneyRemark）。双方都同意时库存从被调方调到主调方（调货出库、调货入库记入 StoreroomLog），任何一方拒绝时中止
+CREATE TABLE MoveWareApplyFiliale (MoveWareApplyFilialeID INTEGER PRIMARY KEY, MoveWareApplyFilialeCode TEXT, ThisFilialeID INT, ToFilialeID INT, OpEmployeeID INT, CreateTime DATETIME, Remark TEXT,
+	ThisStatusID INT DEFAULT -1, ThisEmployeeID INT DEFAULT 0, ThisTime DATETIME, ThisRemark TEXT, ToStatusID INT DEFAULT -1, ToEmployeeID INT DEFAULT 0, ToTime DATETIME, ToRemark TEXT,
+	Money DOUBLE DEFAULT 0, MoneyTypeID INT DEFAULT 0, MoneyRemark TEXT);
+-- 调货申请的行：被调方的库存和申请的数量
+CREATE TABLE MoveWareApplyInventory (MoveWareApplyInventoryID INTEGER PRIMARY KEY, MoveWareApplyFilialeID INT, StoreroomID INT, HaveNumber INT);
+-- 库房移位：库存 StoreroomID 的 Number 个从 OldPositionID 移到 NewPositionID，NewStoreroomID 是移动一部分时分出的新库存（全部移动时同 StoreroomID）
+CREATE TABLE StoreroomMove (StoreroomMoveID INTEGER PRIMARY KEY, StoreroomID INT, NewStoreroomID INT, OldPositionID INT, NewPositionID INT, Number INT, OpEmployeeID INT, CreateTime DATETIME);
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(10, 0, '分公司调货', '分公司调货', '', '', NULL, 10),
+(1001, 10, '查看分公司库存申请调货', '申请调货', 'MoveWare/MoveWare_Filiale_Default.aspx', '', 800, 1),
+(1002, 10, '分公司调货审批', '调货审批', 'MoveWare/MoveWare_Filiale_Examine.aspx', '', 802, 2),
+(1003, 10, '查看分公司调货历史记录#', '调货历史', 'MoveWare/MoveWare_Filiale_HistoryList.aspx', '', 800, 3),
+(1004, 10, '货物库房移位', '库房移位', 'MoveWare/MoveWare_Storeroom_Default.aspx', '', 803, 4),
+(1005, 10, '库房移位历史记录', '移位历史', 'MoveWare/MoveWare_Storeroom_History.aspx', '', 803, 5);
