@@ -9,7 +9,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using VALVIDEX;
-using Company;
+using VALVIDEX.Ascx;
 using VALVIDEX.Class;
 using VALVIDEX.PublicClass;
 

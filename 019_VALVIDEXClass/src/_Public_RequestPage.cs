@@ -391,5 +391,23 @@ namespace VALVIDEX.Class
 			return _DataAccess._Table(strStoreroomInfo + " ORDER BY RoomPosition", _DataAccess._FilialeID);
 		}
 		#endregion
+
+		#region 007 财务管理
+		/// <summary>
+		/// 单据类型：BillTypeID、BillTypeName
+		/// </summary>
+		public DataTable _GetBillTypeList()
+		{
+			return _DataAccess._Table("SELECT BillTypeID, BillTypeName FROM BillType ORDER BY BillTypeID");
+		}
+
+		/// <summary>
+		/// 当前分公司以外的分公司：FilialeID、FilialeName
+		/// </summary>
+		public DataTable _GetOtherFiliale()
+		{
+			return _DataAccess._Table("SELECT FilialeID, FilialeName FROM Filiale WHERE FilialeID<>@p0 ORDER BY FilialeID", _DataAccess._FilialeID);
+		}
+		#endregion
 	}
 }

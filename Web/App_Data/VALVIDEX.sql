@@ -338,3 +338,12 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 (710, 7, '查询库房提交损益申请', '损益申请', 'Storeroom/Storeroom_ProfitAndLoss_Apply.aspx', '', 302, 10),
 (711, 7, '查看我添加的库存损益申请', '我的损益', 'Storeroom/Storeroom_ProfitAndLoss_ListMyInfo.aspx', '', 709, 11),
 (712, 7, '审批库存损益申请', '损益审批', 'Storeroom/Storeroom_ProfitAndLoss_Examine.aspx', '', 707, 12);
+-- 财务管理（part 007）：收付款凭证的表 Voucher、VoucherMoney 和单据类型 BillType 在采购管理（part 016）中
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(9, 0, '财务管理', '财务管理', '', '', NULL, 9),
+(901, 9, '查看待收款凭证', '待收款', 'Finance/Finance_GatheringVoucher_Default.aspx', '', 901, 1),
+(902, 9, '查看待付款凭证#', '待付款', 'Finance/Finance_PaymentVoucher_Default.aspx', '', 901, 2),
+(903, 9, '手工添加收款凭证', '添加收款', 'Finance/Finance_ManualAdd_GatheringVoucher.aspx', '', 900, 3),
+(904, 9, '手工添加付款凭证#', '添加付款', 'Finance/Finance_ManualAdd_PaymentVoucher.aspx', '', 900, 4),
+(905, 9, '查询历史收付凭证', '历史凭证', 'Finance/Finance_HistoryVoucher_Default.aspx', '', 902, 5),
+(906, 9, '按公司查看收付明细', '往来单位', 'Finance/Finance_HistoryVoucher_ToCompany_Default.aspx', '', 903, 6);

@@ -25,6 +25,13 @@ function DisabledButton() {
     for (var i = 0; i < buttons.length; i++) buttons[i].disabled = true;
 }
 
+// 金额输入框：不是数字或超过 nMax 时改为 nMax，负数改为 0（nType 1 为金额）
+function MoneyBound(obj, nType, nMax) {
+    var n = parseFloat(obj.value.replace(/,/g, ''));
+    if (isNaN(n) || n > parseFloat(nMax)) n = parseFloat(nMax);
+    obj.value = n < 0 ? 0 : n;
+}
+
 // 打开对话框页面，对话框关闭后重新载入本页
 function OpenDialog(strUrl, nWidth, nHeight) {
     var dialog = window.open(strUrl, '_blank', 'width=' + (nWidth || 600) + ',height=' + (nHeight || 450) + ',resizable=yes,scrollbars=yes');
