@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -9,44 +8,21 @@ namespace VALVIDEX.Tests
 	/// 采购管理：采购申请和审批、采购单、采购退货和审批、采购和采购退货的流程、采购价格的权限、未注册版本的采购单数
 	/// </summary>
 	[Collection("Site")]
-	public class BuyTests : IDisposable
+	public class BuyTests
 	{
 		const string B = "Aspx/Buy/";
-		const string Host = "_UpDataFile/BuyFlowHost.aspx";
 		const string Closed = "window.returnValue='true';window.close();";
 		readonly SiteFixture site;
 		readonly string u = DateTime.Now.Ticks.ToString().Substring(10);
-		readonly string hostFile = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "Web", Host));
-
-		/// <summary>
-		/// 代替还没有的库房、财务页面调用流程的页面（只在测试时放在不入库的上传文件夹中）
-		/// </summary>
-		const string HostPage = @"<%@ Page Language=""C#"" AutoEventWireup=""true"" Inherits=""VALVIDEX.PublicClass._Public_Page"" %>
-<script runat=""server"">
-protected void Page_Load(object sender, EventArgs e)
-{
-	VALVIDEX.Class._Buy Buy = new VALVIDEX.Class._Buy();
-	if (Request.QueryString[""BuyBillID""] != null) Buy._Buy_AddNew_Flow(Convert.ToInt32(Request.QueryString[""BuyBillID""]));
-	if (Request.QueryString[""BuyBackBillID""] != null) Buy._Buy_BuyReturn_Flow(Convert.ToInt32(Request.QueryString[""BuyBackBillID""]));
-	Response.Write(""FlowDone"");
-}
-</script>";
 
 		public BuyTests(SiteFixture site) { this.site = site; }
 
-		public void Dispose() { File.Delete(hostFile); }
-
 		/// <summary>
-		/// 调用一次流程，返回单据的 FlowStep
+		/// 单据的流程位置
 		/// </summary>
-		string Flow(string table, string id)
-		{
-			File.WriteAllText(hostFile, HostPage);
-			Assert.Contains("FlowDone", site.Admin.Get(Host + "?" + table + "ID=" + id));
-			return site.Sql("SELECT FlowStep FROM " + table + " WHERE " + table + "ID=" + id).ToString();
-		}
+		string Step(string table, string id) { return FinanceTests.Step(site, table, id); }
 
-		string MoneyType()
+		internal string MoneyType()
 		{
 			site.Admin.Post("Aspx/SetHelp/BasicParameterSet__MoneyType_ModifyAndAddNew.aspx?MoneyTypeID=-1", "AddInfo", "MoneyTypeName", "采购币" + u, "ForDollar", "1", "MoneyTypeRemark", "");
 			return site.Sql("SELECT MoneyTypeID FROM MoneyType WHERE MoneyTypeName='采购币" + u + "'").ToString();
@@ -89,7 +65,7 @@ protected void Page_Load(object sender, EventArgs e)
 		/// <summary>
 		/// 申请（数量 10）并采购一个型号，返回采购单编号
 		/// </summary>
-		string NewBill(string money, string model)
+		internal string NewBill(string money, string model)
 		{
 			Apply(money, model, "10", "申" + u);
 			return Buy(money, model);
@@ -168,16 +144,14 @@ protected void Page_Load(object sender, EventArgs e)
 		public void APurchaseFlowMovesOnlyOnceStockedInAndPaidInFull()
 		{
 			string id = NewBill(MoneyType(), "FL" + u);
-			Assert.Equal("1", Flow("BuyBill", id));
-			site.Sql("UPDATE InBill SET HaveIn=1, InTime=datetime('now','localtime') WHERE BillTypeID=10 AND SourceBillID=" + id);
-			Assert.Equal("2", Flow("BuyBill", id));
-			string voucher = site.Sql("SELECT VoucherID FROM Voucher WHERE VoucherType=2 AND BillTypeID=10 AND AllMoney=40 AND StopTime IS NULL AND SourceBillID=" + id).ToString();
-			Assert.Equal("2", Flow("BuyBill", id));
-			site.Sql("INSERT INTO VoucherMoney (VoucherID, Money) VALUES (" + voucher + ", 30)");
-			Assert.Equal("2", Flow("BuyBill", id));
-			site.Sql("INSERT INTO VoucherMoney (VoucherID, Money) VALUES (" + voucher + ", 10)");
-			Assert.Equal("3", Flow("BuyBill", id));
-			Assert.Equal("3", Flow("BuyBill", id));
+			Assert.Equal("1", Step("BuyBill", id));
+			FinanceTests.StockIn(site, "10", id);
+			Assert.Equal("2", Step("BuyBill", id));
+			Assert.Equal("1", site.Sql("SELECT COUNT(*) FROM Voucher WHERE VoucherType=2 AND BillTypeID=10 AND AllMoney=40 AND StopTime IS NULL AND SourceBillID=" + id).ToString());
+			Assert.Contains(Closed, FinanceTests.Pay(site, "10", id, "30"));
+			Assert.Equal("2", Step("BuyBill", id));
+			Assert.Contains(Closed, FinanceTests.Pay(site, "10", id, "10"));
+			Assert.Equal("3", Step("BuyBill", id));
 			string html = site.Admin.Get(B + "Buy_ListInfo_Look.aspx?BuyBillId=" + id);
 			Assert.Contains("<td id=\"HaveFlowStop\">流程已经结束</td>", html);
 			Assert.Matches("待入库</span>.*待付款</span>.*生成付款凭证 FK\\d+，应付 40.0000 采购币" + u + ".*流程结束</span>", html);
@@ -194,8 +168,7 @@ protected void Page_Load(object sender, EventArgs e)
 			string line = site.Sql("SELECT BuyBillInventoryID FROM BuyBillInventory WHERE BuyBillID=" + id).ToString();
 			Assert.DoesNotContain("供应商RT" + u, site.Admin.Get(B + "Buy_Return.aspx"));
 			Assert.Contains("alert('退货数量不能大于采购入库后还没有退货的数量！')", site.Admin.Post(look, "SaveReturn", "ReturnInfo", "早了", "BuyBillInventory_" + line, "1"));
-			site.Sql("UPDATE InBill SET HaveIn=1 WHERE BillTypeID=10 AND SourceBillID=" + id);
-			Flow("BuyBill", id);
+			FinanceTests.StockIn(site, "10", id);
 			Assert.Contains("供应商RT" + u, site.Admin.Get(B + "Buy_Return.aspx"));
 			Assert.Contains("alert('退货数量不能大于采购入库后还没有退货的数量！')", site.Admin.Post(look, "SaveReturn", "ReturnInfo", "太多", "BuyBillInventory_" + line, "11"));
 			Assert.Contains(Closed, site.Admin.Post(look, "SaveReturn", "ReturnInfo", "坏了" + u, "BuyBillInventory_" + line, "4"));
@@ -210,12 +183,11 @@ protected void Page_Load(object sender, EventArgs e)
 			Assert.Contains(Closed, site.Admin.Post(examine, "Submit", "Examine", "1", "ExamineRemark", "退吧" + u));
 			Assert.Equal("1", site.Sql("SELECT FlowStep FROM BuyBackBill WHERE BuyBackBillID=" + back).ToString());
 			Assert.Equal("1", site.Sql("SELECT COUNT(*) FROM OutBill WHERE StockUpState=21 AND HaveOut=0 AND SourceBillID=" + back).ToString());
-			Assert.Equal("1", Flow("BuyBackBill", back));
-			site.Sql("UPDATE OutBill SET HaveOut=1 WHERE StockUpState=21 AND SourceBillID=" + back);
-			Assert.Equal("2", Flow("BuyBackBill", back));
-			string voucher = site.Sql("SELECT VoucherID FROM Voucher WHERE VoucherType=1 AND BillTypeID=21 AND AllMoney=10 AND SourceBillID=" + back).ToString();
-			site.Sql("INSERT INTO VoucherMoney (VoucherID, Money) VALUES (" + voucher + ", 10)");
-			Assert.Equal("3", Flow("BuyBackBill", back));
+			FinanceTests.Ship(site, "21", back);
+			Assert.Equal("2", Step("BuyBackBill", back));
+			Assert.Equal("1", site.Sql("SELECT COUNT(*) FROM Voucher WHERE VoucherType=1 AND BillTypeID=21 AND AllMoney=10 AND SourceBillID=" + back).ToString());
+			FinanceTests.Pay(site, "21", back, "10");
+			Assert.Equal("3", Step("BuyBackBill", back));
 			html = site.Admin.Get(B + "Buy_ReturnList_Look.aspx?BuyBackBillID=" + back);
 			Assert.Contains("<td id=\"ExamineResultInfo\">同意：退吧" + u + "</td>", html);
 			Assert.Contains("<td id=\"HaveOutStoreroom\">已经出库</td>", html);
@@ -228,13 +200,12 @@ protected void Page_Load(object sender, EventArgs e)
 		public void ARefusedReturnStartsNoFlow()
 		{
 			string id = NewBill(MoneyType(), "RF" + u);
-			site.Sql("UPDATE InBill SET HaveIn=1 WHERE BillTypeID=10 AND SourceBillID=" + id);
-			Flow("BuyBill", id);
+			FinanceTests.StockIn(site, "10", id);
 			string line = site.Sql("SELECT BuyBillInventoryID FROM BuyBillInventory WHERE BuyBillID=" + id).ToString();
 			Assert.Contains(Closed, site.Admin.Post(B + "Buy_Return_Look.aspx?BuyBillId=" + id, "SaveReturn", "ReturnInfo", "不要了", "BuyBillInventory_" + line, "10"));
 			string back = site.Sql("SELECT BuyBackBillID FROM BuyBackBill WHERE BuyBillID=" + id).ToString();
 			Assert.Contains(Closed, site.Admin.Post(B + "Buy_Return_ExamineLook.aspx?BuyBackBillID=" + back, "Submit", "Examine", "0", "ExamineRemark", "不同意" + u));
-			Assert.Equal("0", Flow("BuyBackBill", back));
+			Assert.Equal("0", Step("BuyBackBill", back));
 			Assert.Equal("0", site.Sql("SELECT COUNT(*) FROM OutBill WHERE StockUpState=21 AND SourceBillID=" + back).ToString());
 			Assert.Contains("<td id=\"ExamineResultInfo\">拒绝：不同意" + u + "</td>", site.Admin.Get(B + "Buy_ReturnList_Look.aspx?BuyBackBillID=" + back));
 			Assert.Contains("<td>0</td><td><input name=\"BuyBillInventory_" + line + "\"", site.Admin.Get(B + "Buy_Return_Look.aspx?BuyBillId=" + id));
@@ -244,8 +215,7 @@ protected void Page_Load(object sender, EventArgs e)
 		public void PurchasePricesShowOnlyToEmployeesGrantedThem()
 		{
 			string id = NewBill(MoneyType(), "PR" + u);
-			site.Sql("UPDATE InBill SET HaveIn=1 WHERE BillTypeID=10 AND SourceBillID=" + id);
-			Flow("BuyBill", id);
+			FinanceTests.StockIn(site, "10", id);
 			string alias = "buy" + u;
 			site.Sql("INSERT INTO Role (RoleName) VALUES ('采购员" + u + "'); INSERT INTO RoleFunction (RoleID, FunctionID) SELECT (SELECT RoleID FROM Role WHERE RoleName='采购员" + u + "'), FunctionID FROM FunctionInfo WHERE FunctionID BETWEEN 500 AND 508 AND FunctionID<>506;"
 				+ " INSERT INTO Employee (Alias, Password, EmployeeName, LastLogonFilialeID) VALUES ('" + alias + "', 'x', '采购员" + u + "', 1); INSERT INTO EmployeeDepartment (EmployeeID, DepartmentID) VALUES (last_insert_rowid(), 1);"

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -9,42 +8,19 @@ namespace VALVIDEX.Tests
 	/// 销售管理：销售单（也从报价单开始）、审批、运行中和历史合同、打印、销售退货和审批、销售和退货的流程、未注册版本的销售单数
 	/// </summary>
 	[Collection("Site")]
-	public class SellTests : IDisposable
+	public class SellTests
 	{
 		const string S = "Aspx/Sell/";
-		const string Host = "_UpDataFile/SellFlowHost.aspx";
 		const string Closed = "window.returnValue='true';window.close();";
 		readonly SiteFixture site;
 		readonly string u = DateTime.Now.Ticks.ToString().Substring(10);
-		readonly string hostFile = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "Web", Host));
-
-		/// <summary>
-		/// 代替还没有的库房、财务页面调用流程的页面（只在测试时放在不入库的上传文件夹中）
-		/// </summary>
-		const string HostPage = @"<%@ Page Language=""C#"" AutoEventWireup=""true"" Inherits=""VALVIDEX.PublicClass._Public_Page"" %>
-<script runat=""server"">
-protected void Page_Load(object sender, EventArgs e)
-{
-	VALVIDEX.Class._Sell Sell = new VALVIDEX.Class._Sell();
-	if (Request.QueryString[""SellBillID""] != null) Sell._Sell_AddNew_Flow(Convert.ToInt32(Request.QueryString[""SellBillID""]));
-	if (Request.QueryString[""SellBackBillID""] != null) Sell._Sell_Return_Flow(Convert.ToInt32(Request.QueryString[""SellBackBillID""]));
-	Response.Write(""FlowDone"");
-}
-</script>";
 
 		public SellTests(SiteFixture site) { this.site = site; }
 
-		public void Dispose() { File.Delete(hostFile); }
-
 		/// <summary>
-		/// 调用一次流程，返回单据的 FlowStep
+		/// 单据的流程位置
 		/// </summary>
-		string Flow(string table, string id)
-		{
-			File.WriteAllText(hostFile, HostPage);
-			Assert.Contains("FlowDone", site.Admin.Get(Host + "?" + table + "ID=" + id));
-			return site.Sql("SELECT FlowStep FROM " + table + " WHERE " + table + "ID=" + id).ToString();
-		}
+		string Step(string table, string id) { return FinanceTests.Step(site, table, id); }
 
 		string MoneyType()
 		{
@@ -67,7 +43,7 @@ protected void Page_Load(object sender, EventArgs e)
 		/// <summary>
 		/// 添加销售单，返回它的编号
 		/// </summary>
-		string NewBill(string money, string model)
+		internal string NewBill(string money, string model)
 		{
 			string html = site.Admin.Post(S + "Sell_AddNew.aspx", "Submit", Fields(money, model, "10"));
 			Assert.EndsWith("Sell_ListData.aspx", site.Admin.LastUrl);
@@ -77,15 +53,13 @@ protected void Page_Load(object sender, EventArgs e)
 		}
 
 		/// <summary>
-		/// 出库并收齐货款，销售单成为历史合同
+		/// 出库（从该型号的库存）并收齐货款，销售单成为历史合同
 		/// </summary>
 		void ShipAndPay(string id)
 		{
-			site.Sql("UPDATE OutBill SET HaveOut=1 WHERE StockUpState=20 AND SourceBillID=" + id + "; INSERT INTO OutBillStoreroom (OutBillID, InventoryID, StoreroomID, Number)"
-				+ " SELECT o.OutBillID, i.SellBillInventoryID, 0, i.Number FROM OutBill o JOIN SellBillInventory i ON i.SellBillID=o.SourceBillID WHERE o.StockUpState=20 AND o.SourceBillID=" + id);
-			Flow("SellBill", id);
-			site.Sql("INSERT INTO VoucherMoney (VoucherID, Money) SELECT VoucherID, AllMoney FROM Voucher WHERE BillTypeID=20 AND SourceBillID=" + id);
-			Assert.Equal("3", Flow("SellBill", id));
+			FinanceTests.Ship(site, "20", id);
+			FinanceTests.Pay(site, "20", id, "38");
+			Assert.Equal("3", Step("SellBill", id));
 		}
 
 		[Fact]
@@ -158,7 +132,7 @@ protected void Page_Load(object sender, EventArgs e)
 			Assert.Contains(Closed, site.Admin.Post(examine + other, "Submit", "Examine", "0", "ExamineRemark", "不行"));
 			Assert.Equal("1", site.Sql("SELECT COUNT(*) FROM OutBill WHERE StockUpState=20 AND HaveOut=0 AND SourceBillID=" + id).ToString());
 			Assert.Equal("0", site.Sql("SELECT COUNT(*) FROM OutBill WHERE StockUpState=20 AND SourceBillID=" + other).ToString());
-			Assert.Equal("0", Flow("SellBill", other));
+			Assert.Equal("0", Step("SellBill", other));
 			html = site.Admin.Get(examine + id);
 			Assert.Contains("<td>审批意见</td><td>可以" + u + "</td>", html);
 			Assert.DoesNotContain("id=\"Submit\"", html);
@@ -175,16 +149,15 @@ protected void Page_Load(object sender, EventArgs e)
 		public void ASaleMovesOnlyOnceShippedAndLeavesTheRunningContractsOncePaidInFull()
 		{
 			string id = NewBill(MoneyType(), "FL" + u);
-			Assert.Equal("1", Flow("SellBill", id));
-			site.Sql("UPDATE OutBill SET HaveOut=1 WHERE StockUpState=20 AND SourceBillID=" + id);
-			Assert.Equal("2", Flow("SellBill", id));
-			string voucher = site.Sql("SELECT VoucherID FROM Voucher WHERE VoucherType=1 AND BillTypeID=20 AND AllMoney=38 AND SourceBillID=" + id).ToString();
-			site.Sql("INSERT INTO VoucherMoney (VoucherID, Money) VALUES (" + voucher + ", 30)");
-			Assert.Equal("2", Flow("SellBill", id));
+			Assert.Equal("1", Step("SellBill", id));
+			FinanceTests.Ship(site, "20", id);
+			Assert.Equal("2", Step("SellBill", id));
+			Assert.Equal("1", site.Sql("SELECT COUNT(*) FROM Voucher WHERE VoucherType=1 AND BillTypeID=20 AND AllMoney=38 AND SourceBillID=" + id).ToString());
+			Assert.Contains(Closed, FinanceTests.Pay(site, "20", id, "30"));
+			Assert.Equal("2", Step("SellBill", id));
 			Assert.Contains("客户FL" + u, site.Admin.Get(S + "Sell_NowBargain.aspx"));
-			site.Sql("INSERT INTO VoucherMoney (VoucherID, Money) VALUES (" + voucher + ", 8)");
-			Assert.Equal("3", Flow("SellBill", id));
-			Assert.Equal("3", Flow("SellBill", id));
+			Assert.Contains(Closed, FinanceTests.Pay(site, "20", id, "8"));
+			Assert.Equal("3", Step("SellBill", id));
 			Assert.DoesNotContain("客户FL" + u, site.Admin.Get(S + "Sell_NowBargain.aspx"));
 			Assert.Contains("Sell_HistoryBargain_Look.aspx?SellBillID=" + id + "\"", site.Admin.Post(S + "Sell_HistoryBargain.aspx", null, "CompanyNameKey", "客户FL" + u));
 			string html = site.Admin.Get(S + "Sell_HistoryBargain_Look.aspx?SellBillID=" + id);
@@ -195,9 +168,13 @@ protected void Page_Load(object sender, EventArgs e)
 		[Fact]
 		public void AReturnOfShippedGoodsIsExaminedAndItsFlowRunsToTheEnd()
 		{
-			string id = NewBill(MoneyType(), "RT" + u);
+			string money = MoneyType(), id = NewBill(money, "RT" + u);
+			Assert.Contains("上传成功！", site.Admin.Post("Aspx/Storeroom/Storeroom_LittleInInfo_Default.aspx", "SaveInfo", "PositionAddress", FinanceTests.Position(site), "Depositary", "", "BatchInInfoRemark", "",
+				"VALVIDEX_InputTableSaveXMLName", "型号;厂商;批号;封装;数量;进货价;建议价;货币类型;含税;描述信息", "VALVIDEX_InputTableSaveXMLType", "型号;厂商;批号;封装;数字;货币;货币;货币类型;选择;",
+				"VALVIDEX_InputTable_0_0", "RT" + u, "VALVIDEX_InputTable_0_2", "B" + u, "VALVIDEX_InputTable_0_4", "10", "VALVIDEX_InputTable_0_7", money));
+			string stock = site.Sql("SELECT s.StoreroomID FROM Storeroom s JOIN Model m ON m.ModelID=s.ModelID WHERE m.ModelName='RT" + u + "'").ToString();
 			string look = S + "Sell_SellReturnLook.aspx?SellBillID=" + id;
-			string line = "ReturnInfoInventory_" + site.Sql("SELECT SellBillInventoryID FROM SellBillInventory WHERE SellBillID=" + id) + "_0";
+			string line = "ReturnInfoInventory_" + site.Sql("SELECT SellBillInventoryID FROM SellBillInventory WHERE SellBillID=" + id) + "_" + stock;
 			string refused = "alert('退货数量不能大于已经出库而还没有退货的数量！')";
 			Assert.DoesNotContain(line, site.Admin.Get(look));
 			Assert.Contains(refused, site.Admin.Post(look, "SubmitEventButton", "ReturnInfo", "早了", "CompensateMoney", "0", "CompensateMemo", "", line, "1"));
@@ -220,12 +197,13 @@ protected void Page_Load(object sender, EventArgs e)
 			Assert.Contains("<td id=\"AllMoney\">13.0000 销售币" + u + "</td>", html);
 			Assert.Contains(Closed, site.Admin.Post(examine, "Submit", "Examine", "1", "ExamineRemark", "退吧"));
 			Assert.Equal("1", site.Sql("SELECT COUNT(*) FROM InBill WHERE BillTypeID=11 AND HaveIn=0 AND SourceBillID=" + back).ToString());
-			Assert.Equal("1", Flow("SellBackBill", back));
-			site.Sql("UPDATE InBill SET HaveIn=1 WHERE BillTypeID=11 AND SourceBillID=" + back);
-			Assert.Equal("2", Flow("SellBackBill", back));
-			string voucher = site.Sql("SELECT VoucherID FROM Voucher WHERE VoucherType=2 AND BillTypeID=11 AND AllMoney=13 AND SourceBillID=" + back).ToString();
-			site.Sql("INSERT INTO VoucherMoney (VoucherID, Money) VALUES (" + voucher + ", 13)");
-			Assert.Equal("3", Flow("SellBackBill", back));
+			Assert.Equal("1", Step("SellBackBill", back));
+			FinanceTests.StockIn(site, "11", back);
+			Assert.Equal("2", Step("SellBackBill", back));
+			Assert.Equal("4", site.Sql("SELECT NowNumber FROM Storeroom WHERE StoreroomID=" + stock).ToString());
+			Assert.Equal("1", site.Sql("SELECT COUNT(*) FROM Voucher WHERE VoucherType=2 AND BillTypeID=11 AND AllMoney=13 AND SourceBillID=" + back).ToString());
+			FinanceTests.Pay(site, "11", back, "13");
+			Assert.Equal("3", Step("SellBackBill", back));
 			Assert.Contains("<td>同意</td><td>流程结束</td>", site.Admin.Get(S + "Sell_SellReturnList.aspx"));
 			Assert.Contains(refused, site.Admin.Post(look, "SubmitEventButton", "ReturnInfo", "余下", "CompensateMoney", "0", "CompensateMemo", "", line, "7"));
 			Assert.Contains("<td>10</td><td>4</td>", site.Admin.Get(look));
