@@ -21,7 +21,6 @@
                 <asp:BoundField HeaderText="已收金额" DataField="HaveMoney" DataFormatString="{0:###,###,###,##0.0000}" />
                 <asp:BoundField HeaderText="货币" DataField="MoneyTypeName" />
                 <asp:BoundField HeaderText="生成时间" DataField="CreateTime" DataFormatString="{0:yyyy-MM-dd HH:mm}" />
-                <asp:BoundField HeaderText="制单人" DataField="OpEmployeeName" />
             </Columns>
         </asp:GridView>
     </form>

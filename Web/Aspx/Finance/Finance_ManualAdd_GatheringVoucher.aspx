@@ -6,17 +6,15 @@
 <head>
     <meta charset="utf-8" />
     <title>手工添加收款凭证</title>
-    <script type="text/javascript" src="../../Javascript/Public.js"></script>
 </head>
 <body style="font-size:12px;">
     <form id="Form1" runat="server">
         <VALVIDEX:Control_PageTitle ID="Control_PageTitle" runat="server" />
         <table width="100%" cellpadding="4">
             <tr><td width="12%">金额：</td><td><input id="AllMoney" type="text" runat="server" value="0.0000" /> <asp:DropDownList ID="MoneyType" runat="server" /></td></tr>
-            <tr id="CompanyTest1" runat="server"><td>往来单位：</td><td><input type="radio" name="ComapnyName" id="ComapnyName0" value="0" checked="checked" onclick="document.getElementById('CompanyTest2').style.display='none'" /><label for="ComapnyName0">客户</label>
-                <input type="radio" name="ComapnyName" id="ComapnyName1" value="1" onclick="document.getElementById('CompanyTest2').style.display=''" /><label for="ComapnyName1">分公司</label></td></tr>
+            <tr id="CompanyTest1" runat="server"><td>往来单位：</td><td><input type="radio" name="ComapnyName" value="0" checked="checked" />客户 <input type="radio" name="ComapnyName" value="1" />分公司</td></tr>
         </table>
-        <table id="CompanyTest2" runat="server" style="display:none" cellpadding="4"><tr><td>分公司：<asp:DropDownList ID="FilialeCompany" runat="server" /></td></tr></table>
+        <table id="CompanyTest2" runat="server" cellpadding="4"><tr><td>分公司：<asp:DropDownList ID="FilialeCompany" runat="server" /></td></tr></table>
         <VALVIDEX:Control_CRMInput ID="Control_CRMInput" runat="server" />
         <p>说明：<textarea id="Remark" runat="server" rows="3" style="width:100%"></textarea></p>
         <p><button id="SubmitInfo" type="submit" runat="server" onserverclick="SubmitInfo_ServerClick">添加凭证</button></p>
