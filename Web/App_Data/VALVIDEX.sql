@@ -368,3 +368,12 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 (1003, 10, '查看分公司调货历史记录#', '调货历史', 'MoveWare/MoveWare_Filiale_HistoryList.aspx', '', 800, 3),
 (1004, 10, '货物库房移位', '库房移位', 'MoveWare/MoveWare_Storeroom_Default.aspx', '', 803, 4),
 (1005, 10, '库房移位历史记录', '移位历史', 'MoveWare/MoveWare_Storeroom_History.aspx', '', 803, 5);
+-- 财务管理（part 007）：收付款凭证的表 Voucher、VoucherMoney 和单据类型 BillType 在采购管理（part 016）中
+INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
+(9, 0, '财务管理', '财务管理', '', '', NULL, 9),
+(901, 9, '查看待收款凭证', '待收款', 'Finance/Finance_GatheringVoucher_Default.aspx', '', 901, 1),
+(902, 9, '查看待付款凭证#', '待付款', 'Finance/Finance_PaymentVoucher_Default.aspx', '', 901, 2),
+(903, 9, '手工添加收款凭证', '添加收款', 'Finance/Finance_ManualAdd_GatheringVoucher.aspx', '', 900, 3),
+(904, 9, '手工添加付款凭证#', '添加付款', 'Finance/Finance_ManualAdd_PaymentVoucher.aspx', '', 900, 4),
+(905, 9, '查询历史收付凭证', '历史凭证', 'Finance/Finance_HistoryVoucher_Default.aspx', '', 902, 5),
+(906, 9, '按公司查看收付明细', '往来单位', 'Finance/Finance_HistoryVoucher_ToCompany_Default.aspx', '', 903, 6);
