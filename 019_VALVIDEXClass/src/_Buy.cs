@@ -500,6 +500,41 @@ namespace VALVIDEX.Class
 		}
 
 		/// <summary>
+		/// 单据（表 strTable 的一行 drBill，要有 FilialeID、CrmLinkmanID、MoneyTypeID、MoneyTypeName、AllMoney、FlowStep）的流程前进一步，采购、采购退货、销售、销售退货共用。
+		/// nTypeID 10、11 是入库类型（入库后付款），20、21 是备货状态（出库后收款）：新单 → 生成待入（出）库单，走到待入（出）库；入（出）库完成 → 生成付（收）款凭证，
+		/// 走到待付（收）款；付（收）齐 → 流程结束。条件不满足或流程已经结束时不变
+		/// </summary>
+		internal static void _FlowNext(string strTable, string strBillKind, int nBillID, DataRow drBill, string strBillName, int nTypeID)
+		{
+			bool bIn = nTypeID < 20;
+			switch (Convert.ToInt32(drBill["FlowStep"]))
+			{
+				case 0:
+					string strCode = bIn ? _SetHelp._NewBillCode(5, "InBill", "InBillCode") : _SetHelp._NewBillCode(6, "OutBill", "OutBillCode");
+					_DataAccess._Execute(bIn ? "INSERT INTO InBill (InBillCode, BillTypeID, SourceBillID, FilialeID, CrmLinkmanID, OpEmployeeID, CreateTime) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)"
+						: "INSERT INTO OutBill (OutBillCode, StockUpState, SourceBillID, FilialeID, CrmLinkmanID, OpEmployeeID, CreateTime) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
+						strCode, nTypeID, nBillID, drBill["FilialeID"], drBill["CrmLinkmanID"], _DataAccess._EmployeeID, DateTime.Now);
+					_FlowStep(strTable, strBillKind, nBillID, 1, bIn ? "待入库" : "待出库", strBillName + (nTypeID == 10 ? " " : " 审批同意，") + (bIn ? "生成入库单 " : "生成出库单 ") + strCode);
+					break;
+				case 1:
+					if (Convert.ToInt32(_DataAccess._Scalar(bIn ? "SELECT COUNT(*) FROM InBill WHERE BillTypeID=@p0 AND SourceBillID=@p1 AND HaveIn=1"
+						: "SELECT COUNT(*) FROM OutBill WHERE StockUpState=@p0 AND SourceBillID=@p1 AND HaveOut=1", nTypeID, nBillID)) == 0) return;
+					double dAllMoney = Convert.ToDouble(drBill["AllMoney"]);
+					string strVoucherCode = _Voucher_Add(bIn ? 2 : 1, nTypeID, nBillID, Convert.ToInt32(drBill["FilialeID"]), Convert.ToInt32(drBill["CrmLinkmanID"]), Convert.ToInt32(drBill["MoneyTypeID"]), dAllMoney, strBillName);
+					_FlowStep(strTable, strBillKind, nBillID, 2, bIn ? "待付款" : "待收款", (bIn ? "入库完成，生成付款凭证 " : "出库完成，生成收款凭证 ") + strVoucherCode
+						+ (bIn ? "，应付 " : "，应收 ") + dAllMoney.ToString("#,##0.0000") + " " + drBill["MoneyTypeName"]);
+					break;
+				case 2:
+					if (!_Voucher_Settled(nTypeID, nBillID)) return;
+					_FlowStep(strTable, strBillKind, nBillID, 3, "流程结束", bIn ? "款项已经付清" : "款项已经收齐");
+					break;
+				default:
+					return;
+			}
+			_DataAccess._Commit();
+		}
+
+		/// <summary>
 		/// 采购单的流程前进一步：新单 → 生成待入库单（类型 10），走到待入库；入库完成 → 生成付款凭证（类型 10，应付采购单总金额），走到待付款；
 		/// 付清 → 流程结束。条件不满足（还没有入库、没有付清）或流程已经结束时不变
 		/// </summary>
@@ -509,29 +544,7 @@ namespace VALVIDEX.Class
 			{
 				DataTable dtBill = _DataAccess._Table("SELECT b.*, " + strBuyBillAllMoney + " AS AllMoney, mt.MoneyTypeName FROM BuyBill b LEFT JOIN MoneyType mt ON mt.MoneyTypeID=b.MoneyTypeID WHERE b.BuyBillID=@p0", nBuyBillID);
 				if (dtBill.Rows.Count == 0) return;
-				DataRow drBill = dtBill.Rows[0];
-				switch (Convert.ToInt32(drBill["FlowStep"]))
-				{
-					case 0:
-						string strInBillCode = _SetHelp._NewBillCode(5, "InBill", "InBillCode");
-						_DataAccess._Execute("INSERT INTO InBill (InBillCode, BillTypeID, SourceBillID, FilialeID, CrmLinkmanID, OpEmployeeID, CreateTime) VALUES (@p0, 10, @p1, @p2, @p3, @p4, @p5)",
-							strInBillCode, nBuyBillID, drBill["FilialeID"], drBill["CrmLinkmanID"], _DataAccess._EmployeeID, DateTime.Now);
-						_FlowStep("BuyBill", "Buy", nBuyBillID, 1, "待入库", "采购单 " + drBill["BuyBillCode"] + " 生成入库单 " + strInBillCode);
-						break;
-					case 1:
-						if (Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM InBill WHERE BillTypeID=10 AND SourceBillID=@p0 AND HaveIn=1", nBuyBillID)) == 0) return;
-						double dAllMoney = Convert.ToDouble(drBill["AllMoney"]);
-						string strVoucherCode = _Voucher_Add(2, 10, nBuyBillID, Convert.ToInt32(drBill["FilialeID"]), Convert.ToInt32(drBill["CrmLinkmanID"]), Convert.ToInt32(drBill["MoneyTypeID"]), dAllMoney, "采购单 " + drBill["BuyBillCode"]);
-						_FlowStep("BuyBill", "Buy", nBuyBillID, 2, "待付款", "入库完成，生成付款凭证 " + strVoucherCode + "，应付 " + dAllMoney.ToString("#,##0.0000") + " " + drBill["MoneyTypeName"]);
-						break;
-					case 2:
-						if (!_Voucher_Settled(10, nBuyBillID)) return;
-						_FlowStep("BuyBill", "Buy", nBuyBillID, 3, "流程结束", "货款已经付清");
-						break;
-					default:
-						return;
-				}
-				_DataAccess._Commit();
+				_FlowNext("BuyBill", "Buy", nBuyBillID, dtBill.Rows[0], "采购单 " + dtBill.Rows[0]["BuyBillCode"], 10);
 			}
 		}
 
@@ -547,29 +560,7 @@ namespace VALVIDEX.Class
 					+ " JOIN BuyBillInventory i ON i.BuyBillInventoryID=r.BuyBillInventoryID WHERE r.BuyBackBillID=k.BuyBackBillID) AS AllMoney"
 					+ " FROM BuyBackBill k JOIN BuyBill b ON b.BuyBillID=k.BuyBillID LEFT JOIN MoneyType mt ON mt.MoneyTypeID=b.MoneyTypeID WHERE k.BuyBackBillID=@p0", nBuyBackBillID);
 				if (dtBill.Rows.Count == 0 || Convert.ToInt32(dtBill.Rows[0]["ExamineResult"]) != 1) return;
-				DataRow drBill = dtBill.Rows[0];
-				switch (Convert.ToInt32(drBill["FlowStep"]))
-				{
-					case 0:
-						string strOutBillCode = _SetHelp._NewBillCode(6, "OutBill", "OutBillCode");
-						_DataAccess._Execute("INSERT INTO OutBill (OutBillCode, StockUpState, SourceBillID, FilialeID, CrmLinkmanID, OpEmployeeID, CreateTime) VALUES (@p0, 21, @p1, @p2, @p3, @p4, @p5)",
-							strOutBillCode, nBuyBackBillID, drBill["FilialeID"], drBill["CrmLinkmanID"], _DataAccess._EmployeeID, DateTime.Now);
-						_FlowStep("BuyBackBill", "BuyBack", nBuyBackBillID, 1, "待出库", "采购退货单 " + drBill["BuyBackBillCode"] + " 审批同意，生成出库单 " + strOutBillCode);
-						break;
-					case 1:
-						if (Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM OutBill WHERE StockUpState=21 AND SourceBillID=@p0 AND HaveOut=1", nBuyBackBillID)) == 0) return;
-						double dAllMoney = Convert.ToDouble(drBill["AllMoney"]);
-						string strVoucherCode = _Voucher_Add(1, 21, nBuyBackBillID, Convert.ToInt32(drBill["FilialeID"]), Convert.ToInt32(drBill["CrmLinkmanID"]), Convert.ToInt32(drBill["MoneyTypeID"]), dAllMoney, "采购退货单 " + drBill["BuyBackBillCode"]);
-						_FlowStep("BuyBackBill", "BuyBack", nBuyBackBillID, 2, "待收款", "出库完成，生成收款凭证 " + strVoucherCode + "，应收 " + dAllMoney.ToString("#,##0.0000") + " " + drBill["MoneyTypeName"]);
-						break;
-					case 2:
-						if (!_Voucher_Settled(21, nBuyBackBillID)) return;
-						_FlowStep("BuyBackBill", "BuyBack", nBuyBackBillID, 3, "流程结束", "退货款已经收齐");
-						break;
-					default:
-						return;
-				}
-				_DataAccess._Commit();
+				_FlowNext("BuyBackBill", "BuyBack", nBuyBackBillID, dtBill.Rows[0], "采购退货单 " + dtBill.Rows[0]["BuyBackBillCode"], 21);
 			}
 		}
 		#endregion

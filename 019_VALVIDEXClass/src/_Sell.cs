@@ -432,29 +432,7 @@ namespace VALVIDEX.Class
 			{
 				DataTable dtBill = _DataAccess._Table("SELECT b.*, " + strSellBillAllMoney + " AS AllMoney, mt.MoneyTypeName FROM SellBill b LEFT JOIN MoneyType mt ON mt.MoneyTypeID=b.MoneyTypeID WHERE b.SellBillID=@p0", nSellBillID);
 				if (dtBill.Rows.Count == 0 || Convert.ToInt32(dtBill.Rows[0]["ExamineResult"]) != 1) return;
-				DataRow drBill = dtBill.Rows[0];
-				switch (Convert.ToInt32(drBill["FlowStep"]))
-				{
-					case 0:
-						string strOutBillCode = _SetHelp._NewBillCode(6, "OutBill", "OutBillCode");
-						_DataAccess._Execute("INSERT INTO OutBill (OutBillCode, StockUpState, SourceBillID, FilialeID, CrmLinkmanID, OpEmployeeID, CreateTime) VALUES (@p0, 20, @p1, @p2, @p3, @p4, @p5)",
-							strOutBillCode, nSellBillID, drBill["FilialeID"], drBill["CrmLinkmanID"], _DataAccess._EmployeeID, DateTime.Now);
-						_Buy._FlowStep("SellBill", "Sell", nSellBillID, 1, "待出库", "销售单 " + drBill["SellBillCode"] + " 审批同意，生成出库单 " + strOutBillCode);
-						break;
-					case 1:
-						if (Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM OutBill WHERE StockUpState=20 AND SourceBillID=@p0 AND HaveOut=1", nSellBillID)) == 0) return;
-						double dAllMoney = Convert.ToDouble(drBill["AllMoney"]);
-						string strVoucherCode = _Buy._Voucher_Add(1, 20, nSellBillID, Convert.ToInt32(drBill["FilialeID"]), Convert.ToInt32(drBill["CrmLinkmanID"]), Convert.ToInt32(drBill["MoneyTypeID"]), dAllMoney, "销售单 " + drBill["SellBillCode"]);
-						_Buy._FlowStep("SellBill", "Sell", nSellBillID, 2, "待收款", "出库完成，生成收款凭证 " + strVoucherCode + "，应收 " + dAllMoney.ToString("#,##0.0000") + " " + drBill["MoneyTypeName"]);
-						break;
-					case 2:
-						if (!_Buy._Voucher_Settled(20, nSellBillID)) return;
-						_Buy._FlowStep("SellBill", "Sell", nSellBillID, 3, "流程结束", "货款已经收齐");
-						break;
-					default:
-						return;
-				}
-				_DataAccess._Commit();
+				_Buy._FlowNext("SellBill", "Sell", nSellBillID, dtBill.Rows[0], "销售单 " + dtBill.Rows[0]["SellBillCode"], 20);
 			}
 		}
 
@@ -469,29 +447,7 @@ namespace VALVIDEX.Class
 				DataTable dtBill = _DataAccess._Table("SELECT k.*, b.CrmLinkmanID, b.MoneyTypeID, mt.MoneyTypeName, " + strSellBackMoney + " AS AllMoney FROM SellBackBill k JOIN SellBill b ON b.SellBillID=k.SellBillID"
 					+ " LEFT JOIN MoneyType mt ON mt.MoneyTypeID=b.MoneyTypeID WHERE k.SellBackBillID=@p0", nSellBackBillID);
 				if (dtBill.Rows.Count == 0 || Convert.ToInt32(dtBill.Rows[0]["ExamineResult"]) != 1) return;
-				DataRow drBill = dtBill.Rows[0];
-				switch (Convert.ToInt32(drBill["FlowStep"]))
-				{
-					case 0:
-						string strInBillCode = _SetHelp._NewBillCode(5, "InBill", "InBillCode");
-						_DataAccess._Execute("INSERT INTO InBill (InBillCode, BillTypeID, SourceBillID, FilialeID, CrmLinkmanID, OpEmployeeID, CreateTime) VALUES (@p0, 11, @p1, @p2, @p3, @p4, @p5)",
-							strInBillCode, nSellBackBillID, drBill["FilialeID"], drBill["CrmLinkmanID"], _DataAccess._EmployeeID, DateTime.Now);
-						_Buy._FlowStep("SellBackBill", "SellBack", nSellBackBillID, 1, "待入库", "销售退货单 " + drBill["SellBackBillCode"] + " 审批同意，生成入库单 " + strInBillCode);
-						break;
-					case 1:
-						if (Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM InBill WHERE BillTypeID=11 AND SourceBillID=@p0 AND HaveIn=1", nSellBackBillID)) == 0) return;
-						double dAllMoney = Convert.ToDouble(drBill["AllMoney"]);
-						string strVoucherCode = _Buy._Voucher_Add(2, 11, nSellBackBillID, Convert.ToInt32(drBill["FilialeID"]), Convert.ToInt32(drBill["CrmLinkmanID"]), Convert.ToInt32(drBill["MoneyTypeID"]), dAllMoney, "销售退货单 " + drBill["SellBackBillCode"]);
-						_Buy._FlowStep("SellBackBill", "SellBack", nSellBackBillID, 2, "待付款", "入库完成，生成付款凭证 " + strVoucherCode + "，应付 " + dAllMoney.ToString("#,##0.0000") + " " + drBill["MoneyTypeName"]);
-						break;
-					case 2:
-						if (!_Buy._Voucher_Settled(11, nSellBackBillID)) return;
-						_Buy._FlowStep("SellBackBill", "SellBack", nSellBackBillID, 3, "流程结束", "退货款已经付清");
-						break;
-					default:
-						return;
-				}
-				_DataAccess._Commit();
+				_Buy._FlowNext("SellBackBill", "SellBack", nSellBackBillID, dtBill.Rows[0], "销售退货单 " + dtBill.Rows[0]["SellBackBillCode"], 11);
 			}
 		}
 		#endregion
