@@ -76,14 +76,6 @@ namespace VALVIDEX.Class
 		const string strBuyQueue = " b.FilialeID=@p0 AND b.ExamineResult=1 AND NOT EXISTS (SELECT 1 FROM BuyBillInventory i WHERE i.BuyApplyBillInventoryID=a.BuyApplyBillInventoryID)";
 
 		/// <summary>
-		/// 日期条件：CreateTime 在 strBegin、strEnd 两天之间（含两端，yyyy-MM-dd）
-		/// </summary>
-		internal static string _DateWhere(string strField, int nBegin)
-		{
-			return " AND " + strField + " >= date(@p" + nBegin + ") AND " + strField + " < date(@p" + (nBegin + 1) + ", '+1 day')";
-		}
-
-		/// <summary>
 		/// 没有该单据时结束页面
 		/// </summary>
 		internal static DataRow _TestRow(DataTable dtBill)
@@ -160,7 +152,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		public DataTable _BuyApply_ListData(string strBuyApplyBillCode, string strBeginTime, string strEndTime, int nExamineResult)
 		{
-			return _DataAccess._Table(strBuyApplyColumns + " WHERE b.FilialeID=@p0 AND b.OpEmployeeID=@p1 AND b.BuyApplyBillCode LIKE '%' || @p2 || '%'" + _DateWhere("b.CreateTime", 3)
+			return _DataAccess._Table(strBuyApplyColumns + " WHERE b.FilialeID=@p0 AND b.OpEmployeeID=@p1 AND b.BuyApplyBillCode LIKE '%' || @p2 || '%'" + _DataAccess._DateWhere("b.CreateTime", 3)
 				+ " AND (@p5=2 OR b.ExamineResult=@p5) ORDER BY b.BuyApplyBillID DESC", _DataAccess._FilialeID, _DataAccess._EmployeeID, strBuyApplyBillCode.Trim(), strBeginTime.Trim(), strEndTime.Trim(), nExamineResult);
 		}
 
@@ -169,7 +161,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		public DataTable _BuyApply_ListExamine(string strBuyApplyBillCode, string strApplyEmployeeName, string strBeginTime, string strEndTime, int nExamineResult)
 		{
-			return _DataAccess._Table(strBuyApplyColumns + " WHERE b.FilialeID=@p0 AND b.BuyApplyBillCode LIKE '%' || @p1 || '%' AND e.EmployeeName LIKE '%' || @p2 || '%'" + _DateWhere("b.CreateTime", 3)
+			return _DataAccess._Table(strBuyApplyColumns + " WHERE b.FilialeID=@p0 AND b.BuyApplyBillCode LIKE '%' || @p1 || '%' AND e.EmployeeName LIKE '%' || @p2 || '%'" + _DataAccess._DateWhere("b.CreateTime", 3)
 				+ " AND (@p5=2 OR b.ExamineResult=@p5) ORDER BY b.BuyApplyBillID DESC", _DataAccess._FilialeID, strBuyApplyBillCode.Trim(), strApplyEmployeeName.Trim(), strBeginTime.Trim(), strEndTime.Trim(), nExamineResult);
 		}
 
@@ -258,7 +250,7 @@ namespace VALVIDEX.Class
 		public DataTable _Buy_BuyingList(string strBuyBillCode, string strCompanyName, string strBeginTime, string strEndTime, bool bHaveFlowStop, bool bLookThisAll)
 		{
 			return _DataAccess._Table(strBuyBillColumns + strBuyBillJoin + " WHERE b.FilialeID=@p0 AND (@p1 OR b.OpEmployeeID=@p2) AND b.BuyBillCode LIKE '%' || @p3 || '%' AND IFNULL(c.CompanyName, '') LIKE '%' || @p4 || '%'"
-				+ _DateWhere("b.CreateTime", 5) + " AND (b.FlowStep=3)=@p7 ORDER BY b.BuyBillID DESC",
+				+ _DataAccess._DateWhere("b.CreateTime", 5) + " AND (b.FlowStep=3)=@p7 ORDER BY b.BuyBillID DESC",
 				_DataAccess._FilialeID, bLookThisAll, _DataAccess._EmployeeID, strBuyBillCode.Trim(), strCompanyName.Trim(), strBeginTime.Trim(), strEndTime.Trim(), bHaveFlowStop);
 		}
 
@@ -312,7 +304,7 @@ namespace VALVIDEX.Class
 		public DataTable _Buy_BuyReturn_List(string strBuyBillCode, string strCompanyName, string strBeginTime, string strEndTime)
 		{
 			return _DataAccess._Table(strBuyBillColumns + ", CASE WHEN EXISTS (SELECT 1 FROM BuyBackBill WHERE BuyBillID=b.BuyBillID) THEN '曾经申请过退货' ELSE '--' END AS HaveReturn" + strBuyBillJoin
-				+ " WHERE b.FilialeID=@p0 AND b.FlowStep>=2 AND b.BuyBillCode LIKE '%' || @p1 || '%' AND IFNULL(c.CompanyName, '') LIKE '%' || @p2 || '%'" + _DateWhere("b.CreateTime", 3) + " ORDER BY b.BuyBillID DESC",
+				+ " WHERE b.FilialeID=@p0 AND b.FlowStep>=2 AND b.BuyBillCode LIKE '%' || @p1 || '%' AND IFNULL(c.CompanyName, '') LIKE '%' || @p2 || '%'" + _DataAccess._DateWhere("b.CreateTime", 3) + " ORDER BY b.BuyBillID DESC",
 				_DataAccess._FilialeID, strBuyBillCode.Trim(), strCompanyName.Trim(), strBeginTime.Trim(), strEndTime.Trim());
 		}
 
@@ -368,7 +360,7 @@ namespace VALVIDEX.Class
 		public DataTable _Buy_MyReturnList(string strBuyBackBillCode, string strCompanyName, string strBeginTime, string strEndTime, int nExamineResult)
 		{
 			return _DataAccess._Table(strBuyBackColumns + " WHERE k.FilialeID=@p0 AND k.OpEmployeeID=@p1 AND k.BuyBackBillCode LIKE '%' || @p2 || '%' AND IFNULL(c.CompanyName, '') LIKE '%' || @p3 || '%'"
-				+ _DateWhere("k.CreateTime", 4) + " AND (@p6=2 OR k.ExamineResult=@p6) ORDER BY k.BuyBackBillID DESC",
+				+ _DataAccess._DateWhere("k.CreateTime", 4) + " AND (@p6=2 OR k.ExamineResult=@p6) ORDER BY k.BuyBackBillID DESC",
 				_DataAccess._FilialeID, _DataAccess._EmployeeID, strBuyBackBillCode.Trim(), strCompanyName.Trim(), strBeginTime.Trim(), strEndTime.Trim(), nExamineResult);
 		}
 
@@ -377,7 +369,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		public DataTable _Buy_BuyReturn_ExamineList(string strBeginTime, string strEndTime, string strCompanyName, string strLinkmanName, int nExamineResult)
 		{
-			return _DataAccess._Table(strBuyBackColumns + " WHERE k.FilialeID=@p0" + _DateWhere("k.CreateTime", 1) + " AND IFNULL(c.CompanyName, '') LIKE '%' || @p3 || '%' AND IFNULL(l.LinkmanName, '') LIKE '%' || @p4 || '%'"
+			return _DataAccess._Table(strBuyBackColumns + " WHERE k.FilialeID=@p0" + _DataAccess._DateWhere("k.CreateTime", 1) + " AND IFNULL(c.CompanyName, '') LIKE '%' || @p3 || '%' AND IFNULL(l.LinkmanName, '') LIKE '%' || @p4 || '%'"
 				+ " AND (@p5=2 OR k.ExamineResult=@p5) ORDER BY k.BuyBackBillID DESC",
 				_DataAccess._FilialeID, strBeginTime.Trim(), strEndTime.Trim(), strCompanyName.Trim(), strLinkmanName.Trim(), nExamineResult);
 		}

@@ -171,6 +171,14 @@ namespace VALVIDEX.Class
 		}
 
 		/// <summary>
+		/// 日期范围条件：strField 在参数 @p(nBegin) 那天和 @p(nBegin+1) 那天之间（都含）
+		/// </summary>
+		internal static string _DateWhere(string strField, int nBegin)
+		{
+			return " AND " + strField + " >= date(@p" + nBegin + ") AND " + strField + " < date(@p" + (nBegin + 1) + ", '+1 day')";
+		}
+
+		/// <summary>
 		/// 当前登录的员工编号
 		/// </summary>
 		internal static int _EmployeeID

@@ -184,7 +184,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		public DataTable _HistoryVoucher_List(string VoucherCode, string BeginTime, string EndTime, int BillTypeID, int MoneyTypeID)
 		{
-			return _DataAccess._Table(strVoucherColumns + " WHERE v.FilialeID=@p0 AND v.StopTime IS NOT NULL AND v.VoucherCode LIKE '%' || @p1 || '%'" + _Buy._DateWhere("v.StopTime", 2)
+			return _DataAccess._Table(strVoucherColumns + " WHERE v.FilialeID=@p0 AND v.StopTime IS NOT NULL AND v.VoucherCode LIKE '%' || @p1 || '%'" + _DataAccess._DateWhere("v.StopTime", 2)
 				+ " AND (@p4=0 OR v.BillTypeID=@p4) AND (@p5=0 OR v.MoneyTypeID=@p5) ORDER BY v.StopTime DESC, v.VoucherID DESC",
 				_DataAccess._FilialeID, VoucherCode.Trim(), BeginTime.Trim(), EndTime.Trim(), BillTypeID, MoneyTypeID);
 		}

@@ -216,7 +216,7 @@ namespace VALVIDEX.Class
 		public DataTable _Storeroom_Select(int nStoreroomHouseID, string strModelName, string strBatchName, string strBeginTime, string strEndTime)
 		{
 			return _DataAccess._Table(_Storeroom.strStoreroomColumns + " WHERE s.FilialeID=@p0 AND h.StoreroomHouseID=@p1 AND s.NowNumber>0 AND m.ModelName LIKE '%' || @p2 || '%' AND IFNULL(t.BatchName, '') LIKE '%' || @p3 || '%'"
-				+ _Storeroom._DateWhere("s.CreateTime", 4) + " ORDER BY s.StoreroomID DESC", _DataAccess._FilialeID, nStoreroomHouseID, strModelName.Trim(), strBatchName.Trim(), strBeginTime.Trim(), strEndTime.Trim());
+				+ _DataAccess._DateWhere("s.CreateTime", 4) + " ORDER BY s.StoreroomID DESC", _DataAccess._FilialeID, nStoreroomHouseID, strModelName.Trim(), strBatchName.Trim(), strBeginTime.Trim(), strEndTime.Trim());
 		}
 
 		/// <summary>

@@ -29,14 +29,6 @@ namespace VALVIDEX.Class
 		/// 询价计划的过期时间
 		/// </summary>
 		const string strStopTime = "datetime(x.CreateTime, '+' || x.Availability || ' hours')";
-
-		/// <summary>
-		/// 日期在 @p{0} 到 @p{1} 之间（含两端）
-		/// </summary>
-		static string _DateWhere(string strField, int nBegin, int nEnd)
-		{
-			return " AND " + strField + " >= date(@p" + nBegin + ") AND " + strField + " < date(@p" + nEnd + ", '+1 day')";
-		}
 		#endregion
 
 		#region 询价计划
@@ -58,7 +50,7 @@ namespace VALVIDEX.Class
 			return _DataAccess._Table("SELECT * FROM (SELECT x.AskPriceQueryID, m.ModelName, m.ManufacturerName, b.BatchName, v.EnvelopName, x.Availability, x.MinNumber, x.CreateTime, " + strStopTime + " AS StopTime,"
 				+ " (SELECT COUNT(*) FROM AskPriceQueryReply r WHERE r.AskPriceQueryID=x.AskPriceQueryID) AS ReturnCount"
 				+ " FROM AskPriceQuery x" + strInventoryJoin
-				+ " WHERE x.EmployeeID=@p0 AND IFNULL(m.ModelName, '') LIKE '%' || @p1 || '%' AND IFNULL(b.BatchName, '') LIKE '%' || @p2 || '%'" + _DateWhere("x.CreateTime", 3, 4)
+				+ " WHERE x.EmployeeID=@p0 AND IFNULL(m.ModelName, '') LIKE '%' || @p1 || '%' AND IFNULL(b.BatchName, '') LIKE '%' || @p2 || '%'" + _DataAccess._DateWhere("x.CreateTime", 3)
 				+ ") WHERE (@p5=0 OR ReturnCount>0) ORDER BY CreateTime DESC", _DataAccess._EmployeeID, strModelName.Trim(), strBatchName.Trim(), strBeginTime.Trim(), strEndTime.Trim(), bHaveOnlyQuery);
 		}
 
@@ -102,7 +94,7 @@ namespace VALVIDEX.Class
 				+ " (SELECT COUNT(*) FROM AskPriceQueryReply r WHERE r.AskPriceQueryID=x.AskPriceQueryID AND r.EmployeeID=@p0) AS MyReturnCount,"
 				+ " x.CreateTime AS Createtime, " + strStopTime + " AS StopTime, " + strStopTime + " > datetime('now', 'localtime') AS IsOpen"
 				+ " FROM AskPriceQuery x" + strInventoryJoin + " LEFT JOIN Employee e ON e.EmployeeID=x.EmployeeID"
-				+ " WHERE x.EmployeeID<>@p0 AND IFNULL(m.ModelName, '') LIKE '%' || @p1 || '%'" + _DateWhere("x.CreateTime", 2, 3)
+				+ " WHERE x.EmployeeID<>@p0 AND IFNULL(m.ModelName, '') LIKE '%' || @p1 || '%'" + _DataAccess._DateWhere("x.CreateTime", 2)
 				+ ") WHERE (@p4=2 OR IsOpen=(@p4=0)) AND (@p5=0 OR MyReturnCount>0) ORDER BY Createtime DESC",
 				_DataAccess._EmployeeID, strModelName.Trim(), strBeginTime.Trim(), strEndTime.Trim(), nSelectType, bReadonlyMy);
 		}
@@ -139,7 +131,7 @@ namespace VALVIDEX.Class
 		{
 			return _DataAccess._Table("SELECT x.AskPriceID, m.ModelName, m.ManufacturerName, b.BatchName, v.EnvelopName, x.Price, t.MoneyTypeName, x.Quantity, x.IsTax, x.IsSpot, c.CompanyName, l.LinkmanName, x.Remark, x.CreateTime"
 				+ " FROM AskPrice x" + strInventoryJoin + " LEFT JOIN MoneyType t ON t.MoneyTypeID=x.MoneyTypeID LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=x.CrmLinkmanID LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID"
-				+ " WHERE x.EmployeeID=@p0 AND IFNULL(m.ModelName, '') LIKE '%' || @p1 || '%' AND IFNULL(b.BatchName, '') LIKE '%' || @p2 || '%' AND IFNULL(c.CompanyName, '') LIKE '%' || @p3 || '%'" + _DateWhere("x.CreateTime", 4, 5)
+				+ " WHERE x.EmployeeID=@p0 AND IFNULL(m.ModelName, '') LIKE '%' || @p1 || '%' AND IFNULL(b.BatchName, '') LIKE '%' || @p2 || '%' AND IFNULL(c.CompanyName, '') LIKE '%' || @p3 || '%'" + _DataAccess._DateWhere("x.CreateTime", 4)
 				+ " ORDER BY x.CreateTime DESC, x.AskPriceID DESC", _DataAccess._EmployeeID, strModelName.Trim(), strBatchName.Trim(), strCompanyName.Trim(), strBeginTime.Trim(), strEndTime.Trim());
 		}
 
@@ -216,7 +208,7 @@ namespace VALVIDEX.Class
 				+ " (SELECT IFNULL(SUM(i.Price*i.Quantity), 0.0) FROM QuotePriceInventory i WHERE i.QuotedPriceID=p.QuotedPriceID) AS AllMoney, e.EmployeeName, p.CreateTime, p.Remark"
 				+ " FROM QuotedPrice p LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=p.CrmLinkmanID LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID LEFT JOIN MoneyType t ON t.MoneyTypeID=p.MoneyTypeID"
 				+ " LEFT JOIN Employee e ON e.EmployeeID=p.EmployeeID"
-				+ " WHERE p.FilialeID=@p0 AND p.BillCode LIKE '%' || @p1 || '%' AND IFNULL(c.CompanyName, '') LIKE '%' || @p2 || '%'" + _DateWhere("p.CreateTime", 3, 4)
+				+ " WHERE p.FilialeID=@p0 AND p.BillCode LIKE '%' || @p1 || '%' AND IFNULL(c.CompanyName, '') LIKE '%' || @p2 || '%'" + _DataAccess._DateWhere("p.CreateTime", 3)
 				+ " AND (@p5='' OR EXISTS (SELECT 1 FROM QuotePriceInventory i JOIN Model m ON m.ModelID=i.ModelID WHERE i.QuotedPriceID=p.QuotedPriceID AND m.ModelName LIKE '%' || @p5 || '%'))"
 				+ " ORDER BY p.CreateTime DESC, p.QuotedPriceID DESC", _DataAccess._FilialeID, strBillCode.Trim(), strCompanyName.Trim(), strBeginTime.Trim(), strEndTime.Trim(), strModelName.Trim());
 		}
@@ -292,7 +284,7 @@ namespace VALVIDEX.Class
 			foreach (bool bSource in new bool[] { bQuotePrice, bAskPrice, bBuyPrice, bSellPrice, bAdvicePrice, bDummyStoreroom }) strSource += bSource ? "1" : "0";
 			return _DataAccess._Table("SELECT a.PriceType, a.ModelName, a.ManufacturerName, a.BatchName, a.EnvelopName, a.Price, t.MoneyTypeName, a.Number, a.TaxName, a.CompanyName, e.EmployeeName, a.CreateTime"
 				+ " FROM (" + string.Join(" UNION ALL ", strAllPrice) + ") a LEFT JOIN MoneyType t ON t.MoneyTypeID=a.MoneyTypeID LEFT JOIN Employee e ON e.EmployeeID=a.EmployeeID"
-				+ " WHERE substr(@p0, a.SourceID, 1)='1' AND IFNULL(a.ModelName, '') LIKE '%' || @p1 || '%' AND IFNULL(a.BatchName, '') LIKE '%' || @p2 || '%'" + _DateWhere("a.CreateTime", 3, 4)
+				+ " WHERE substr(@p0, a.SourceID, 1)='1' AND IFNULL(a.ModelName, '') LIKE '%' || @p1 || '%' AND IFNULL(a.BatchName, '') LIKE '%' || @p2 || '%'" + _DataAccess._DateWhere("a.CreateTime", 3)
 				+ " ORDER BY a.ModelName COLLATE NOCASE, a.CreateTime DESC", strSource, strModelName.Trim(), strBatchName.Trim(), strBeginTime.Trim(), strEndTime.Trim());
 		}
 		#endregion
@@ -426,7 +418,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		public DataTable _Price_DummyStoreroom_List(ref int nRecordCount, string strModelName, string strBatchName, string strBeginTime, string strEndTime, ref int nTotalPageCount, int nPageSize, int nCurrentPage)
 		{
-			string strWhere = " WHERE IFNULL(x.Model, '') LIKE '%' || @p0 || '%' AND IFNULL(x.BatchName, '') LIKE '%' || @p1 || '%'" + _DateWhere("x.OpTime", 2, 3);
+			string strWhere = " WHERE IFNULL(x.Model, '') LIKE '%' || @p0 || '%' AND IFNULL(x.BatchName, '') LIKE '%' || @p1 || '%'" + _DataAccess._DateWhere("x.OpTime", 2);
 			nRecordCount = Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM DummyStoreroom x" + strWhere, strModelName.Trim(), strBatchName.Trim(), strBeginTime.Trim(), strEndTime.Trim()));
 			nTotalPageCount = Math.Max(1, (nRecordCount + nPageSize - 1) / nPageSize);
 			return _DataAccess._Table("SELECT x.DummyStoreroomID, x.Model, x.ManufacturerName, x.BatchName, x.EnvelopName, x.Number, x.Price, t.MoneyTypeName, x.Tax, x.Company, x.RemarkTime, e.EmployeeName AS OpEmployeeName, x.OpTime"

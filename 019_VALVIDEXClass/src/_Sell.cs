@@ -166,7 +166,7 @@ namespace VALVIDEX.Class
 		public DataTable _Sell_ListData(string strSellBillCode, string strBeginTime, string strEndTime, string strCompanyName, int nExamineResult)
 		{
 			return _DataAccess._Table(strSellBillColumns + strSellBillJoin + " WHERE b.FilialeID=@p0 AND b.OpEmployeeID=@p1 AND b.SellBillCode LIKE '%' || @p2 || '%' AND IFNULL(c.CompanyName, '') LIKE '%' || @p3 || '%'"
-				+ _Buy._DateWhere("b.CreateTime", 4) + " AND (@p6=2 OR b.ExamineResult=@p6) ORDER BY b.SellBillID DESC",
+				+ _DataAccess._DateWhere("b.CreateTime", 4) + " AND (@p6=2 OR b.ExamineResult=@p6) ORDER BY b.SellBillID DESC",
 				_DataAccess._FilialeID, _DataAccess._EmployeeID, strSellBillCode.Trim(), strCompanyName.Trim(), strBeginTime.Trim(), strEndTime.Trim(), nExamineResult);
 		}
 
@@ -176,7 +176,7 @@ namespace VALVIDEX.Class
 		public DataTable _Sell_BeAboutToExamine(string strSellBillCode, string strBeginTime, string strEndTime, string strCompanyName, int nExamineResult)
 		{
 			return _DataAccess._Table(strSellBillColumns + strSellBillJoin + " WHERE b.FilialeID=@p0 AND b.SellBillCode LIKE '%' || @p1 || '%' AND IFNULL(c.CompanyName, '') LIKE '%' || @p2 || '%'"
-				+ _Buy._DateWhere("b.CreateTime", 3) + " AND (@p5=2 OR b.ExamineResult=@p5) ORDER BY b.SellBillID DESC",
+				+ _DataAccess._DateWhere("b.CreateTime", 3) + " AND (@p5=2 OR b.ExamineResult=@p5) ORDER BY b.SellBillID DESC",
 				_DataAccess._FilialeID, strSellBillCode.Trim(), strCompanyName.Trim(), strBeginTime.Trim(), strEndTime.Trim(), nExamineResult);
 		}
 
@@ -195,7 +195,7 @@ namespace VALVIDEX.Class
 		public DataTable _Sell_HistoryBargainList(string strSellBillCode, string strCompanyName, string strBeginTime, string strEndTime, bool bLookAll)
 		{
 			return _DataAccess._Table(strSellBillColumns + strSellBillJoin + " WHERE b.FilialeID=@p0 AND (@p1 OR b.OpEmployeeID=@p2) AND b.FlowStep=3 AND b.SellBillCode LIKE '%' || @p3 || '%'"
-				+ " AND IFNULL(c.CompanyName, '') LIKE '%' || @p4 || '%'" + _Buy._DateWhere("b.CreateTime", 5) + " ORDER BY b.SellBillID DESC",
+				+ " AND IFNULL(c.CompanyName, '') LIKE '%' || @p4 || '%'" + _DataAccess._DateWhere("b.CreateTime", 5) + " ORDER BY b.SellBillID DESC",
 				_DataAccess._FilialeID, bLookAll, _DataAccess._EmployeeID, strSellBillCode.Trim(), strCompanyName.Trim(), strBeginTime.Trim(), strEndTime.Trim());
 		}
 

@@ -34,7 +34,7 @@ namespace VALVIDEX.Class
 			int[] nSize = { 5, 10, 20, 50 };
 			return _DataAccess._Table("SELECT m.ModelName || CASE WHEN IFNULL(m.ManufacturerName, '')='' THEN '' ELSE ' (' || m.ManufacturerName || ')' END AS Title, "
 				+ (StatisticsType == 2 ? "COUNT(*)" : "SUM(x.Number)") + " AS Value FROM (" + strDataSource[Type - 1] + ") x JOIN Model m ON m.ModelID=x.ModelID"
-				+ " WHERE m.ModelName LIKE '%' || @p1 || '%' AND IFNULL(m.ManufacturerName, '') LIKE '%' || @p2 || '%'" + _Buy._DateWhere("x.CreateTime", 3)
+				+ " WHERE m.ModelName LIKE '%' || @p1 || '%' AND IFNULL(m.ManufacturerName, '') LIKE '%' || @p2 || '%'" + _DataAccess._DateWhere("x.CreateTime", 3)
 				+ " GROUP BY m.ModelID ORDER BY Value " + (OrderType == 2 ? "ASC" : "DESC") + ", Title LIMIT @p5",
 				_DataAccess._FilialeID, ModelName.Trim(), Manufacturer.Trim(), btime.Trim(), etime.Trim(), SizeType >= 1 && SizeType <= 4 ? nSize[SizeType - 1] : 20);
 		}
@@ -100,7 +100,7 @@ namespace VALVIDEX.Class
 				+ " CASE b.FlowStep WHEN 1 THEN '待出库' WHEN 2 THEN '待收款' ELSE '--' END AS FlowStepName FROM SellBill b LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=b.CrmLinkmanID"
 				+ " LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID LEFT JOIN MoneyType mt ON mt.MoneyTypeID=b.MoneyTypeID LEFT JOIN Employee e ON e.EmployeeID=b.OpEmployeeID"
 				+ " WHERE b.FilialeID=@p0 AND b.ExamineResult=1 AND b.FlowStopTime IS NULL AND b.SellBillCode LIKE '%' || @p1 || '%' AND IFNULL(c.CompanyName, '') LIKE '%' || @p2 || '%'"
-				+ " AND IFNULL(e.EmployeeName, '') LIKE '%' || @p3 || '%'" + _Buy._DateWhere("b.CreateTime", 4) + " ORDER BY b.SellBillID DESC",
+				+ " AND IFNULL(e.EmployeeName, '') LIKE '%' || @p3 || '%'" + _DataAccess._DateWhere("b.CreateTime", 4) + " ORDER BY b.SellBillID DESC",
 				_DataAccess._FilialeID, SellBillCode.Trim(), CompanyName.Trim(), PersonName.Trim(), btime.Trim(), etime.Trim());
 		}
 
@@ -113,7 +113,7 @@ namespace VALVIDEX.Class
 				+ " CASE b.FlowStep WHEN 1 THEN '待入库' WHEN 2 THEN '待付款' ELSE '新单' END AS FlowStepName FROM BuyBill b LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=b.CrmLinkmanID"
 				+ " LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID LEFT JOIN MoneyType mt ON mt.MoneyTypeID=b.MoneyTypeID LEFT JOIN Employee e ON e.EmployeeID=b.OpEmployeeID"
 				+ " WHERE b.FilialeID=@p0 AND b.FlowStopTime IS NULL AND b.BuyBillCode LIKE '%' || @p1 || '%' AND IFNULL(c.CompanyName, '') LIKE '%' || @p2 || '%'"
-				+ " AND IFNULL(e.EmployeeName, '') LIKE '%' || @p3 || '%'" + _Buy._DateWhere("b.CreateTime", 4) + " ORDER BY b.BuyBillID DESC",
+				+ " AND IFNULL(e.EmployeeName, '') LIKE '%' || @p3 || '%'" + _DataAccess._DateWhere("b.CreateTime", 4) + " ORDER BY b.BuyBillID DESC",
 				_DataAccess._FilialeID, BuyBillCode.Trim(), CompanyName.Trim(), PersonName.Trim(), btime.Trim(), etime.Trim());
 		}
 		#endregion
@@ -133,7 +133,7 @@ namespace VALVIDEX.Class
 				+ " IFNULL(b.Money_Back, 0) AS Money_Back, " + _Sell.strModelAllPrice + " AS AllSellMoney, IFNULL(b.Money_Freightage, 0) AS Money_Freightage, IFNULL(b.Money_Other, 0) AS Money_Other"
 				+ " FROM SellBill b LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=b.CrmLinkmanID LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID LEFT JOIN Employee e ON e.EmployeeID=b.OpEmployeeID"
 				+ " WHERE b.FilialeID=@p0 AND b.FlowStep>=2 AND b.SellBillCode LIKE '%' || @p1 || '%' AND IFNULL(c.CompanyName, '') LIKE '%' || @p2 || '%'"
-				+ " AND IFNULL(e.EmployeeName, '') LIKE '%' || @p3 || '%'" + _Buy._DateWhere("b.CreateTime", 4) + " ORDER BY b.SellBillID",
+				+ " AND IFNULL(e.EmployeeName, '') LIKE '%' || @p3 || '%'" + _DataAccess._DateWhere("b.CreateTime", 4) + " ORDER BY b.SellBillID",
 				_DataAccess._FilialeID, SellBillCode.Trim(), CompanyName.Trim(), OpEmployeeName.Trim(), btime.Trim(), etime.Trim());
 		}
 		#endregion

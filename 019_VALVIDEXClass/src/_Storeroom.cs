@@ -99,14 +99,6 @@ namespace VALVIDEX.Class
 			+ " s.InStoreroomType, IFNULL(s.InStoreroomInfo, '') AS InStoreroomInfo, s.CreateTime FROM Storeroom s LEFT JOIN MoneyType mt ON mt.MoneyTypeID=s.MoneyTypeID" + strPositionJoin + _ModelJoin("s");
 
 		/// <summary>
-		/// 日期条件：strField 在 @p(nBegin)、@p(nBegin+1) 两天之间（含两端，yyyy-MM-dd）
-		/// </summary>
-		internal static string _DateWhere(string strField, int nBegin)
-		{
-			return " AND " + strField + " >= date(@p" + nBegin + ") AND " + strField + " < date(@p" + (nBegin + 1) + ", '+1 day')";
-		}
-
-		/// <summary>
 		/// 没有该行时结束页面
 		/// </summary>
 		internal static DataRow _TestRow(DataTable dtData)
@@ -519,7 +511,7 @@ namespace VALVIDEX.Class
 		{
 			return _DataAccess._Table("SELECT g.BillCode, g.LogType," + strModelColumns + ", g.Number, IFNULL(g.Remark, '') AS Remark, e.EmployeeName AS OpEmployeeName, g.CreateTime FROM StoreroomLog g"
 				+ " JOIN Storeroom s ON s.StoreroomID=g.StoreroomID" + _ModelJoin("s") + " LEFT JOIN Employee e ON e.EmployeeID=g.OpEmployeeID"
-				+ " WHERE s.FilialeID=@p0 AND g.BillCode<>'' AND g.BillCode LIKE '%' || @p1 || '%' AND m.ModelName LIKE '%' || @p2 || '%'" + _DateWhere("g.CreateTime", 3) + " ORDER BY g.StoreroomLogID DESC",
+				+ " WHERE s.FilialeID=@p0 AND g.BillCode<>'' AND g.BillCode LIKE '%' || @p1 || '%' AND m.ModelName LIKE '%' || @p2 || '%'" + _DataAccess._DateWhere("g.CreateTime", 3) + " ORDER BY g.StoreroomLogID DESC",
 				_DataAccess._FilialeID, strInOutBillKey.Trim(), strModelName.Trim(), strBeginTime.Trim(), strEndTime.Trim());
 		}
 
@@ -537,7 +529,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		public DataTable _ListInfo_List(int nStoreroomPositionID, string strModelName, string strBeginTime, string strEndTime, bool bShowZero)
 		{
-			return _DataAccess._Table(strStoreroomColumns + " WHERE s.FilialeID=@p0 AND (@p1=-1 OR s.StoreroomPositionID=@p1) AND m.ModelName LIKE '%' || @p2 || '%'" + _DateWhere("s.CreateTime", 3)
+			return _DataAccess._Table(strStoreroomColumns + " WHERE s.FilialeID=@p0 AND (@p1=-1 OR s.StoreroomPositionID=@p1) AND m.ModelName LIKE '%' || @p2 || '%'" + _DataAccess._DateWhere("s.CreateTime", 3)
 				+ " AND (@p5 OR s.NowNumber>0) ORDER BY s.StoreroomID DESC", _DataAccess._FilialeID, nStoreroomPositionID, strModelName.Trim(), strBeginTime.Trim(), strEndTime.Trim(), bShowZero);
 		}
 
@@ -668,7 +660,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		public DataTable _ProfitAndLoss_ExamineList(string strBeginTime, string strEndTime, string strOpEmployeeName, int nExamineResult)
 		{
-			return _DataAccess._Table(strProfitAndLossColumns + " WHERE b.FilialeID=@p0" + _DateWhere("b.CreateTime", 1) + " AND e.EmployeeName LIKE '%' || @p3 || '%'"
+			return _DataAccess._Table(strProfitAndLossColumns + " WHERE b.FilialeID=@p0" + _DataAccess._DateWhere("b.CreateTime", 1) + " AND e.EmployeeName LIKE '%' || @p3 || '%'"
 				+ " AND (@p4 NOT IN (-1, 0, 1) OR b.ExamineResult=@p4) ORDER BY b.ProfitAndLossBillID DESC", _DataAccess._FilialeID, strBeginTime.Trim(), strEndTime.Trim(), strOpEmployeeName.Trim(), nExamineResult);
 		}
 
