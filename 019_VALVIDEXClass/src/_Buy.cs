@@ -76,15 +76,6 @@ namespace VALVIDEX.Class
 		const string strBuyQueue = " b.FilialeID=@p0 AND b.ExamineResult=1 AND NOT EXISTS (SELECT 1 FROM BuyBillInventory i WHERE i.BuyApplyBillInventoryID=a.BuyApplyBillInventoryID)";
 
 		/// <summary>
-		/// 没有该单据时结束页面
-		/// </summary>
-		internal static DataRow _TestRow(DataTable dtBill)
-		{
-			if (dtBill.Rows.Count == 0) Public_Function.ResponseWriteEnd("错误的请求！");
-			return dtBill.Rows[0];
-		}
-
-		/// <summary>
 		/// 可以为空的时间
 		/// </summary>
 		internal static DateTime _Time(object oTime)
@@ -172,7 +163,7 @@ namespace VALVIDEX.Class
 		public DataTable _BuyApply_ListExamineLook(int nBuyApplyBillID, out double dAllEstimatePrice, out int nMoneyTypeID, out string strOpEmployeeName, out string strMoneyTypeName,
 			out string strRemark, out int nExamineResult, out string strExamineRemark, out string strExamineEmployeeName, out DateTime dtExamineTime)
 		{
-			DataRow drBill = _TestRow(_DataAccess._Table(strBuyApplyColumns.Replace(" FROM BuyApplyBill b", ", b.MoneyTypeID, b.ExamineResult, b.ExamineRemark, x.EmployeeName AS ExamineEmployeeName, b.ExamineTime FROM BuyApplyBill b")
+			DataRow drBill = _DataAccess._TestRow(_DataAccess._Table(strBuyApplyColumns.Replace(" FROM BuyApplyBill b", ", b.MoneyTypeID, b.ExamineResult, b.ExamineRemark, x.EmployeeName AS ExamineEmployeeName, b.ExamineTime FROM BuyApplyBill b")
 				+ " LEFT JOIN Employee x ON x.EmployeeID=b.ExamineEmployeeID WHERE b.BuyApplyBillID=@p0 AND b.FilialeID=@p1", nBuyApplyBillID, _DataAccess._FilialeID));
 			dAllEstimatePrice = Convert.ToDouble(drBill["AllEstimatePrice"]);
 			nMoneyTypeID = Convert.ToInt32(drBill["MoneyTypeID"]);
@@ -260,7 +251,7 @@ namespace VALVIDEX.Class
 		static DataRow _Buy_GetBill(int nBuyBillID, out string strBillCode, out int nCrmLinkmanID, out double dMoney_Freightage, out double dMoney_Other, out string strMoney_OtherRemark,
 			out string strMoneyTypeName, out string strConsignDay, out string strTradeTypeName, out DateTime dtCreateTime)
 		{
-			DataRow drBill = _TestRow(_DataAccess._Table(strBuyBillColumns + ", b.CrmLinkmanID, b.Money_Freightage, b.Money_Other, b.Money_OtherRemark, b.ConsignDay, b.Remark, b.FlowStep" + strBuyBillJoin
+			DataRow drBill = _DataAccess._TestRow(_DataAccess._Table(strBuyBillColumns + ", b.CrmLinkmanID, b.Money_Freightage, b.Money_Other, b.Money_OtherRemark, b.ConsignDay, b.Remark, b.FlowStep" + strBuyBillJoin
 				+ " WHERE b.BuyBillID=@p0 AND b.FilialeID=@p1", nBuyBillID, _DataAccess._FilialeID));
 			strBillCode = drBill["BuyBillCode"].ToString();
 			nCrmLinkmanID = Convert.ToInt32(drBill["CrmLinkmanID"]);
@@ -379,7 +370,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		static DataRow _Buy_GetBuyBack(int nBuyBackBillID)
 		{
-			return _TestRow(_DataAccess._Table(strBuyBackColumns.Replace(" FROM BuyBackBill k", ", k.ReturnInfo, k.ExamineResult, k.ExamineRemark, x.EmployeeName AS ExamineEmployeeName, k.ExamineTime, k.FlowStep,"
+			return _DataAccess._TestRow(_DataAccess._Table(strBuyBackColumns.Replace(" FROM BuyBackBill k", ", k.ReturnInfo, k.ExamineResult, k.ExamineRemark, x.EmployeeName AS ExamineEmployeeName, k.ExamineTime, k.FlowStep,"
 				+ " b.CrmLinkmanID, b.CreateTime AS BuyTime, mt.MoneyTypeName FROM BuyBackBill k") + " LEFT JOIN Employee x ON x.EmployeeID=k.ExamineEmployeeID LEFT JOIN MoneyType mt ON mt.MoneyTypeID=b.MoneyTypeID"
 				+ " WHERE k.BuyBackBillID=@p0 AND k.FilialeID=@p1", nBuyBackBillID, _DataAccess._FilialeID));
 		}

@@ -179,6 +179,15 @@ namespace VALVIDEX.Class
 		}
 
 		/// <summary>
+		/// 查询结果的第一行；没有该行（错误的请求）时结束页面
+		/// </summary>
+		internal static DataRow _TestRow(DataTable dtData)
+		{
+			if (dtData.Rows.Count == 0) VALVIDEX.PublicClass.Public_Function.ResponseWriteEnd("错误的请求！");
+			return dtData.Rows[0];
+		}
+
+		/// <summary>
 		/// 当前登录的员工编号
 		/// </summary>
 		internal static int _EmployeeID

@@ -34,7 +34,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		static DataRow _OpenVoucher(int nVoucherID, int nVoucherType, int nBillTypeID)
 		{
-			return _Buy._TestRow(_DataAccess._Table(strVoucherColumns + " WHERE v.VoucherID=@p0 AND v.VoucherType=@p1 AND (@p2=-1 OR v.BillTypeID=@p2) AND v.FilialeID=@p3 AND v.StopTime IS NULL",
+			return _DataAccess._TestRow(_DataAccess._Table(strVoucherColumns + " WHERE v.VoucherID=@p0 AND v.VoucherType=@p1 AND (@p2=-1 OR v.BillTypeID=@p2) AND v.FilialeID=@p3 AND v.StopTime IS NULL",
 				nVoucherID, nVoucherType, nBillTypeID, _DataAccess._FilialeID));
 		}
 
@@ -195,7 +195,7 @@ namespace VALVIDEX.Class
 		public DataTable _HistoryVoucher_Look(int VoucherID, bool VoucherType, ref string BillCode, ref string BillTypeName, ref DateTime CreateTime, ref string CompanyName, ref string OpEmployeeName,
 			ref DateTime StopTime, ref double AllMoney, ref string CurrencyName, ref string HaveSplitName, ref string Remark)
 		{
-			DataRow drVoucher = _Buy._TestRow(_DataAccess._Table(strVoucherColumns + " WHERE v.VoucherID=@p0 AND v.VoucherType=@p1 AND v.FilialeID=@p2 AND v.StopTime IS NOT NULL",
+			DataRow drVoucher = _DataAccess._TestRow(_DataAccess._Table(strVoucherColumns + " WHERE v.VoucherID=@p0 AND v.VoucherType=@p1 AND v.FilialeID=@p2 AND v.StopTime IS NOT NULL",
 				VoucherID, VoucherType ? 1 : 2, _DataAccess._FilialeID));
 			BillCode = drVoucher["VoucherCode"].ToString();
 			BillTypeName = drVoucher["BillTypeName"].ToString();

@@ -121,7 +121,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		static DataRow _Filiale_Get(int nMoveWareApplyFilialeID)
 		{
-			return _Storeroom._TestRow(_DataAccess._Table("SELECT a.*, tf.FilialeName AS ThisFilialeName, ff.FilialeName AS ToFilialeName, e.EmployeeName AS OpEmployeeName, IFNULL(te.EmployeeName, '') AS ThisEmployeeName,"
+			return _DataAccess._TestRow(_DataAccess._Table("SELECT a.*, tf.FilialeName AS ThisFilialeName, ff.FilialeName AS ToFilialeName, e.EmployeeName AS OpEmployeeName, IFNULL(te.EmployeeName, '') AS ThisEmployeeName,"
 				+ " IFNULL(oe.EmployeeName, '') AS ToEmployeeName, IFNULL(mt.MoneyTypeName, '') AS MoneyTypeName FROM MoveWareApplyFiliale a LEFT JOIN Filiale tf ON tf.FilialeID=a.ThisFilialeID"
 				+ " LEFT JOIN Filiale ff ON ff.FilialeID=a.ToFilialeID LEFT JOIN Employee e ON e.EmployeeID=a.OpEmployeeID LEFT JOIN Employee te ON te.EmployeeID=a.ThisEmployeeID"
 				+ " LEFT JOIN Employee oe ON oe.EmployeeID=a.ToEmployeeID LEFT JOIN MoneyType mt ON mt.MoneyTypeID=a.MoneyTypeID WHERE a.MoveWareApplyFilialeID=@p0 AND (a.ThisFilialeID=@p1 OR a.ToFilialeID=@p1)",

@@ -80,7 +80,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		static DataRow _Sell_GetBill(int nSellBillID, bool bLookAll)
 		{
-			return _Buy._TestRow(_DataAccess._Table(strSellBillColumns + ", b.CrmLinkmanID, b.TradeTypeID, b.MoneyTypeID, b.Money_OtherRemark, b.DeliverAddress, b.Remark, b.Contract, b.ExamineResult, b.ExamineRemark,"
+			return _DataAccess._TestRow(_DataAccess._Table(strSellBillColumns + ", b.CrmLinkmanID, b.TradeTypeID, b.MoneyTypeID, b.Money_OtherRemark, b.DeliverAddress, b.Remark, b.Contract, b.ExamineResult, b.ExamineRemark,"
 				+ " x.EmployeeName AS ExamineEmployeeName, b.ExamineTime, b.FlowStep, b.FilialeID" + strSellBillJoin + " LEFT JOIN Employee x ON x.EmployeeID=b.ExamineEmployeeID"
 				+ " WHERE b.SellBillID=@p0 AND b.FilialeID=@p1 AND (@p2 OR b.OpEmployeeID=@p3)", nSellBillID, _DataAccess._FilialeID, bLookAll, _DataAccess._EmployeeID));
 		}
@@ -284,7 +284,7 @@ namespace VALVIDEX.Class
 			out string strFilialeAddress, out string strFilialeTel, out string strFilialeFax, out string strFilialeBank, out string strFilialeBankNumber, out string strFilialeTaxNumber, out string strFilialeZipCode, out string strFilialeOther,
 			out string strContract, out string strSellBillCode)
 		{
-			DataRow drBill = _Buy._TestRow(_DataAccess._Table("SELECT b.SellBillCode, b.CreateTime, b.Contract, mt.MoneyTypeName, c.*, f.FilialeAddress FROM SellBill b LEFT JOIN MoneyType mt ON mt.MoneyTypeID=b.MoneyTypeID"
+			DataRow drBill = _DataAccess._TestRow(_DataAccess._Table("SELECT b.SellBillCode, b.CreateTime, b.Contract, mt.MoneyTypeName, c.*, f.FilialeAddress FROM SellBill b LEFT JOIN MoneyType mt ON mt.MoneyTypeID=b.MoneyTypeID"
 				+ " LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=b.CrmLinkmanID LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID LEFT JOIN Filiale f ON f.FilialeID=b.FilialeID"
 				+ " WHERE b.SellBillID=@p0 AND b.FilialeID=@p1", nSellBillID, _DataAccess._FilialeID));
 			dtCreateTime = Convert.ToDateTime(drBill["CreateTime"]);
@@ -391,7 +391,7 @@ namespace VALVIDEX.Class
 			ref string strCompanyName, ref string strTradeTypeName, ref double dAllMoney, ref double dMoney_Back, ref double dMoney_Freightage, ref double dMoney_Other, ref string strMoney_OtherRemark,
 			ref string strMoneyTypeName, ref DateTime dtSellTime, ref DateTime dtFlowStopTime)
 		{
-			DataRow drBill = _Buy._TestRow(_DataAccess._Table(strSellBackColumns.Replace(" FROM SellBackBill k", ", tt.TradeTypeName, b.Money_Back, b.Money_Freightage, b.Money_Other, b.Money_OtherRemark,"
+			DataRow drBill = _DataAccess._TestRow(_DataAccess._Table(strSellBackColumns.Replace(" FROM SellBackBill k", ", tt.TradeTypeName, b.Money_Back, b.Money_Freightage, b.Money_Other, b.Money_OtherRemark,"
 				+ " b.CreateTime AS SellTime, k.FlowStopTime FROM SellBackBill k") + " LEFT JOIN TradeType tt ON tt.TradeTypeID=b.TradeTypeID WHERE k.SellBackBillID=@p0 AND k.FilialeID=@p1", nSellBackBillID, _DataAccess._FilialeID));
 			strSellBackBillCode = drBill["SellBackBillCode"].ToString();
 			strReturnInfo = drBill["ReturnInfo"].ToString();

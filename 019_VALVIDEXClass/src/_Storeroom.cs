@@ -99,15 +99,6 @@ namespace VALVIDEX.Class
 			+ " s.InStoreroomType, IFNULL(s.InStoreroomInfo, '') AS InStoreroomInfo, s.CreateTime FROM Storeroom s LEFT JOIN MoneyType mt ON mt.MoneyTypeID=s.MoneyTypeID" + strPositionJoin + _ModelJoin("s");
 
 		/// <summary>
-		/// 没有该行时结束页面
-		/// </summary>
-		internal static DataRow _TestRow(DataTable dtData)
-		{
-			if (dtData.Rows.Count == 0) Public_Function.ResponseWriteEnd("错误的请求！");
-			return dtData.Rows[0];
-		}
-
-		/// <summary>
 		/// 存放位置是否属于当前分公司
 		/// </summary>
 		internal static bool _IsMyPosition(int nStoreroomPositionID)
@@ -289,7 +280,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		static DataRow _BillIn_Get(int nInBillID, int nBillTypeID)
 		{
-			return _TestRow(_DataAccess._Table("SELECT b.*, bt.BillTypeName, IFNULL(c.CompanyName, '') AS CompanyName, e.EmployeeName AS OpEmployeeName FROM InBill b LEFT JOIN BillType bt ON bt.BillTypeID=b.BillTypeID"
+			return _DataAccess._TestRow(_DataAccess._Table("SELECT b.*, bt.BillTypeName, IFNULL(c.CompanyName, '') AS CompanyName, e.EmployeeName AS OpEmployeeName FROM InBill b LEFT JOIN BillType bt ON bt.BillTypeID=b.BillTypeID"
 				+ " LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=b.CrmLinkmanID LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID LEFT JOIN Employee e ON e.EmployeeID=b.OpEmployeeID"
 				+ " WHERE b.InBillID=@p0 AND b.BillTypeID=@p1 AND b.FilialeID=@p2", nInBillID, nBillTypeID, _DataAccess._FilialeID));
 		}
@@ -386,7 +377,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		static DataRow _BillOut_Get(int nOutBillID)
 		{
-			return _TestRow(_DataAccess._Table("SELECT b.*, bt.BillTypeName, x.*, e.EmployeeName AS SellPersonName, IFNULL(mt.MoneyTypeName, '') AS FreightType, IFNULL(tt.TradeTypeName, '') AS TradeTypeName"
+			return _DataAccess._TestRow(_DataAccess._Table("SELECT b.*, bt.BillTypeName, x.*, e.EmployeeName AS SellPersonName, IFNULL(mt.MoneyTypeName, '') AS FreightType, IFNULL(tt.TradeTypeName, '') AS TradeTypeName"
 				+ " FROM OutBill b LEFT JOIN BillType bt ON bt.BillTypeID=b.StockUpState LEFT JOIN" + strOutBillLines + " ON x.StockUpState=b.StockUpState AND x.SourceBillID=b.SourceBillID"
 				+ " LEFT JOIN Employee e ON e.EmployeeID=x.SellEmployeeID LEFT JOIN MoneyType mt ON mt.MoneyTypeID=x.FreightMoneyTypeID LEFT JOIN TradeType tt ON tt.TradeTypeID=x.TradeTypeID"
 				+ " WHERE b.OutBillID=@p0 AND b.FilialeID=@p1 LIMIT 1", nOutBillID, _DataAccess._FilialeID));
@@ -538,7 +529,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		internal static DataRow _Storeroom_Get(int nStoreroomID)
 		{
-			return _TestRow(_DataAccess._Table(strStoreroomColumns.Replace(" FROM Storeroom s", ", s.StoreroomPositionID, IFNULL(ei.EmployeeName, '') AS InStoreroomEmployeeName, IFNULL(eb.EmployeeName, '') AS BuyEmployeeName,"
+			return _DataAccess._TestRow(_DataAccess._Table(strStoreroomColumns.Replace(" FROM Storeroom s", ", s.StoreroomPositionID, IFNULL(ei.EmployeeName, '') AS InStoreroomEmployeeName, IFNULL(eb.EmployeeName, '') AS BuyEmployeeName,"
 				+ " IFNULL(ex.EmployeeName, '') AS ExamineOpEmployeeName FROM Storeroom s") + " LEFT JOIN Employee ei ON ei.EmployeeID=s.InStoreroomEmployeeID"
 				+ " LEFT JOIN Employee eb ON eb.EmployeeID=s.BuyEmployeeID LEFT JOIN Employee ex ON ex.EmployeeID=s.ExamineEmployeeID WHERE s.StoreroomID=@p0 AND s.FilialeID=@p1", nStoreroomID, _DataAccess._FilialeID));
 		}
@@ -678,7 +669,7 @@ namespace VALVIDEX.Class
 		public DataTable _ProfitAndLoss_ExamineLook(int nProfitAndLossBillID, ref string strApplyOpEmployeeName, ref string strRemark, ref int nExamineResult, ref string strExamineEmployeeName,
 			ref string strExamineRemark, ref DateTime dtExamineTime)
 		{
-			DataRow drBill = _TestRow(_DataAccess._Table(strProfitAndLossColumns + " WHERE b.ProfitAndLossBillID=@p0 AND b.FilialeID=@p1", nProfitAndLossBillID, _DataAccess._FilialeID));
+			DataRow drBill = _DataAccess._TestRow(_DataAccess._Table(strProfitAndLossColumns + " WHERE b.ProfitAndLossBillID=@p0 AND b.FilialeID=@p1", nProfitAndLossBillID, _DataAccess._FilialeID));
 			strApplyOpEmployeeName = drBill["ApplyOpEmployeeName"].ToString();
 			strRemark = drBill["Remark"].ToString();
 			nExamineResult = Convert.ToInt32(drBill["ExamineResult"]);
