@@ -123,7 +123,7 @@ namespace VALVIDEX.Class
 			{
 				if (_DataAccess._Execute("UPDATE BuyApplyBill SET MoneyTypeID=@p1, Remark=@p2 WHERE BuyApplyBillID=@p0 AND OpEmployeeID=@p3 AND ExamineResult=-1", nBuyApplyBillID, nMoneyTypeID, strRemark, _DataAccess._EmployeeID) == 0)
 				{
-					_Crm._Refuse("该单据已经被审批不能再修改！");
+					_DataAccess._Refuse("该单据已经被审批不能再修改！");
 				}
 				_DataAccess._Execute("DELETE FROM BuyApplyBillInventory WHERE BuyApplyBillID=@p0", nBuyApplyBillID);
 				_BuyApply_SaveInventory(nBuyApplyBillID, arrInventory);
@@ -216,7 +216,7 @@ namespace VALVIDEX.Class
 					if (Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM BuyApplyBillInventory a JOIN BuyApplyBill b ON b.BuyApplyBillID=a.BuyApplyBillID WHERE" + strBuyQueue + " AND a.BuyApplyBillInventoryID=@p1",
 						_DataAccess._FilialeID, thisInventory.nBuyApplyBillInventoryID)) == 0)
 					{
-						_Crm._Refuse("选择的采购需求已经不在采购队列中！");
+						_DataAccess._Refuse("选择的采购需求已经不在采购队列中！");
 					}
 					_DataAccess._Execute("INSERT INTO BuyBillInventory (BuyBillID, BuyApplyBillInventoryID, BuyPrice, AdvicePrice, IsTax, Remark) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)",
 						nBuyBillID, thisInventory.nBuyApplyBillInventoryID, thisInventory.dBuyPrice, thisInventory.dAdvicePrice, thisInventory.bIsTax, thisInventory.strRemark);
@@ -328,7 +328,7 @@ namespace VALVIDEX.Class
 						thisInventory.nBuyBillInventoryID, nBuyBillID, _DataAccess._FilialeID);
 					if (oCanReturn == null || thisInventory.nReturnNumber < 1 || thisInventory.nReturnNumber > Convert.ToInt32(oCanReturn))
 					{
-						_Crm._Refuse("退货数量不能大于采购入库后还没有退货的数量！");
+						_DataAccess._Refuse("退货数量不能大于采购入库后还没有退货的数量！");
 					}
 					_DataAccess._Execute("INSERT INTO BuyBackBillInventory (BuyBackBillID, BuyBillInventoryID, ReturnNumber) VALUES (@p0, @p1, @p2)", nBuyBackBillID, thisInventory.nBuyBillInventoryID, thisInventory.nReturnNumber);
 				}

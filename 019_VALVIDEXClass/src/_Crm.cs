@@ -24,19 +24,11 @@ namespace VALVIDEX.Class
 		}
 
 		/// <summary>
-		/// 提示后回到上一页，结束请求
-		/// </summary>
-		internal static void _Refuse(string strInfo)
-		{
-			Public_Function.ResponseWriteEnd("<script language=\"javascript\">alert('" + strInfo + "');history.back();</script>");
-		}
-
-		/// <summary>
 		/// 公司名称为空时不保存
 		/// </summary>
 		internal static void _TestCompanyName(string strCompanyName)
 		{
-			if (strCompanyName.Trim() == "") _Refuse("请填写客户的公司名称！");
+			if (strCompanyName.Trim() == "") _DataAccess._Refuse("请填写客户的公司名称！");
 		}
 
 		/// <summary>
@@ -45,7 +37,7 @@ namespace VALVIDEX.Class
 		public void _Crm_AddNew(string strCompanyName, string strEnglishName, int nCompanyType, string strTel, string strOtherTel, string strFax, string strEmail, string strWebSite, string strZipCode, string strAddress, ArrayList arrLinkman)
 		{
 			_TestCompanyName(strCompanyName);
-			if (Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM CrmCompany WHERE CompanyName=@p0", strCompanyName.Trim())) > 0) _Refuse("该客户已经存在！");
+			if (Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM CrmCompany WHERE CompanyName=@p0", strCompanyName.Trim())) > 0) _DataAccess._Refuse("该客户已经存在！");
 			using (_DataAccess._Begin())
 			{
 				int nCrmCompanyID = _DataAccess._Insert("INSERT INTO CrmCompany (CompanyName, EnglishName, CompanyTypeID, Tel, OtherTel, Fax, Email, WebSite, ZipCode, Address, EmployeeID, OpEmployeeID) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p10)",

@@ -188,6 +188,14 @@ namespace VALVIDEX.Class
 		}
 
 		/// <summary>
+		/// 拒绝这次操作：提示 strInfo 后返回上一页，结束页面
+		/// </summary>
+		internal static void _Refuse(string strInfo)
+		{
+			VALVIDEX.PublicClass.Public_Function.ResponseWriteEnd("<script language=\"javascript\">alert('" + strInfo + "');history.back();</script>");
+		}
+
+		/// <summary>
 		/// 当前登录的员工编号
 		/// </summary>
 		internal static int _EmployeeID

@@ -69,14 +69,14 @@ namespace VALVIDEX.Class
 		{
 			using (_DataAccess._Begin())
 			{
-				if (_DataAccess._Scalar(_Public_RequestPage.strStoreroomInfo, _DataAccess._FilialeID) == null) _Crm._Refuse("当前分公司还没有库房的存放位置，不能调入货物！");
+				if (_DataAccess._Scalar(_Public_RequestPage.strStoreroomInfo, _DataAccess._FilialeID) == null) _DataAccess._Refuse("当前分公司还没有库房的存放位置，不能调入货物！");
 				Dictionary<int, int> dicApply = new Dictionary<int, int>();
 				foreach (Struct_MoveWareApplyInventory thisInventory in arrInventory)
 				{
-					if (thisInventory.nHaveNumber <= 0) _Crm._Refuse("请求的调货数必须大于0！");
+					if (thisInventory.nHaveNumber <= 0) _DataAccess._Refuse("请求的调货数必须大于0！");
 					object oFilialeID = _DataAccess._Scalar("SELECT FilialeID FROM Storeroom WHERE StoreroomID=@p0 AND FilialeID<>@p1 AND NowNumber-LockNumber>=@p2",
 						thisInventory.nStoreroomID, _DataAccess._FilialeID, thisInventory.nHaveNumber);
-					if (oFilialeID == null) _Crm._Refuse("请求的调货数超过了库存的可用数量！");
+					if (oFilialeID == null) _DataAccess._Refuse("请求的调货数超过了库存的可用数量！");
 					int nToFilialeID = Convert.ToInt32(oFilialeID);
 					if (!dicApply.ContainsKey(nToFilialeID))
 					{
@@ -173,18 +173,18 @@ namespace VALVIDEX.Class
 				string strSide = Convert.ToInt32(drApply["ThisFilialeID"]) == _DataAccess._FilialeID ? "This" : "To";
 				if (_DataAccess._Execute("UPDATE MoveWareApplyFiliale SET " + strSide + "StatusID=@p1, " + strSide + "EmployeeID=@p2, " + strSide + "Time=@p3, " + strSide + "Remark=@p4"
 					+ (strSide == "To" && !bEmptyMoney ? ", Money=@p5, MoneyTypeID=@p6, MoneyRemark=@p7" : "") + " WHERE MoveWareApplyFilialeID=@p0 AND " + strSide + "StatusID=-1 AND ThisStatusID<>0 AND ToStatusID<>0",
-					nMoveWareApplyFilialeID, bExamine ? 1 : 0, _DataAccess._EmployeeID, DateTime.Now, strExamineRemark, dMoney, nMoneyTypeID, strMoneyRemark) == 0) _Crm._Refuse("该调货申请已经审批过或者已经中止！");
+					nMoveWareApplyFilialeID, bExamine ? 1 : 0, _DataAccess._EmployeeID, DateTime.Now, strExamineRemark, dMoney, nMoneyTypeID, strMoneyRemark) == 0) _DataAccess._Refuse("该调货申请已经审批过或者已经中止！");
 				if (bExamine && Convert.ToInt32(_DataAccess._Scalar("SELECT ThisStatusID+ToStatusID FROM MoveWareApplyFiliale WHERE MoveWareApplyFilialeID=@p0", nMoveWareApplyFilialeID)) == 2)
 				{
 					object oPositionID = _DataAccess._Scalar("SELECT MIN(p.StoreroomPositionID) FROM StoreroomPosition p JOIN StoreroomHouse h ON h.StoreroomHouseID=p.StoreroomHouseID WHERE h.FilialeID=@p0", drApply["ThisFilialeID"]);
-					if (oPositionID == DBNull.Value) _Crm._Refuse("主调方分公司还没有库房的存放位置！");
+					if (oPositionID == DBNull.Value) _DataAccess._Refuse("主调方分公司还没有库房的存放位置！");
 					string strBillCode = drApply["MoveWareApplyFilialeCode"].ToString(), strRemark = drApply["Remark"].ToString();
 					foreach (DataRow drLine in _DataAccess._Table("SELECT StoreroomID, HaveNumber FROM MoveWareApplyInventory WHERE MoveWareApplyFilialeID=@p0", nMoveWareApplyFilialeID).Rows)
 					{
 						int nStoreroomID = Convert.ToInt32(drLine["StoreroomID"]), nNumber = Convert.ToInt32(drLine["HaveNumber"]);
 						if (_DataAccess._Execute("UPDATE Storeroom SET NowNumber=NowNumber-@p1 WHERE StoreroomID=@p0 AND FilialeID=@p2 AND NowNumber-LockNumber>=@p1", nStoreroomID, nNumber, drApply["ToFilialeID"]) == 0)
 						{
-							_Crm._Refuse("调货的数量超过了库存的可用数量！");
+							_DataAccess._Refuse("调货的数量超过了库存的可用数量！");
 						}
 						_Storeroom._Log(nStoreroomID, "调货出库", strBillCode, -nNumber, strRemark);
 						int nNewStoreroomID = _DataAccess._Insert("INSERT INTO Storeroom (FilialeID, ModelID, BatchID, EnvelopID, Number, NowNumber, BuyPrice, AdvicePrice, MoneyTypeID, IsTax, StoreroomPositionID,"
@@ -245,8 +245,8 @@ namespace VALVIDEX.Class
 			{
 				DataRow drRow = _Storeroom._Storeroom_Get(nStoreroomID);
 				int nOldPositionID = Convert.ToInt32(drRow["StoreroomPositionID"]), nNowNumber = Convert.ToInt32(drRow["NowNumber"]);
-				if (nNewPositionID == nOldPositionID || !_Storeroom._IsMyPosition(nNewPositionID)) _Crm._Refuse("请选择新的存放位置！");
-				if (nNumber <= 0 || nNumber > nNowNumber - Convert.ToInt32(drRow["LockNumber"])) _Crm._Refuse("移动的数量必须大于0，并且不能超过库存的可用数量！");
+				if (nNewPositionID == nOldPositionID || !_Storeroom._IsMyPosition(nNewPositionID)) _DataAccess._Refuse("请选择新的存放位置！");
+				if (nNumber <= 0 || nNumber > nNowNumber - Convert.ToInt32(drRow["LockNumber"])) _DataAccess._Refuse("移动的数量必须大于0，并且不能超过库存的可用数量！");
 				string strRemark = drRow["HouseRoomName"] + " - " + drRow["PositionName"] + " → " + _DataAccess._Scalar("SELECT RoomPosition FROM (" + _Public_RequestPage.strStoreroomInfo + ") WHERE StoreroomPositionID=@p1",
 					_DataAccess._FilialeID, nNewPositionID);
 				int nNewStoreroomID = nStoreroomID;

@@ -13,14 +13,6 @@ namespace VALVIDEX.Class
 	{
 		#region 公共
 		/// <summary>
-		/// 提示后回到上一页，结束请求
-		/// </summary>
-		private static void _Refuse(string strInfo)
-		{
-			Public_Function.ResponseWriteEnd("<script language=\"javascript\">alert('" + strInfo + "');history.back();</script>");
-		}
-
-		/// <summary>
 		/// 型号、批号、封装的名称（x 是有 ModelID、BatchID、EnvelopID 的表）
 		/// </summary>
 		const string strInventoryJoin = " LEFT JOIN Model m ON m.ModelID=x.ModelID LEFT JOIN Batch b ON b.BatchID=x.BatchID LEFT JOIN Envelop v ON v.EnvelopID=x.EnvelopID";
@@ -107,7 +99,7 @@ namespace VALVIDEX.Class
 			nAskPriceQueryReplyID = 0;
 			if (Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM AskPriceQuery x WHERE x.AskPriceQueryID=@p0 AND " + strStopTime + " > @p1", nAskPriceQueryID, DateTime.Now)) == 0)
 			{
-				_Refuse("该询价计划已经过期，不能再回复！");
+				_DataAccess._Refuse("该询价计划已经过期，不能再回复！");
 			}
 			nAskPriceQueryReplyID = _DataAccess._Insert("INSERT INTO AskPriceQueryReply (AskPriceQueryID, MinNumber, SellPrice, MoneyTypeID, IsSpot, IsTax, CrmLinkmanID, Remark, EmployeeID, CreateTime) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9)",
 				nAskPriceQueryID, nMinNumber, dSellPrice, nMoneyTypeID, bIsSpot, bIsTax, nCRMLinkmanID, strRemark, _DataAccess._EmployeeID, DateTime.Now);
@@ -242,7 +234,7 @@ namespace VALVIDEX.Class
 		{
 			if (Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM QuotedPrice WHERE QuotedPriceID=@p0 AND CreateTime > @p1", nQuotedPriceID, DateTime.Now.AddDays(-7))) == 0)
 			{
-				_Refuse("该报价单已经过了一个星期，不能再修改。");
+				_DataAccess._Refuse("该报价单已经过了一个星期，不能再修改。");
 			}
 			_DataAccess._Execute("UPDATE QuotedPrice SET CrmLinkmanID=@p1, MoneyTypeID=@p2, Remark=@p3 WHERE QuotedPriceID=@p0; DELETE FROM QuotePriceInventory WHERE QuotedPriceID=@p0;",
 				nQuotedPriceID, nCrmLinkmanID, nMoneyTypeID, strRemark);

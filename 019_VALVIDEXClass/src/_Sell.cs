@@ -152,7 +152,7 @@ namespace VALVIDEX.Class
 					strConsignDay.Trim() == "" ? null : (object)Convert.ToDateTime(strConsignDay), nTradeTypeID, dMoney_Back, dMoney_Freightage, dMoney_Other, strMoney_OtherRemark, nMoneyTypeID,
 					strDeliverAddress, strBillRemark, strContract, _DataAccess._EmployeeID) == 0)
 				{
-					_Crm._Refuse("该单据已经被审批不能再修改！");
+					_DataAccess._Refuse("该单据已经被审批不能再修改！");
 				}
 				_DataAccess._Execute("DELETE FROM SellBillInventory WHERE SellBillID=@p0", nSellBillID);
 				_Sell_SaveInventory(nSellBillID, arrInventory);
@@ -339,7 +339,7 @@ namespace VALVIDEX.Class
 			{
 				if (Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM SellBackBill WHERE SellBillID=@p0 AND ExamineResult=-1", nSellBillID)) > 0)
 				{
-					_Crm._Refuse("您曾提交了一个退货申请，该操作申请审批后，才能进行第二次操作。");
+					_DataAccess._Refuse("您曾提交了一个退货申请，该操作申请审批后，才能进行第二次操作。");
 				}
 				int nSellBackBillID = _DataAccess._Insert("INSERT INTO SellBackBill (SellBackBillCode, SellBillID, FilialeID, OpEmployeeID, ReturnInfo, CompensateMoney, CompensateMemo, CreateTime) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)",
 					_SetHelp._NewBillCode(9, "SellBackBill", "SellBackBillCode"), nSellBillID, _DataAccess._FilialeID, _DataAccess._EmployeeID, strReturnInfo, dCompensateMoney, strCompensateMemo, DateTime.Now);
@@ -349,7 +349,7 @@ namespace VALVIDEX.Class
 						+ " WHERE s.SellBillInventoryID=@p0 AND s.StoreroomID=@p1 AND a.SellBillID=@p2", thisInventory.nSellBillInventoryID, thisInventory.nStoreroomID, nSellBillID);
 					if (oCanReturn == null || thisInventory.nReturnNumber < 1 || thisInventory.nReturnNumber > Convert.ToInt32(oCanReturn))
 					{
-						_Crm._Refuse("退货数量不能大于已经出库而还没有退货的数量！");
+						_DataAccess._Refuse("退货数量不能大于已经出库而还没有退货的数量！");
 					}
 					_DataAccess._Execute("INSERT INTO SellBackBillInventory (SellBackBillID, SellBillInventoryID, StoreroomID, ReturnNumber) VALUES (@p0, @p1, @p2, @p3)",
 						nSellBackBillID, thisInventory.nSellBillInventoryID, thisInventory.nStoreroomID, thisInventory.nReturnNumber);

@@ -13,14 +13,6 @@ namespace VALVIDEX.Class
 	{
 		#region 公共
 		/// <summary>
-		/// 提示后回到上一页，结束请求（名称重复、不能删除时）
-		/// </summary>
-		private static void _Refuse(string strInfo)
-		{
-			Public_Function.ResponseWriteEnd("<script language=\"javascript\">alert('" + strInfo + "');history.back();</script>");
-		}
-
-		/// <summary>
 		/// 按操作类型添加、修改或删除一条记录：strFields 和 values 一一对应，第一个是名称，名称重复时不保存
 		/// </summary>
 		private static void _SetInfo(int nSetTypeID, string strTable, string strIDField, int nID, string strTypeName, string[] strFields, params object[] values)
@@ -30,7 +22,7 @@ namespace VALVIDEX.Class
 				_DataAccess._Execute("DELETE FROM " + strTable + " WHERE " + strIDField + "=@p0", nID);
 				return;
 			}
-			if (Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM " + strTable + " WHERE " + strFields[0] + "=@p0 AND " + strIDField + "<>@p1", values[0], nSetTypeID == 2 ? -1 : nID)) > 0) _Refuse("该" + strTypeName + "已经存在！");
+			if (Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM " + strTable + " WHERE " + strFields[0] + "=@p0 AND " + strIDField + "<>@p1", values[0], nSetTypeID == 2 ? -1 : nID)) > 0) _DataAccess._Refuse("该" + strTypeName + "已经存在！");
 			string[] strParameters = new string[strFields.Length];
 			string[] strSets = new string[strFields.Length];
 			for (int i = 0; i < strFields.Length; i++)
@@ -224,12 +216,12 @@ namespace VALVIDEX.Class
 		{
 			if (nTypeID == 1)
 			{
-				if (_HaveHouseName(-1, strName)) _Refuse("该库房已经存在！");
+				if (_HaveHouseName(-1, strName)) _DataAccess._Refuse("该库房已经存在！");
 				_DataAccess._Execute("INSERT INTO StoreroomHouse (FilialeID, HouseRoomName, StoreroomAddress) VALUES (@p0, @p1, @p2)", _DataAccess._FilialeID, strName, strRemark);
 			}
 			else if (nTypeID == 2)
 			{
-				if (_HavePositionName(nStoreroomHouseID, -1, strName)) _Refuse("该库房中已经有这个存放位置！");
+				if (_HavePositionName(nStoreroomHouseID, -1, strName)) _DataAccess._Refuse("该库房中已经有这个存放位置！");
 				_DataAccess._Execute("INSERT INTO StoreroomPosition (StoreroomHouseID, PositionName, Remark) VALUES (@p0, @p1, @p2)", nStoreroomHouseID, strName, strRemark);
 			}
 		}
@@ -259,7 +251,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		public void _BasicParameterSet__Storeroom_ModifyInfo(int nStoreroomHouseID, string strHouseRoomName, string strStoreroomAddress)
 		{
-			if (_HaveHouseName(nStoreroomHouseID, strHouseRoomName)) _Refuse("该库房已经存在！");
+			if (_HaveHouseName(nStoreroomHouseID, strHouseRoomName)) _DataAccess._Refuse("该库房已经存在！");
 			_DataAccess._Execute("UPDATE StoreroomHouse SET HouseRoomName=@p0, StoreroomAddress=@p1 WHERE StoreroomHouseID=@p2", strHouseRoomName, strStoreroomAddress, nStoreroomHouseID);
 		}
 
@@ -268,7 +260,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		public void _BasicParameterSet__Storeroom_DelInfo(int nStoreroomHouseID)
 		{
-			if (Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM StoreroomPosition WHERE StoreroomHouseID=@p0", nStoreroomHouseID)) > 0) _Refuse("该库房中还有存放位置，请先删除存放位置！");
+			if (Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM StoreroomPosition WHERE StoreroomHouseID=@p0", nStoreroomHouseID)) > 0) _DataAccess._Refuse("该库房中还有存放位置，请先删除存放位置！");
 			_DataAccess._Execute("DELETE FROM StoreroomHouse WHERE StoreroomHouseID=@p0", nStoreroomHouseID);
 		}
 
@@ -288,7 +280,7 @@ namespace VALVIDEX.Class
 		public void _BasicParameterSet__Storeroom_ModifyPositionInfo(int nStoreroomPositionID, string strPositionName, string strRemark)
 		{
 			int nStoreroomHouseID = Convert.ToInt32(_DataAccess._Scalar("SELECT StoreroomHouseID FROM StoreroomPosition WHERE StoreroomPositionID=@p0", nStoreroomPositionID) ?? 0);
-			if (_HavePositionName(nStoreroomHouseID, nStoreroomPositionID, strPositionName)) _Refuse("该库房中已经有这个存放位置！");
+			if (_HavePositionName(nStoreroomHouseID, nStoreroomPositionID, strPositionName)) _DataAccess._Refuse("该库房中已经有这个存放位置！");
 			_DataAccess._Execute("UPDATE StoreroomPosition SET PositionName=@p0, Remark=@p1 WHERE StoreroomPositionID=@p2", strPositionName, strRemark, nStoreroomPositionID);
 		}
 

@@ -313,7 +313,7 @@ namespace VALVIDEX.Class
 			using (_DataAccess._Begin())
 			{
 				DataRow drBill = _BillIn_Get(nInBillID, nBillTypeID);
-				if (Convert.ToBoolean(drBill["HaveIn"])) _Crm._Refuse("该入库单已经入库！");
+				if (Convert.ToBoolean(drBill["HaveIn"])) _DataAccess._Refuse("该入库单已经入库！");
 				DataTable dtLines = _DataAccess._Table("SELECT x.* FROM" + strInBillLines + " WHERE x.BillTypeID=@p0 AND x.SourceBillID=@p1", nBillTypeID, drBill["SourceBillID"]);
 				string strType = drBill["BillTypeName"].ToString(), strBillCode = drBill["InBillCode"].ToString();
 				foreach (DataRow drLine in dtLines.Rows)
@@ -326,12 +326,12 @@ namespace VALVIDEX.Class
 					}
 					if (thisInventory.nStoreroomPositionID == -1 && thisInventory.nStoreroomID > 0)
 					{
-						if (_DataAccess._Execute("UPDATE Storeroom SET NowNumber=NowNumber+@p1 WHERE StoreroomID=@p0 AND FilialeID=@p2", thisInventory.nStoreroomID, nNumber, _DataAccess._FilialeID) == 0) _Crm._Refuse("错误的库存！");
+						if (_DataAccess._Execute("UPDATE Storeroom SET NowNumber=NowNumber+@p1 WHERE StoreroomID=@p0 AND FilialeID=@p2", thisInventory.nStoreroomID, nNumber, _DataAccess._FilialeID) == 0) _DataAccess._Refuse("错误的库存！");
 						_Log(thisInventory.nStoreroomID, strType, strBillCode, nNumber, strRemark);
 					}
 					else
 					{
-						if (!_IsMyPosition(thisInventory.nStoreroomPositionID)) _Crm._Refuse("请为每一行选择存放位置！");
+						if (!_IsMyPosition(thisInventory.nStoreroomPositionID)) _DataAccess._Refuse("请为每一行选择存放位置！");
 						_AddStoreroom(Convert.ToInt32(drLine["ModelID"]), Convert.ToInt32(drLine["BatchID"]), Convert.ToInt32(drLine["EnvelopID"]), nNumber, Convert.ToDouble(drLine["BuyPrice"]),
 							Convert.ToDouble(drLine["AdvicePrice"]), Convert.ToInt32(drLine["MoneyTypeID"]), Convert.ToBoolean(drLine["IsTax"]), thisInventory.nStoreroomPositionID, thisInventory.strDepositary,
 							strType, drLine["BuyEmployeeID"], drLine["ExamineEmployeeID"], thisInventory.strRemark, strBillCode, strRemark);
@@ -420,11 +420,11 @@ namespace VALVIDEX.Class
 			using (_DataAccess._Begin())
 			{
 				if (Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM OutBill b WHERE b.OutBillID=@p0 AND b.FilialeID=@p1 AND b.HaveOut=0 AND NOT EXISTS (SELECT 1 FROM OutBillStoreroom WHERE OutBillID=b.OutBillID)",
-					nOutBillID, _DataAccess._FilialeID)) == 0) _Crm._Refuse("该出库单已经分配了库存！");
+					nOutBillID, _DataAccess._FilialeID)) == 0) _DataAccess._Refuse("该出库单已经分配了库存！");
 				foreach (int[] nInfo in arrInfo)
 				{
 					if (nInfo[2] <= 0 || (nInfo[1] != -1 && _DataAccess._Execute("UPDATE Storeroom SET LockNumber=LockNumber+@p1 WHERE StoreroomID=@p0 AND FilialeID=@p2 AND NowNumber-LockNumber>=@p1",
-						nInfo[1], nInfo[2], _DataAccess._FilialeID) == 0)) _Crm._Refuse("分配的数量超过了库存的可用数量！");
+						nInfo[1], nInfo[2], _DataAccess._FilialeID) == 0)) _DataAccess._Refuse("分配的数量超过了库存的可用数量！");
 					_DataAccess._Execute("INSERT INTO OutBillStoreroom (OutBillID, InventoryID, StoreroomID, Number) VALUES (@p0, @p1, @p2, @p3)", nOutBillID, nInfo[0], nInfo[1], nInfo[2]);
 				}
 				_DataAccess._Commit();
@@ -478,7 +478,7 @@ namespace VALVIDEX.Class
 			using (_DataAccess._Begin())
 			{
 				DataRow drBill = _BillOut_Get(nOutBillID);
-				if (Convert.ToBoolean(drBill["HaveOut"]) || Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM OutBillStoreroom WHERE OutBillID=@p0", nOutBillID)) == 0) _Crm._Refuse("该出库单已经出库或者还没有分配库存！");
+				if (Convert.ToBoolean(drBill["HaveOut"]) || Convert.ToInt32(_DataAccess._Scalar("SELECT COUNT(*) FROM OutBillStoreroom WHERE OutBillID=@p0", nOutBillID)) == 0) _DataAccess._Refuse("该出库单已经出库或者还没有分配库存！");
 				foreach (DataRow drAllot in _DataAccess._Table("SELECT StoreroomID, Number FROM OutBillStoreroom WHERE OutBillID=@p0 AND StoreroomID<>-1", nOutBillID).Rows)
 				{
 					int nNumber = Convert.ToInt32(drAllot["Number"]);
@@ -592,7 +592,7 @@ namespace VALVIDEX.Class
 		/// </summary>
 		public void _ListInfo_ModifySave(int nStoreroomID, int nPositionID, string strDepositary, double dAdvicePrice, bool bSelectSame)
 		{
-			if (!_IsMyPosition(nPositionID)) _Crm._Refuse("请选择存放位置！");
+			if (!_IsMyPosition(nPositionID)) _DataAccess._Refuse("请选择存放位置！");
 			_DataAccess._Execute("UPDATE Storeroom SET StoreroomPositionID=@p1, Depositary=@p2, AdvicePrice=@p3 WHERE FilialeID=@p5 AND (StoreroomID=@p0"
 				+ " OR @p4 AND (ModelID, BatchID, EnvelopID)=(SELECT ModelID, BatchID, EnvelopID FROM Storeroom WHERE StoreroomID=@p0))",
 				nStoreroomID, nPositionID, strDepositary, dAdvicePrice, bSelectSame, _DataAccess._FilialeID);
@@ -632,7 +632,7 @@ namespace VALVIDEX.Class
 						+ " SELECT @p0, s.StoreroomID, @p2, t.ProfitAndLossTypeID, @p4 FROM Storeroom s, ProfitAndLossType t WHERE s.StoreroomID=@p1 AND s.FilialeID=@p5 AND t.ProfitAndLossTypeID=@p3",
 						nProfitAndLossBillID, thisInventory.nStoreroomID, thisInventory.nApplyNumber, thisInventory.nProfitAndLossTypeID, thisInventory.strApplyRemark, _DataAccess._FilialeID) == 0)
 					{
-						_Crm._Refuse("申请的数量必须大于0！");
+						_DataAccess._Refuse("申请的数量必须大于0！");
 					}
 				}
 				_DataAccess._Commit();
@@ -689,7 +689,7 @@ namespace VALVIDEX.Class
 			using (_DataAccess._Begin())
 			{
 				if (_DataAccess._Execute("UPDATE ProfitAndLossBill SET ExamineResult=@p1, ExamineRemark=@p2, ExamineEmployeeID=@p3, ExamineTime=@p4 WHERE ProfitAndLossBillID=@p0 AND FilialeID=@p5 AND ExamineResult=-1",
-					nProfitAndLossBillID, bExamine ? 1 : 0, strExamineRemark, _DataAccess._EmployeeID, DateTime.Now, _DataAccess._FilialeID) == 0) _Crm._Refuse("该申请已经审批过了！");
+					nProfitAndLossBillID, bExamine ? 1 : 0, strExamineRemark, _DataAccess._EmployeeID, DateTime.Now, _DataAccess._FilialeID) == 0) _DataAccess._Refuse("该申请已经审批过了！");
 				if (bExamine)
 				{
 					foreach (DataRow drLine in _DataAccess._Table("SELECT i.StoreroomID, i.ApplyNumber*t.Sign AS Number, t.ProfitAndLossTypeName, i.ApplyRemark FROM ProfitAndLossBillInventory i"
@@ -698,7 +698,7 @@ namespace VALVIDEX.Class
 						int nNumber = Convert.ToInt32(drLine["Number"]);
 						if (_DataAccess._Execute("UPDATE Storeroom SET NowNumber=NowNumber+@p1 WHERE StoreroomID=@p0 AND NowNumber-LockNumber+@p1>=0", drLine["StoreroomID"], nNumber) == 0)
 						{
-							_Crm._Refuse("损益的数量超过了库存的可用数量！");
+							_DataAccess._Refuse("损益的数量超过了库存的可用数量！");
 						}
 						_Log(Convert.ToInt32(drLine["StoreroomID"]), drLine["ProfitAndLossTypeName"].ToString(), "", nNumber, drLine["ApplyRemark"].ToString());
 					}
