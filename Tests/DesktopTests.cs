@@ -47,6 +47,13 @@ namespace VALVIDEX.Tests
 			Assert.DoesNotContain("不显示内容" + u, html);
 			Assert.Matches("<nobr>DM" + u + "</nobr>.*?<nobr>TI</nobr>.*?<nobr>B" + u + "</nobr>.*?<nobr>DIP8</nobr>.*?<nobr>48\\(小时\\)</nobr>.*?<nobr>0</nobr>.*?<nobr>100</nobr>", html);
 			Assert.Matches("<nobr>XS\\d+</nobr>.*?<nobr>桌面客户" + u + "</nobr>.*?<nobr>货到付款</nobr>.*?<nobr>25.00</nobr>.*?<nobr>2.00</nobr>.*?<nobr>10.00</nobr>.*?<nobr>5.00</nobr>", html);
+			site.Admin.Post("Aspx/Human/Human_FilialeManage_Add.aspx", "SaveFilialeInfo", "FilialeName", "桌面分公司" + u, "FilialeAlias", "z" + u, "FilialeAddress", "", "DefaultStoreroomAddress", "",
+				"StoreroomHouse", "库房" + u, "PositionName", "位置" + u);
+			Browser other = site.Logon("admin", "admin");
+			string filiale = site.Sql("SELECT FilialeID FROM Filiale WHERE FilialeName='桌面分公司" + u + "'").ToString();
+			Assert.Contains("selected>桌面分公司" + u, other.Post("Aspx/Default_DesktopAmity.aspx", "SwitchFilialeID", "SelectFilialeID", filiale));
+			Assert.DoesNotContain("桌面客户" + u, other.Get("Aspx/Default_MyWork.aspx"));
+			other.Post("Aspx/Default_DesktopAmity.aspx", "SwitchFilialeID", "SelectFilialeID", "1");
 			html = Employee("d" + u, "5,6,400,401,403,409,410,600").Get("Aspx/Default_MyWork.aspx");
 			Assert.Matches("<nobr>系统管理员</nobr></td>.*?<nobr>DM" + u + "</nobr>", html);
 			Assert.DoesNotContain("桌面客户" + u, html);

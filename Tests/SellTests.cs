@@ -207,6 +207,9 @@ namespace VALVIDEX.Tests
 			Assert.Contains("<td>同意</td><td>流程结束</td>", site.Admin.Get(S + "Sell_SellReturnList.aspx"));
 			Assert.Contains(refused, site.Admin.Post(look, "SubmitEventButton", "ReturnInfo", "余下", "CompensateMoney", "0", "CompensateMemo", "", line, "7"));
 			Assert.Contains("<td>10</td><td>4</td>", site.Admin.Get(look));
+			string bought = NewBill(money, "RN" + u);
+			ShipAndPay(bought);
+			Assert.DoesNotContain("ReturnInfoInventory_", site.Admin.Get(S + "Sell_SellReturnLook.aspx?SellBillID=" + bought));
 		}
 
 		[Fact]

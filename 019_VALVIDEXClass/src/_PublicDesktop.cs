@@ -132,7 +132,7 @@ namespace VALVIDEX.Class
 			dsMessage.Tables.Add(_DataAccess._Table("SELECT b.SellBillID, b.SellBillCode AS SellPriceBillCode, c.CompanyName, t.TradeTypeName, " + _Sell.strModelAllPrice + " AS ModelAllPrice,"
 				+ " b.Money_Back, b.Money_Freightage, b.Money_Other, mt.MoneyTypeName, b.CreateTime AS Createtime, CASE b.ExamineResult WHEN -1 THEN '未审批' WHEN 1 THEN '同意' ELSE '拒绝' END AS ExamineResult"
 				+ " FROM SellBill b LEFT JOIN CrmLinkman l ON l.CrmLinkmanID=b.CrmLinkmanID LEFT JOIN CrmCompany c ON c.CrmCompanyID=l.CrmCompanyID LEFT JOIN TradeType t ON t.TradeTypeID=b.TradeTypeID"
-				+ " LEFT JOIN MoneyType mt ON mt.MoneyTypeID=b.MoneyTypeID WHERE b.OpEmployeeID=@p0 ORDER BY b.SellBillID DESC LIMIT 10", nEmployeeID));
+				+ " LEFT JOIN MoneyType mt ON mt.MoneyTypeID=b.MoneyTypeID WHERE b.OpEmployeeID=@p0 AND b.FilialeID=@p1 ORDER BY b.SellBillID DESC LIMIT 10", nEmployeeID, _DataAccess._FilialeID));
 			dsMessage.Tables.Add(cPrice._Ask_ReplyList("", "2000-01-01", "2999-12-31", 0, false));
 			return dsMessage;
 		}

@@ -50,9 +50,9 @@ namespace VALVIDEX.Class
 		internal const string strSellBillAllMoney = "(" + strModelAllPrice + "+b.Money_Freightage+b.Money_Other-b.Money_Back)";
 
 		/// <summary>
-		/// 已经出库的销售单行：销售单的出库单（备货状态 20）已经出库时，分配给它的每一行的库存（StoreroomID）和数量（OutNumber）
+		/// 已经出库的销售单行：销售单的出库单（备货状态 20）已经出库时，每一行出自库存的分配（StoreroomID，不含需要采购）和数量（OutNumber）
 		/// </summary>
-		const string strShippedLines = "SELECT a.InventoryID AS SellBillInventoryID, a.StoreroomID, a.Number AS OutNumber FROM OutBillStoreroom a JOIN OutBill o ON o.OutBillID=a.OutBillID WHERE o.StockUpState=20 AND o.HaveOut=1";
+		const string strShippedLines = "SELECT a.InventoryID AS SellBillInventoryID, a.StoreroomID, a.Number AS OutNumber FROM OutBillStoreroom a JOIN OutBill o ON o.OutBillID=a.OutBillID WHERE o.StockUpState=20 AND o.HaveOut=1 AND a.StoreroomID>0";
 
 		/// <summary>
 		/// 出库行 s 已经申请退货（未审批或同意）的数量
