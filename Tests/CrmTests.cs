@@ -66,7 +66,7 @@ protected void Page_Load(object sender, EventArgs e)
 				"CrmFax", "fax" + u, "CrmEmail", "a@b.c", "CrmWebSite", "www", "CrmZipCode", "100000", "CrmAddress", "北京" + u,
 				"LinkmanName_0", "张三" + u, "Mobile_0", "139" + u, "PositionName_0", "经理", "LinkmanName_4", "李四" + u, "Mobile_4", "138", "PositionName_4", "采购", "LinkmanName_5", "", "Mobile_5", "", "PositionName_5", "");
 			Assert.EndsWith("Crm_SelectMyClient.aspx", browser.LastUrl);
-			Match m = Regex.Match(html, "CrmCompanyID=(\\d+)', 700, 550\\)\">" + name + "</a>");
+			Match m = Regex.Match(html, "CrmCompanyID=(\\d+)', 700, 550\\)\">" + name.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;") + "</a>");
 			Assert.True(m.Success, name + " not listed");
 			return m.Groups[1].Value;
 		}
@@ -91,6 +91,7 @@ protected void Page_Load(object sender, EventArgs e)
 			Assert.Contains(">李四" + u + "</a></td><td>138</td><td>采购</td>", html);
 			Assert.Equal(2, Regex.Matches(html, "CrmLinkmanID=\\d+&CrmCompanyID=" + id).Count);
 			Assert.Contains("<td>华兴" + u + "</td><td>张三" + u + "</td><td>经理</td><td>010-" + u + "</td><td>139" + u + "</td>", site.Admin.Get("Aspx/Address/Address_List.aspx?ValueID=-2"));
+			Assert.Contains("<td id=\"CrmCompanyName\">R&amp;D &lt;" + u + "&gt;</td>", site.Admin.Get(C + "Crm_SelectMyClient_Look.aspx?CrmCompanyID=" + AddCustomer(site.Admin, "R&D <" + u + ">")));
 		}
 
 		[Fact]

@@ -86,6 +86,8 @@ namespace VALVIDEX.Tests
             int other = AddDepartment("兼岗部门" + u);
             string partTime = H + "Human_Department_EmployeePartTime.aspx?DepartmentId=" + other;
             Assert.Contains("PartTimeEmployee( '" + employee + "', '改名" + u + "' )", site.Admin.Post(partTime, "Select", "Key", "e" + u));
+            int quoted = AddEmployee(department, "q" + u, "O'Neil" + u, "p");
+            Assert.Contains("PartTimeEmployee( '" + quoted + "', 'O\\u0027Neil" + u + "' )", site.Admin.Post(partTime, "Select", "Key", "q" + u));
             site.Admin.Post(partTime, "SaveInfo", "SelectEmployeeIDS", employee + ";");
             Assert.Contains("'" + other + ";" + employee + "', true)\">改名" + u + "(兼)<", site.Admin.Get(H + "Human_Department_Tree.aspx"));
 

@@ -93,12 +93,14 @@ namespace VALVIDEX.Tests
 		public void AnotherBranchFindsTheStockInItsTreeAndListAndAppliesWithinTheAvailableQuantity()
 		{
 			string stock = HandIn("MA" + u, "10");
+			site.Admin.Post("Aspx/SetHelp/BasicParameterSet__Storeroom_PositionAdd.aspx", "SaveInfo", "DDL_Storeroom", house, "PositionName", "R&D架", "Remark", "");
 			Browser branch = Branch();
 			Assert.Contains("src=\"MoveWare_Filiale_Tree.aspx\"", branch.Get(M + "MoveWare_Filiale_Default.aspx"));
 			string tree = branch.Get(M + "MoveWare_Filiale_Tree.aspx");
 			Assert.Contains("PublicTree_Click(this, '100000', true)\">总公司</a>", tree);
 			Assert.Contains("PublicTree_Click(this, '-" + house + "', true)\">调库" + u + " [库房]</a>", tree);
 			Assert.Contains("PublicTree_Click(this, '" + other + "', true)\">乙架</a>", tree);
+			Assert.Contains("', true)\">R&amp;D架</a>", tree);
 			Assert.DoesNotContain("调货分公司" + u, tree);
 			string list = M + "MoveWare_Filiale_List.aspx";
 			Assert.Contains("value=\"" + stock + "\" /></td><td>总公司</td><td>MA" + u + "</td><td>ST</td><td>B" + u + "</td><td>SOP8</td><td>10</td><td>调库" + u + "</td><td>甲架</td><td>2.0000</td>",
@@ -108,6 +110,8 @@ namespace VALVIDEX.Tests
 			string look = M + "MoveWare_Filiale_Look.aspx?SelectStoreroomIDs=" + stock;
 			Assert.Contains("<td>10</td><td>调库" + u + "</td><td>甲架</td><td><input name=\"StoreroomID_" + stock + "\" value=\"0\"", branch.Get(look));
 			Assert.Contains("请求的调货数不能为空！", branch.Post(look, "SubmitInfo", "Remark", "", "StoreroomID_" + stock, "0"));
+			Assert.Contains("请求的调货数不能为空！", branch.Post(look, "SubmitInfo", "Remark", "", "StoreroomID_" + stock, ""));
+			Assert.Contains("alert('请求的调货数必须大于0！')", branch.Post(look, "SubmitInfo", "Remark", "", "StoreroomID_" + stock, "-1"));
 			Assert.Contains("alert('请求的调货数超过了库存的可用数量！')", branch.Post(look, "SubmitInfo", "Remark", "", "StoreroomID_" + stock, "11"));
 			Assert.Equal("0", Sql("SELECT COUNT(*) FROM MoveWareApplyInventory WHERE StoreroomID=" + stock));
 			string apply = Apply(branch, stock, "10");
@@ -165,7 +169,8 @@ namespace VALVIDEX.Tests
 			Assert.Matches("MoveWareApplyFilialeID=" + second + "'.*?<td>拒绝</td><td>未审批</td><td>已中止</td>", site.Admin.Get(M + "MoveWare_Filiale_HistoryList.aspx"));
 			Assert.Contains(Closed, Examine(branch, third, null, "1"));
 			Assert.Contains(Closed, Examine(branch, fourth, null, "1"));
-			Assert.Contains(Closed, Examine(site.Admin, fourth, null, "1", "Money", "0", "MoneyType", money, "MoneyRemark", ""));
+			Assert.Contains(Closed, Examine(site.Admin, fourth, null, "1", "Money", "", "MoneyType", money, "MoneyRemark", ""));
+			Assert.Contains("alert('其他费用必须是数字！')", Examine(site.Admin, third, null, "1", "Money", "十元", "MoneyType", money, "MoneyRemark", ""));
 			Assert.Contains("alert('调货的数量超过了库存的可用数量！')", Examine(site.Admin, third, null, "1", "Money", "0", "MoneyType", money, "MoneyRemark", ""));
 			Assert.Equal("5|调库" + u + "|甲架;", Stock(site.Admin, "MC" + u));
 			Assert.Equal("5|分库" + u + "|分位" + u + ";", Stock(branch, "MC" + u));

@@ -134,6 +134,9 @@ namespace VALVIDEX.Tests
 			string html = site.Admin.Post(P + "Price_MyAskPrice_List.aspx", null, "CompanyName", "记录公司" + u);
 			Assert.Contains(">A" + u + "</a></td><td>ST" + u + "</td><td>0701</td><td>SOP8</td><td>1,234.5000</td><td>记录币" + u + "</td><td>30</td><td>是</td><td>是</td><td>记录公司" + u + "</td><td>周九</td><td>第一</td>", html);
 			Assert.Contains(">C" + u + "</a></td><td>&nbsp;</td><td>&nbsp;</td><td>&nbsp;</td><td>0.8000</td>", html);
+			Assert.ThrowsAny<Exception>(() => site.Admin.Post(P + "Price_MyAskPrice_AddNew.aspx", "SubmitEvent", Rows("最少数量", new string[] { "CrmCompanyName", "半记录" + u, "CrmLinkmanName", "周九",
+				"MoneyType", money, "IsSpot", "1" }, new string[] { "G" + u, "", "", "", "1", "30", "True", "" }, new string[] { "H" + u, "", "", "", "0.8", "1.5", "False", "" })));
+			Assert.Contains("没有任何数据", site.Admin.Post(P + "Price_MyAskPrice_List.aspx", null, "CompanyName", "半记录" + u));
 			string id = Regex.Match(html, "AskPriceID=(\\d+)', 850, 500\\)\">A" + u).Groups[1].Value;
 			string look = P + "Price_MyAskPrice_Look.aspx?AskPriceID=" + id;
 			html = site.Admin.Get(look);
@@ -167,6 +170,9 @@ namespace VALVIDEX.Tests
 		{
 			string money = AddMoneyType("报价币" + u);
 			string[] quote = AddQuote(money);
+			Assert.ThrowsAny<Exception>(() => site.Admin.Post(P + "Price_QuotePrice_AddNew.aspx", "Submit", Rows("数量", new string[] { "CrmCompanyName", "报价客户" + u, "CrmLinkmanName", "郑一", "MoneyType", money,
+				"Remark", "半个" + u }, new string[] { "E" + u, "", "", "", "3", "100", "True", "" }, new string[] { "F" + u, "", "", "", "1", "1.5", "False", "" })));
+			Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM QuotedPrice WHERE Remark='半个" + u + "'"));
 			string list = P + "Price_QuotePrice_List.aspx";
 			Assert.Contains(quote[1] + "</a>", site.Admin.Post(list, null, "ModelName", "f" + u, "CompanyName", "报价客户"));
 			Assert.Contains("Sell_AddNew.aspx?QuotedPriceID=" + quote[0], site.Admin.Post(list, null, "BillCode", quote[1]));
@@ -178,6 +184,8 @@ namespace VALVIDEX.Tests
 			Assert.Contains("id=\"Submit\"", html);
 			Assert.Contains(Closed, site.Admin.Post(dlg, "Submit", Rows("数量", new string[] { "CrmCompanyName", "报价客户" + u, "CrmLinkmanName", "王二", "MoneyType", money, "Remark", "改价" + u },
 				new string[] { "E" + u, "NXP" + u, "0801", "", "4", "50", "True", "q1" })));
+			Assert.ThrowsAny<Exception>(() => site.Admin.Post(dlg, "Submit", Rows("数量", new string[] { "CrmCompanyName", "报价客户" + u, "CrmLinkmanName", "王二", "MoneyType", money, "Remark", "半改" + u },
+				new string[] { "E" + u, "", "", "", "5", "60", "True", "" }, new string[] { "F" + u, "", "", "", "1", "1.5", "False", "" })));
 			html = site.Admin.Get(dlg);
 			Assert.Contains("_InputTable_SetValue([['E" + u + "','NXP" + u + "','0801','','4','50','True','q1']]);", html);
 			Assert.Contains(">改价" + u + "</textarea>", html);

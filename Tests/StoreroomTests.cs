@@ -61,14 +61,14 @@ namespace VALVIDEX.Tests
 		}
 
 		/// <summary>
-		/// 手工入库一行（批号 B+u），返回页面的提示
+		/// 手工入库一行（批号 B+u，描述默认为 描+型号），返回页面的提示
 		/// </summary>
-		string HandIn(string model, string number, string pos)
+		string HandIn(string model, string number, string pos, string info = null)
 		{
 			return site.Admin.Post(S + "Storeroom_LittleInInfo_Default.aspx", "SaveInfo", "PositionAddress", pos, "Depositary", "手" + u, "BatchInInfoRemark", "手工" + u,
 				"VALVIDEX_InputTableSaveXMLName", "型号;厂商;批号;封装;数量;进货价;建议价;货币类型;含税;描述信息", "VALVIDEX_InputTableSaveXMLType", "型号;厂商;批号;封装;数字;货币;货币;货币类型;选择;",
 				"VALVIDEX_InputTable_0_0", model, "VALVIDEX_InputTable_0_1", "ST", "VALVIDEX_InputTable_0_2", "B" + u, "VALVIDEX_InputTable_0_3", "SOP8", "VALVIDEX_InputTable_0_4", number,
-				"VALVIDEX_InputTable_0_5", "1.2", "VALVIDEX_InputTable_0_6", "1.8", "VALVIDEX_InputTable_0_7", money, "VALVIDEX_InputTable_0_8", "False", "VALVIDEX_InputTable_0_9", "描" + model);
+				"VALVIDEX_InputTable_0_5", "1.2", "VALVIDEX_InputTable_0_6", "1.8", "VALVIDEX_InputTable_0_7", money, "VALVIDEX_InputTable_0_8", "False", "VALVIDEX_InputTable_0_9", info ?? "描" + model);
 		}
 
 		/// <summary>
@@ -159,7 +159,7 @@ namespace VALVIDEX.Tests
 				+ " FROM BuyBackBill k JOIN OutBill o ON o.StockUpState=21 AND o.SourceBillID=k.BuyBackBillID WHERE k.BuyBackBillID=" + back));
 			Assert.Matches("<td>CK\\d+</td><td>采购退货出库</td><td>SO" + u + "</td><td>TI</td><td>B" + u + "</td><td>SOP8</td><td>-2</td><td>发" + u + "</td>",
 				site.Admin.Post(S + "Storeroom_HistoryBillInAndBillOutInfo.aspx", null, "InOutBillKey", "CK", "ModelName", "SO" + u));
-			Assert.Contains("该出库单已经出库或者还没有分配库存！", site.Admin.PostPage(ship, html, "SendStock", "Freightage", "0", "MoneyType", money, "Remark", "", "FreightCompanyName", "",
+			Assert.Contains("该出库单已经出库或者还没有分配库存！", site.Admin.PostPage(ship, html, "SendStock", "Freightage", "", "MoneyType", money, "Remark", "", "FreightCompanyName", "",
 				"FreightLinkMan", "", "FreightCrmTel", "", "FreightAddress", ""));
 		}
 
@@ -175,6 +175,8 @@ namespace VALVIDEX.Tests
 			string modify = S + "Storeroom_ListInfo_Modify.aspx?StoreroomID=" + stock;
 			Assert.Matches("<select name=\"DropDownList_Positon\"[^>]*>\\s*<option value=\"" + position + "\">库" + u + " - A架</option>", site.Admin.Get(modify));
 			Assert.Contains(Closed, site.Admin.Post(modify, "ModifyInfo", "DropDownList_Positon", other, "Depositary", "改" + u, "AdvicePrice", "2.25"));
+			HandIn("HC" + u, "1", position, "旧<批>&新");
+			Assert.Contains("<td id=\"InStoreroomInfo\" colspan=\"3\">旧&lt;批&gt;&amp;新&nbsp;</td>", site.Admin.Get(S + "Storeroom_ListInfo_Modify.aspx?StoreroomID=" + Row("HC" + u)));
 			Assert.Contains("<td>ST</td><td>B" + u + "</td><td>SOP8</td><td>7</td><td>0</td><td>库" + u + "</td><td>B架</td><td>改" + u + "</td><td>2.2500</td><td>1.2000</td>",
 				site.Admin.Post(S + "Storeroom_ListInfo_List.aspx", null, "ModelName", "HA" + u, "DropDownList_StoreroomPosition", other, "BeginTime", "2000-01-01", "EndTime", "2099-12-31"));
 			string html = site.Admin.Get(S + "Storeroom_ListInfo_Look.aspx?StoreroomID=" + stock);
@@ -200,13 +202,18 @@ namespace VALVIDEX.Tests
 			string step2 = S + "Storeroom_BatchInInfo_UpDateFile.aspx";
 			string[] fields = { "Select_TableName", "库存", "PositionAddress", other, "Depositary", "批" + u, "BatchInInfoRemark", "Excel" + u, "NodeTypeName_型号", "型号", "NodeTypeName_厂商", "厂商",
 				"NodeTypeName_批号", "批号", "NodeTypeName_封装", "封装", "NodeTypeName_数量", "数量", "NodeTypeName_进价", "进价", "NodeTypeName_建议价", "建议价", "NodeTypeName_货币", "货币类型",
-				"NodeTypeName_含税", "是否含税", "NodeTypeName_说明", "描述" };
+				"NodeTypeName_含税", "是否含税", "NodeTypeName_备 注", "描述" };
 			if (Sql("SELECT COUNT(*) FROM MoneyType WHERE MoneyTypeName='XLSRMB'") == "0")
 			{
 				Assert.Contains("第2行：没有货币类型“XLSRMB”；第3行：没有货币类型“XLSRMB”；", site.Admin.PostPage(step2, html, "SaveInfo", fields));
 				site.Admin.Post("Aspx/SetHelp/BasicParameterSet__MoneyType_ModifyAndAddNew.aspx?MoneyTypeID=-1", "AddInfo", "MoneyTypeName", "XLSRMB", "ForDollar", "1", "MoneyTypeRemark", "");
 			}
-			Assert.Contains("已经上传成功", site.Admin.PostPage(step2, html, "SaveInfo", fields));
+			string[] noModel = (string[])fields.Clone();
+			noModel[9] = "0";
+			Assert.Contains("第2行：没有型号；第3行：没有型号；", site.Admin.PostPage(step2, html, "SaveInfo", noModel));
+			string saved = site.Admin.PostPage(step2, html, "SaveInfo", fields);
+			Assert.Contains("已经上传成功", saved);
+			Assert.Contains("document.all['NodeTypeName_备 注'].value='描述';", saved);
 			Assert.Contains("<td>ON</td><td>X2</td><td>TO220</td><td>15</td><td>0</td><td>库" + u + "</td><td>B架</td><td>批" + u + "</td><td>1.3000</td><td>0.9000</td><td>XLSRMB</td>",
 				site.Admin.Post(S + "Storeroom_ListInfo_List.aspx", null, "ModelName", "XLS7812", "DropDownList_StoreroomPosition", other, "BeginTime", "2000-01-01", "EndTime", "2099-12-31"));
 			Assert.Contains("<td id=\"InStoreroomType\">批量入库</td>", site.Admin.Get(S + "Storeroom_ListInfo_Look.aspx?StoreroomID=" + Row("XLS7805")));
@@ -229,6 +236,12 @@ namespace VALVIDEX.Tests
 			string first = apply(a + "," + b, "盘" + u, "3");
 			string examine = S + "Storeroom_ProfitAndLoss_ExamineLook.aspx?ProfitAndLossBillID=";
 			Assert.Contains("ProfitAndLossBillID=" + first + "'", site.Admin.Post(S + "Storeroom_ProfitAndLoss_Examine.aspx", null, "OpEmployeeName", "系统", "ExamineResultType", "-1"));
+			site.Sql("INSERT INTO Role (RoleName) VALUES ('损益审批" + u + "'); INSERT INTO RoleFunction (RoleID, FunctionID) SELECT RoleID, f.column1 FROM Role, (VALUES (5), (708)) f WHERE RoleName='损益审批" + u + "';"
+				+ " INSERT INTO Employee (Alias, Password, EmployeeName, LastLogonFilialeID) VALUES ('pl" + u + "', 'p', '审批员" + u + "', 1); INSERT INTO EmployeeDepartment (EmployeeID, DepartmentID) VALUES (last_insert_rowid(), 1);"
+				+ " INSERT INTO EmployeeRole (EmployeeID, RoleID) SELECT e.EmployeeID, r.RoleID FROM Employee e, Role r WHERE e.Alias='pl" + u + "' AND r.RoleName='损益审批" + u + "';");
+			Browser examiner = site.Logon("pl" + u, "p");
+			Assert.Contains("'Storeroom/Storeroom_ProfitAndLoss_Examine.aspx')\">损益审批", examiner.Get("Aspx/Default_DesktopAmity.aspx"));
+			Assert.Contains("ProfitAndLossBillID=" + first + "'", examiner.Post(S + "Storeroom_ProfitAndLoss_Examine.aspx", null, "OpEmployeeName", "系统", "ExamineResultType", "-1"));
 			Assert.Contains("<td>PA" + u + "</td><td>ST</td><td>B" + u + "</td><td>SOP8</td><td>库" + u + "</td><td>A架</td><td>10</td><td>损坏报损</td><td>3</td><td>坏" + u + "</td>", site.Admin.Get(examine + first));
 			Assert.Equal("10/0|5/0", Numbers(a) + "|" + Numbers(b));
 			Assert.Contains(Closed, site.Admin.Post(examine + first, "Submit", "Examine", "1", "ExamineRemark", "可以" + u));

@@ -130,24 +130,29 @@ namespace VALVIDEX.Aspx.Price
             int nCrmLinkmanID = PageRequestObj._GetCRMLinkmanID(2);
 
             _Price PriceObj = new _Price();
-            PriceObj._Quote_ModifyBasicInfo(nQuotedPriceID, nCrmLinkmanID, nMoneyTypeID, strQuoteRemark);
-
-            PageRequestObj._GetInputTableValue(out nCurrentRow, out nRows, out strArrayField, out strArrayValue);
-
-            int nNewQuotedPriceID;
-
-            for (int I = 0; I < nCurrentRow; I++)
+            //报价单的修改和它的型号在同一事务中保存，有一个型号出错时都不保存
+            using (_DataAccess._Begin())
             {
-                int nPriceTypeID = Convert.ToInt32(strArrayValue[I, 0]);
-                int nMinNumber = Convert.ToInt32(strArrayValue[I, 2]);
-                int nMaxNumber = Convert.ToInt32(strArrayValue[I, 3]);
-                double nPrice = Convert.ToDouble(strArrayValue[I, 4]);
-                int nMoneyType = Convert.ToInt32(strArrayValue[I, 5]);
-                bool bHaveTax = Convert.ToBoolean(strArrayValue[I, 6]);
-                string strRemark = strArrayValue[I, 7].ToString();
+                PriceObj._Quote_ModifyBasicInfo(nQuotedPriceID, nCrmLinkmanID, nMoneyTypeID, strQuoteRemark);
 
-                PriceObj._Quote_AddInventory(out nNewQuotedPriceID, nQuotedPriceID, nPriceTypeID, nMinNumber, nMaxNumber,
-                    nPrice, nMoneyType, bHaveTax, strRemark);
+                PageRequestObj._GetInputTableValue(out nCurrentRow, out nRows, out strArrayField, out strArrayValue);
+
+                int nNewQuotedPriceID;
+
+                for (int I = 0; I < nCurrentRow; I++)
+                {
+                    int nPriceTypeID = Convert.ToInt32(strArrayValue[I, 0]);
+                    int nMinNumber = Convert.ToInt32(strArrayValue[I, 2]);
+                    int nMaxNumber = Convert.ToInt32(strArrayValue[I, 3]);
+                    double nPrice = Convert.ToDouble(strArrayValue[I, 4]);
+                    int nMoneyType = Convert.ToInt32(strArrayValue[I, 5]);
+                    bool bHaveTax = Convert.ToBoolean(strArrayValue[I, 6]);
+                    string strRemark = strArrayValue[I, 7].ToString();
+
+                    PriceObj._Quote_AddInventory(out nNewQuotedPriceID, nQuotedPriceID, nPriceTypeID, nMinNumber, nMaxNumber,
+                        nPrice, nMoneyType, bHaveTax, strRemark);
+                }
+                _DataAccess._Commit();
             }
 
             ResponseWriteJavascriptEnd("window.returnValue='true';window.close();");

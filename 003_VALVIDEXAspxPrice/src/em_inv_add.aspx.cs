@@ -79,26 +79,31 @@ namespace VALVIDEX.Aspx.Price
 
 			int MoneyType=Convert.ToInt32(Request.Form["MoneyType"]);
 
-			//添加报价记录单
-			_Price._Quote_AddBasicInfo(out op_BillID,op_CRMLinkmanID,Remark,MoneyType);
-	
-			// Each row holds columns 0 to 7; column 1 is skipped here, and rows are read in posted
-			// order.
-			RequestPage._GetInputTableValue(out Count,out ColumCount,out TitleList,out ValueList);
-
-			for(int i=0;i<Count;i++)
+			//报价记录单和它的型号在同一事务中保存，有一个型号出错时都不保存
+			using(VALVIDEX.Class._DataAccess._Begin())
 			{
-				// Any blank or non-numeric cell throws here after the bill header has been saved,
-				// which leaves a bill with fewer items.
-				int Inv_DicID=Convert.ToInt32(ValueList[i,0]);
-				int Quantity=Convert.ToInt32(ValueList[i,2]);
-				int InPoint=Convert.ToInt32(ValueList[i,3]);
-				double SellPrice=Convert.ToDouble(ValueList[i,4]);
-				int MinNumber=Convert.ToInt32(ValueList[i,5]);
-				bool IsTax=Convert.ToBoolean(ValueList[i,6]);
-				string Remark_Inv=ValueList[i,7].ToString();
+				//添加报价记录单
+				_Price._Quote_AddBasicInfo(out op_BillID,op_CRMLinkmanID,Remark,MoneyType);
+	
+				// Each row holds columns 0 to 7; column 1 is skipped here, and rows are read in posted
+				// order.
+				RequestPage._GetInputTableValue(out Count,out ColumCount,out TitleList,out ValueList);
 
-				_Price._Quote_AddInventory(out op_AutoID,op_BillID,Inv_DicID,Quantity,InPoint,SellPrice,MinNumber,IsTax,Remark_Inv); 
+				for(int i=0;i<Count;i++)
+				{
+					// A non-numeric cell throws here, and the bill header and earlier items are
+					// rolled back with it.
+					int Inv_DicID=Convert.ToInt32(ValueList[i,0]);
+					int Quantity=Convert.ToInt32(ValueList[i,2]);
+					int InPoint=Convert.ToInt32(ValueList[i,3]);
+					double SellPrice=Convert.ToDouble(ValueList[i,4]);
+					int MinNumber=Convert.ToInt32(ValueList[i,5]);
+					bool IsTax=Convert.ToBoolean(ValueList[i,6]);
+					string Remark_Inv=ValueList[i,7].ToString();
+
+					_Price._Quote_AddInventory(out op_AutoID,op_BillID,Inv_DicID,Quantity,InPoint,SellPrice,MinNumber,IsTax,Remark_Inv); 
+				}
+				VALVIDEX.Class._DataAccess._Commit();
 			}
 
 			Response.Redirect("Price_QuotePrice_List.aspx");

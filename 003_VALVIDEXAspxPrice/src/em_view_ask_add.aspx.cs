@@ -75,18 +75,22 @@ namespace VALVIDEX.Aspx.Price
 			string[,] ValueList=RequestPage._GetInputTableValue(out Count,out ColumCount);
 
 			int op_AutoID;
-			// Each row is saved on its own, so a bad value in a later row leaves the earlier rows
-			// stored.
-			for(int i=0;i<Count;i++)
+			// Each row is saved as its own record, all in one transaction, so a bad value in a later
+			// row leaves none of the rows stored.
+			using(VALVIDEX.Class._DataAccess._Begin())
 			{
-				int Inv_InfoID=Convert.ToInt32(ValueList[i,0]);
-				int Inv_BatchID=Convert.ToInt32(ValueList[i,2]);
-				int Inv_EnvelopID=Convert.ToInt32(ValueList[i,3]);
-				double SellPrice=Convert.ToDouble(ValueList[i,4]);
-				int Quantity=Convert.ToInt32(ValueList[i,5]);
-				bool IsTax=Convert.ToBoolean(ValueList[i,6]);
-				string Remark=ValueList[i,7].Trim();
-				_Price._Ask_AddNewQuery(out op_AutoID,Inv_InfoID,Inv_BatchID,Inv_EnvelopID,Quantity,SellPrice,MoneyType,IsSpot,IsTax,op_CRMLinkmanID,Remark);
+				for(int i=0;i<Count;i++)
+				{
+					int Inv_InfoID=Convert.ToInt32(ValueList[i,0]);
+					int Inv_BatchID=Convert.ToInt32(ValueList[i,2]);
+					int Inv_EnvelopID=Convert.ToInt32(ValueList[i,3]);
+					double SellPrice=Convert.ToDouble(ValueList[i,4]);
+					int Quantity=Convert.ToInt32(ValueList[i,5]);
+					bool IsTax=Convert.ToBoolean(ValueList[i,6]);
+					string Remark=ValueList[i,7].Trim();
+					_Price._Ask_AddNewQuery(out op_AutoID,Inv_InfoID,Inv_BatchID,Inv_EnvelopID,Quantity,SellPrice,MoneyType,IsSpot,IsTax,op_CRMLinkmanID,Remark);
+				}
+				VALVIDEX.Class._DataAccess._Commit();
 			}
 
 			Response.Redirect("Price_MyAskPrice_List.aspx");

@@ -183,7 +183,10 @@ namespace VALVIDEX.Aspx.MoveWare
 
             if (Request.Form["Money"] != null && Request.Form["MoneyType"] != null && Request.Form["MoneyRemark"] != null)
             {
-                Money = Convert.ToDouble(Request.Form["Money"]);
+                if (!double.TryParse(Request.Form["Money"].Trim() == "" ? "0" : Request.Form["Money"], out Money))
+                {
+                    ResponseWriteJavascriptEnd("alert('其他费用必须是数字！');history.back();");
+                }
                 nMoneyTypeID = Convert.ToInt32(Request.Form["MoneyType"]);
                 strMoneyRemark = Request.Form["MoneyRemark"].ToString();
                 bEmptyMoney = false;

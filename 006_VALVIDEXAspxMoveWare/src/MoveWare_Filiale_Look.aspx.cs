@@ -53,7 +53,7 @@ namespace VALVIDEX.Aspx.MoveWare
                 if (strKey.IndexOf("StoreroomID_") == 0)
                 {
                     int nStoreroomID = Convert.ToInt32(strKey.Replace("StoreroomID_", ""));
-                    int nHaveNumber = Convert.ToInt32(Request.Form[i]);
+                    int nHaveNumber = Request.Form[i].Trim() == "" ? 0 : Convert.ToInt32(Request.Form[i]);
 
                     if (nHaveNumber != 0)
                     {

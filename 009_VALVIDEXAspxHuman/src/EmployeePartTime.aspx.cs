@@ -48,7 +48,7 @@ namespace VALVIDEX.Aspx.Human
 				int nEmployeeID = Convert.ToInt32( dtDATA.Rows[i]["EmployeeID"] );
 				string strEmployeeName = dtDATA.Rows[i]["EmployeeName"].ToString();
 
-				dtDATA.Rows[i]["SelectEvent"] = "<a href=\"javascript:PartTimeEmployee( '" + nEmployeeID + "', '" + r.Replace( strEmployeeName , "" ) + "' );\">选择</a>";
+				dtDATA.Rows[i]["SelectEvent"] = "<a href=\"javascript:PartTimeEmployee( '" + nEmployeeID + "', '" + Server.HtmlEncode( System.Web.HttpUtility.JavaScriptStringEncode( r.Replace( strEmployeeName , "" ) ) ) + "' );\">选择</a>";
 					
 			}
 

@@ -55,6 +55,7 @@ namespace VALVIDEX.Aspx.Human
 
 		protected void SubmitEvent_ServerClick(object sender, System.EventArgs e)
 		{		
+			if( !this.ModifyEvent.Visible ) this._FunctionEnd( FunctionIndex.管理全部模块 );	//受保护的角色只有拥有“管理全部模块”的员工可以修改
 			int nRoleID = Convert.ToInt32( Request.QueryString["RoleID"] );
 			string strRoleName = Request.Form["RoleName"].Trim();
 			string strRoleMemo = Request.Form["RoleMemo"].Trim();
@@ -67,6 +68,7 @@ namespace VALVIDEX.Aspx.Human
 
 		protected void DelRole_ServerClick(object sender, System.EventArgs e)
 		{
+			if( !this.ModifyEvent.Visible ) this._FunctionEnd( FunctionIndex.管理全部模块 );
 			int nRoleID = Convert.ToInt32( Request.QueryString["RoleID"] );
 
 			VALVIDEX.Class._Human _Human = new VALVIDEX.Class._Human();

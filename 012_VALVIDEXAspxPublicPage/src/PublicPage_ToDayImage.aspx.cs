@@ -45,6 +45,7 @@ namespace VALVIDEX.Aspx.PublicPage
 			byte[] _ImageData = new byte[_FileStreamObject.Length];
 			_FileStreamObject.Read(_ImageData, 0, (Int32)_FileStreamObject.Length);
 			Response.OutputStream.Write(_ImageData, 0, (Int32)_FileStreamObject.Length);
+			_FileStreamObject.Close();
 			Response.End();
         }
 

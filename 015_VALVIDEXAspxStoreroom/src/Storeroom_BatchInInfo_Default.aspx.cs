@@ -106,7 +106,7 @@ public partial class Aspx_Storeroom_Storeroom_BatchInInfo_UpDateFile : VALVIDEX.
     private string _GetSelect(string strSelectTypeName, int nMaxCount, int nThisNumber)
     {
         System.Text.StringBuilder strOption = new System.Text.StringBuilder();
-        strOption.Append("<select style=\"width:100%;\" onchange=\"SetInfo( this, " + nMaxCount + " )\" id=\"Select_" + nThisNumber + "\" name=\"NodeTypeName_" + strSelectTypeName + "\">");
+        strOption.Append("<select style=\"width:100%;\" onchange=\"SetInfo( this, " + nMaxCount + " )\" id=\"Select_" + nThisNumber + "\" name=\"NodeTypeName_" + Server.HtmlEncode(strSelectTypeName) + "\">");
         strOption.Append("<option value=\"0\">---</option>");
         strOption.Append("<option value=\"型号\">型号</option>");
         strOption.Append("<option value=\"厂商\">厂商</option>");
@@ -148,23 +148,28 @@ public partial class Aspx_Storeroom_Storeroom_BatchInInfo_UpDateFile : VALVIDEX.
 
         int nMaxRecordCount;
         DataTable dtUpFile = objStoreroom._BatchInInfo_GetUpFile(ref strMessage, ThisFilePathName, -1, strSelectTableName, out nMaxRecordCount);
+        if (strMessage != "")
+        {
+            this.ResponseWriteJavascript("alert(\"" + Server.HtmlEncode(strMessage) + "\");");
+            return;
+        }
 
         sbXMLDocument.Append("<批量上传得数据>");
         int i;
         for (i = 0; i < dtUpFile.Rows.Count; i++)
         {
             sbXMLDocument.Append("<数据 ");
-            sbXMLDocument.Append("编号=\"" + (i + 2) + "\" "); //EXCEL第一行为列字段名，所有数据，从第二行开始！
-            sbXMLDocument.Append("型号=\"" + Server.HtmlEncode(dtUpFile.Rows[i][strModeName].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("厂商=\"" + Server.HtmlEncode(dtUpFile.Rows[i][strManufacturerName].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("批号=\"" + Server.HtmlEncode(dtUpFile.Rows[i][strBatchName].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("封装=\"" + Server.HtmlEncode(dtUpFile.Rows[i][strEnvelopName].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("数量=\"" + Server.HtmlEncode(dtUpFile.Rows[i][strAmount].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("进价=\"" + Server.HtmlEncode(dtUpFile.Rows[i][strBuyPrice].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("建议价=\"" + Server.HtmlEncode(dtUpFile.Rows[i][strAdvicePrice].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("货币类型=\"" + Server.HtmlEncode(dtUpFile.Rows[i][strMoneyTypeName].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("是否含税=\"" + Server.HtmlEncode(dtUpFile.Rows[i][strIsTariff].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("描述=\"" + Server.HtmlEncode(dtUpFile.Rows[i][strInfo].ToString().Trim()) + "\" ");
+            sbXMLDocument.Append("编号=\"" + (i + 2) + "\" "); //EXCEL第一行为列字段名，所有数据，从第二行开始！没有选择列的字段为空
+            sbXMLDocument.Append("型号=\"" + Server.HtmlEncode(strModeName == "" ? "" : dtUpFile.Rows[i][strModeName].ToString().Trim()) + "\" ");
+            sbXMLDocument.Append("厂商=\"" + Server.HtmlEncode(strManufacturerName == "" ? "" : dtUpFile.Rows[i][strManufacturerName].ToString().Trim()) + "\" ");
+            sbXMLDocument.Append("批号=\"" + Server.HtmlEncode(strBatchName == "" ? "" : dtUpFile.Rows[i][strBatchName].ToString().Trim()) + "\" ");
+            sbXMLDocument.Append("封装=\"" + Server.HtmlEncode(strEnvelopName == "" ? "" : dtUpFile.Rows[i][strEnvelopName].ToString().Trim()) + "\" ");
+            sbXMLDocument.Append("数量=\"" + Server.HtmlEncode(strAmount == "" ? "" : dtUpFile.Rows[i][strAmount].ToString().Trim()) + "\" ");
+            sbXMLDocument.Append("进价=\"" + Server.HtmlEncode(strBuyPrice == "" ? "" : dtUpFile.Rows[i][strBuyPrice].ToString().Trim()) + "\" ");
+            sbXMLDocument.Append("建议价=\"" + Server.HtmlEncode(strAdvicePrice == "" ? "" : dtUpFile.Rows[i][strAdvicePrice].ToString().Trim()) + "\" ");
+            sbXMLDocument.Append("货币类型=\"" + Server.HtmlEncode(strMoneyTypeName == "" ? "" : dtUpFile.Rows[i][strMoneyTypeName].ToString().Trim()) + "\" ");
+            sbXMLDocument.Append("是否含税=\"" + Server.HtmlEncode(strIsTariff == "" ? "" : dtUpFile.Rows[i][strIsTariff].ToString().Trim()) + "\" ");
+            sbXMLDocument.Append("描述=\"" + Server.HtmlEncode(strInfo == "" ? "" : dtUpFile.Rows[i][strInfo].ToString().Trim()) + "\" ");
             sbXMLDocument.Append("/>");
         }
         sbXMLDocument.Append("</批量上传得数据>");
@@ -197,7 +202,7 @@ public partial class Aspx_Storeroom_Storeroom_BatchInInfo_UpDateFile : VALVIDEX.
                 break;
             }
         }
-        this.ClientScript.RegisterStartupScript(this.GetType(), "NodeTypeName_" + strNodeName, "<script language=\"javascript\">document.all.NodeTypeName_" + strNodeName + ".value='" + strNodeTypeName + "';</script>");
+        this.ClientScript.RegisterStartupScript(this.GetType(), "NodeTypeName_" + strNodeName, "<script language=\"javascript\">document.all['NodeTypeName_" + HttpUtility.JavaScriptStringEncode(strNodeName) + "'].value='" + strNodeTypeName + "';</script>");
         return strNodeName;
     }
 }

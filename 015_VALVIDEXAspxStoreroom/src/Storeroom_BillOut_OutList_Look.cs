@@ -322,7 +322,7 @@ namespace VALVIDEX.Aspx.Storeroom {
             string strFreightLinkMan = this.Request.Form["FreightLinkMan"].Trim();
             string strFreightCrmTel = this.Request.Form["FreightCrmTel"].Trim();
             string strFreightAddress = this.Request.Form["FreightAddress"].Trim();
-            double nFreightage = System.Convert.ToDouble(this.Request.Form["Freightage"]);
+            double nFreightage = this.Request.Form["Freightage"].Trim() == "" ? 0 : System.Convert.ToDouble(this.Request.Form["Freightage"]);
             int nMoneyType = System.Convert.ToInt32(this.Request.Form["MoneyType"]);
             // The carrier linkman stays -1 when the freight is zero. No carrier contact is looked
             // up or created in that case.

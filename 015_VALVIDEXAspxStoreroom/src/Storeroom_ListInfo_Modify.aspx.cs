@@ -45,15 +45,15 @@ namespace VALVIDEX.Aspx.Storeroom
                 out strModelName, out strBatchName, out strManufacturerName, out strEnvelopName, out strInStoreroomEmployeeName,
                 out strDepositary, out strMoneyTypeName, out strInStoreroomInfo, out dtInStoreroomTime, out dBuyPrice, out dAdvicePrice);
 
-            ModelName.InnerHtml = strModelName;
-            BatchName.InnerHtml = strBatchName;
+            ModelName.InnerHtml = Server.HtmlEncode(strModelName);
+            BatchName.InnerHtml = Server.HtmlEncode(strBatchName);
             InStoreroomTime.InnerHtml = dtInStoreroomTime.ToString("yyyy-MM-dd HH:mm:ss");
-            ManufacturerName.InnerHtml = strManufacturerName;
-            EnvelopName.InnerHtml = strEnvelopName;
-            InStoreroomInfo.InnerHtml = strInStoreroomInfo + "&nbsp;";
-            BuyPrice.InnerHtml = dBuyPrice.ToString("###,###,###,###,##0.0000") + " " + strMoneyTypeName;
-            MoneyTypeName.InnerHtml = strMoneyTypeName;
-            InStoreroomEmployeeName.InnerHtml = strInStoreroomEmployeeName;
+            ManufacturerName.InnerHtml = Server.HtmlEncode(strManufacturerName);
+            EnvelopName.InnerHtml = Server.HtmlEncode(strEnvelopName);
+            InStoreroomInfo.InnerHtml = Server.HtmlEncode(strInStoreroomInfo) + "&nbsp;";
+            BuyPrice.InnerHtml = dBuyPrice.ToString("###,###,###,###,##0.0000") + " " + Server.HtmlEncode(strMoneyTypeName);
+            MoneyTypeName.InnerHtml = Server.HtmlEncode(strMoneyTypeName);
+            InStoreroomEmployeeName.InnerHtml = Server.HtmlEncode(strInStoreroomEmployeeName);
             Depositary.Value = strDepositary;
             AdvicePrice.Value = dAdvicePrice.ToString("###,###,###,###,##0.0000");
 

@@ -15,7 +15,7 @@ namespace VALVIDEX.Aspx.Storeroom
         protected void Page_Load(object sender, EventArgs e)
         {
             Response.Expires = 0;
-            this._FunctionID = PublicClass._Public_Page.FunctionIndex.StoreroomApplicationInfo_Examine;
+            this._FunctionID = PublicClass._Public_Page.FunctionIndex.Storeroom_ProfitAndLoss_Examine;
             Control_PageTitle._SetPageTitle = new string[] { "库存管理", "审批库存损益申请" };
 
             this._BeginRun();

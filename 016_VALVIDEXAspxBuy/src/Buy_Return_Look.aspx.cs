@@ -76,8 +76,8 @@ namespace VALVIDEX.Aspx.Buy
             {
                 if (Request.Form.Keys[_Index].IndexOf("BuyBillInventory_") == 0)
                 {
-                    // Zero quantities are skipped; an empty or non-numeric value throws.
-                    if (Convert.ToInt32(Request.Form[_Index]) != 0)
+                    // Empty and zero quantities are skipped.
+                    if (Request.Form[_Index].Trim() != "" && Convert.ToInt32(Request.Form[_Index]) != 0)
                     {
                         _Struct = new Class._Buy.Struct_ReturnBuyBillInventory();
                         _Struct.nBuyBillInventoryID = Convert.ToInt32(Request.Form.Keys[_Index].Replace("BuyBillInventory_", ""));

@@ -102,8 +102,8 @@ INSERT INTO FunctionInfo (FunctionID, ParentFunctionID, OrderID, FunctionName, F
 (704,700,71,'修改库存','StoreroomInfo_Edit'),
 (705,700,72,'手工入库','Storeroom_LittleInInfo'),
 (706,700,73,'批量入库','BatchIn'),
-(707,700,74,'审批报损报溢','StoreroomApplicationInfo_Examine'),
-(708,700,75,'查看报损报溢审批','Storeroom_ProfitAndLoss_Examine'),
+(707,700,74,'查看报损报溢审批','StoreroomApplicationInfo_Examine'),
+(708,700,75,'审批报损报溢','Storeroom_ProfitAndLoss_Examine'),
 (709,700,76,'报损报溢申请','StoreroomDataSelectPage'),
 (800,0,77,'分公司调货','MoveWare_Filiale_List'),
 (801,800,78,'申请调货','MoveWare_Filiale_Look'),
@@ -337,7 +337,7 @@ INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, Function
 (709, 7, '批量上传库存#', '批量上传', 'Storeroom/Storeroom_BatchInInfo_Default.aspx', '', 706, 9),
 (710, 7, '查询库房提交损益申请', '损益申请', 'Storeroom/Storeroom_ProfitAndLoss_Apply.aspx', '', 302, 10),
 (711, 7, '查看我添加的库存损益申请', '我的损益', 'Storeroom/Storeroom_ProfitAndLoss_ListMyInfo.aspx', '', 709, 11),
-(712, 7, '审批库存损益申请', '损益审批', 'Storeroom/Storeroom_ProfitAndLoss_Examine.aspx', '', 707, 12);
+(712, 7, '审批库存损益申请', '损益审批', 'Storeroom/Storeroom_ProfitAndLoss_Examine.aspx', '', 708, 12);
 -- 统计分析（part 008）
 INSERT INTO Menu (MenuID, ParentMenuID, MenuName, ShortName, Src, Icon, FunctionID, OrderID) VALUES
 (11, 0, '统计分析', '统计分析', '', '', NULL, 11),
