@@ -159,17 +159,17 @@ public partial class Aspx_Storeroom_Storeroom_BatchInInfo_UpDateFile : VALVIDEX.
         for (i = 0; i < dtUpFile.Rows.Count; i++)
         {
             sbXMLDocument.Append("<数据 ");
-            sbXMLDocument.Append("编号=\"" + (i + 2) + "\" "); //EXCEL第一行为列字段名，所有数据，从第二行开始！没有选择列的字段为空
-            sbXMLDocument.Append("型号=\"" + Server.HtmlEncode(strModeName == "" ? "" : dtUpFile.Rows[i][strModeName].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("厂商=\"" + Server.HtmlEncode(strManufacturerName == "" ? "" : dtUpFile.Rows[i][strManufacturerName].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("批号=\"" + Server.HtmlEncode(strBatchName == "" ? "" : dtUpFile.Rows[i][strBatchName].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("封装=\"" + Server.HtmlEncode(strEnvelopName == "" ? "" : dtUpFile.Rows[i][strEnvelopName].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("数量=\"" + Server.HtmlEncode(strAmount == "" ? "" : dtUpFile.Rows[i][strAmount].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("进价=\"" + Server.HtmlEncode(strBuyPrice == "" ? "" : dtUpFile.Rows[i][strBuyPrice].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("建议价=\"" + Server.HtmlEncode(strAdvicePrice == "" ? "" : dtUpFile.Rows[i][strAdvicePrice].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("货币类型=\"" + Server.HtmlEncode(strMoneyTypeName == "" ? "" : dtUpFile.Rows[i][strMoneyTypeName].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("是否含税=\"" + Server.HtmlEncode(strIsTariff == "" ? "" : dtUpFile.Rows[i][strIsTariff].ToString().Trim()) + "\" ");
-            sbXMLDocument.Append("描述=\"" + Server.HtmlEncode(strInfo == "" ? "" : dtUpFile.Rows[i][strInfo].ToString().Trim()) + "\" ");
+            sbXMLDocument.Append("编号=\"" + (i + 2) + "\" "); //EXCEL第一行为列字段名，所有数据，从第二行开始！
+            sbXMLDocument.Append("型号=\"" + Server.HtmlEncode(_GetCellValue(dtUpFile.Rows[i], strModeName)) + "\" ");
+            sbXMLDocument.Append("厂商=\"" + Server.HtmlEncode(_GetCellValue(dtUpFile.Rows[i], strManufacturerName)) + "\" ");
+            sbXMLDocument.Append("批号=\"" + Server.HtmlEncode(_GetCellValue(dtUpFile.Rows[i], strBatchName)) + "\" ");
+            sbXMLDocument.Append("封装=\"" + Server.HtmlEncode(_GetCellValue(dtUpFile.Rows[i], strEnvelopName)) + "\" ");
+            sbXMLDocument.Append("数量=\"" + Server.HtmlEncode(_GetCellValue(dtUpFile.Rows[i], strAmount)) + "\" ");
+            sbXMLDocument.Append("进价=\"" + Server.HtmlEncode(_GetCellValue(dtUpFile.Rows[i], strBuyPrice)) + "\" ");
+            sbXMLDocument.Append("建议价=\"" + Server.HtmlEncode(_GetCellValue(dtUpFile.Rows[i], strAdvicePrice)) + "\" ");
+            sbXMLDocument.Append("货币类型=\"" + Server.HtmlEncode(_GetCellValue(dtUpFile.Rows[i], strMoneyTypeName)) + "\" ");
+            sbXMLDocument.Append("是否含税=\"" + Server.HtmlEncode(_GetCellValue(dtUpFile.Rows[i], strIsTariff)) + "\" ");
+            sbXMLDocument.Append("描述=\"" + Server.HtmlEncode(_GetCellValue(dtUpFile.Rows[i], strInfo)) + "\" ");
             sbXMLDocument.Append("/>");
         }
         sbXMLDocument.Append("</批量上传得数据>");
@@ -188,6 +188,14 @@ public partial class Aspx_Storeroom_Storeroom_BatchInInfo_UpDateFile : VALVIDEX.
             this.ResponseWriteJavascript("alert(\"Excel文件中的表“" + Server.HtmlEncode(strSelectTableName) + "”已经上传成功，请勿重复上传。\");");
         }
         this._SetTableInfo(strSelectTableName);
+    }
+
+    /// <summary>
+    /// 一行中该列的值；没有选择列的字段（列名为空）为空
+    /// </summary>
+    private string _GetCellValue(DataRow drRow, string strColumnName)
+    {
+        return strColumnName == "" ? "" : drRow[strColumnName].ToString().Trim();
     }
 
     private string _GetNodeName(string strNodeTypeName)
